@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// It has no fields and an empty Update, so attaching it changes nothing.
+/// </summary>
+public class MakeScreenshotByMouseClick : MonoBehaviour
+{
+	void Update ()
+	{
+	}   
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members and adds no behaviour at runtime.
+/// </summary>
+public class NavMeshHelper : MonoBehaviour
+{
+}

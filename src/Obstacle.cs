@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods are empty, so this component has no behaviour of its own.
+/// </summary>
+public class Obstacle : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
