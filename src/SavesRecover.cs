@@ -100,8 +100,8 @@ public class SavesRecover : MonoBehaviour
 						FileBasedPrefs.SetFloat ("ShadowDistance", PlayerPrefs.GetFloat ("ShadowDistance"));
 				}
 		
-				if (PlayerPrefs.HasKey ("ShadownProjection") && !FileBasedPrefs.HasKey ("ShadownProjection")) {
-						FileBasedPrefs.SetInt ("ShadownProjection", PlayerPrefs.GetInt ("ShadownProjection"));
+				if (PlayerPrefs.HasKey ("ShadowProjection") && !FileBasedPrefs.HasKey ("ShadowProjection")) {
+						FileBasedPrefs.SetInt ("ShadowProjection", PlayerPrefs.GetInt ("ShadowProjection"));
 				}
 		
 				if (PlayerPrefs.HasKey ("ResolutionMode") && !FileBasedPrefs.HasKey ("ResolutionMode")) {

@@ -54,20 +54,19 @@ public class SelectLang : MonoBehaviour
     //английский
     public void English()
     {
-        //в файл сохранений english = 1
-        PlayerPrefs.SetInt("english", 1);
+        //в файл сохранений language = en
+        FileBasedPrefs.SetString("language", "en");
         //красное сообщение, что только англиский будет поддерживаться при игре
         EnglishAttention.SetActive(true);
 
-        // The choice is stored under the key "english": 1 for English, 0 for Russian.
         Load();
     }
 
     //русский
     public void Russian()
     {
-        //в файл сохранений english = 0
-        PlayerPrefs.SetInt("english", 0);
+        //в файл сохранений language = ru
+        FileBasedPrefs.SetString("language", "ru");
         //красное сообщение, что только русский будет поддерживаться при игре
         RussianAttention.SetActive(true);
         Load();
@@ -90,7 +89,7 @@ public class SelectLang : MonoBehaviour
         if (IsInvoking("InvokeLoading"))
             //отменяем отложенный вызов
             CancelInvoke("InvokeLoading");
-        Loading("MainMenu");
+        Loading("menu");
     }
 
     //Фейк загрузка меню

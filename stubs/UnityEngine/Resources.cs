@@ -1,0 +1,134 @@
+// Stands in for Unity's UnityEngine.Resources: JSON data assets under a Resources folder, and prefabs the host registered.
+//
+// Resources.Load("Data/X") returns, in this order: a prefab registered under that path (Host.RegisterPrefab), a cached asset,
+// the result of an extra loader in Resources.Loaders (other parts of the stand-in add theirs, e.g. textures), or
+// "<root>/Data/X.json": its "m_Script" names a ScriptableObject class, which is created, named "X" and filled as by
+// JsonUtility.FromJsonOverwrite; a string where an Object reference is expected is another Resources path, loaded in turn.
+// A .json without m_Script, or a .txt/.bytes file, loads as a TextAsset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public sealed class Resources
+    {
+        /// <summary>Extra loaders: (normalized path, requested type) → asset or null. Kept across resets.</summary>
+        internal static readonly List<Func<string, Type, Object>> Loaders = new List<Func<string, Type, Object>>();
+
+        static string Normalize(string path) => (path ?? "").Replace('\\', '/').Trim().Trim('/');
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            var type = systemTypeInstance ?? typeof(Object);
+            var w = World.Current;
+            string key = Normalize(path);
+            if (key.Length == 0) return null;
+            if (w.prefabs.TryGetValue(key, out var prefab) && prefab != null)
+                return Fit(prefab, type);
+            if (w.assetCache.TryGetValue(key, out var cached) && cached != null)
+            {
+                var fit = Fit(cached, type);
+                if (fit != null) return fit;
+            }
+            foreach (var l in Loaders.ToArray())
+            {
+                var o = l(key, type);
+                if (o != null) { if (!w.assetCache.ContainsKey(key)) w.assetCache[key] = o; return Fit(o, type); }
+            }
+            string file = Path.Combine(World.s_ResourcesRoot, key + ".json");
+            if (File.Exists(file))
+            {
+                string json = File.ReadAllText(file);
+                if (type == typeof(TextAsset)) return Cache(key, new TextAsset(json) { name = Path.GetFileName(key) }, type);
+                string script = null;
+                try
+                {
+                    using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+                        if (doc.RootElement.ValueKind == JsonValueKind.Object && doc.RootElement.TryGetProperty("m_Script", out var s) && s.ValueKind == JsonValueKind.String)
+                            script = s.GetString();
+                }
+                catch (JsonException e) { Debug.LogError("Resources.Load: " + key + ".json is not valid JSON: " + e.Message); return null; }
+                if (script == null) return Cache(key, new TextAsset(json) { name = Path.GetFileName(key) }, type);
+                var st = TypeFinder.Find(script, typeof(ScriptableObject));
+                if (st == null) { Debug.LogError("Resources.Load: the script '" + script + "' of " + key + ".json was not found."); return null; }
+                var so = w.CreateScriptableObject(st, false);
+                so.name = Path.GetFileName(key);
+                w.assetCache[key] = so;
+                try { JsonUtility.Populate(json, so, true); }
+                catch (ArgumentException e) { Debug.LogError("Resources.Load: " + key + ".json: " + e.Message); }
+                w.AwakeScriptableObject(so);
+                return Fit(so, type);
+            }
+            foreach (var ext in new[] { ".txt", ".bytes", ".csv", ".xml" })
+            {
+                string f = Path.Combine(World.s_ResourcesRoot, key + ext);
+                if (File.Exists(f)) return Cache(key, new TextAsset(File.ReadAllBytes(f)) { name = Path.GetFileName(key) }, type);
+            }
+            return null;
+        }
+        static Object Cache(string key, Object o, Type type) { World.Current.assetCache[key] = o; return Fit(o, type); }
+        static Object Fit(Object o, Type type)
+        {
+            if (type.IsInstanceOfType(o)) return o;
+            if (o is GameObject go && (typeof(Component).IsAssignableFrom(type) || type.IsInterface)) return go.GetComponent(type);
+            return null;
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var l = new List<T>();
+            foreach (var o in LoadAll(path, typeof(T))) l.Add((T)o);
+            return l.ToArray();
+        }
+        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            var result = new List<Object>();
+            string key = Normalize(path);
+            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var kv in World.Current.prefabs)
+                if (key.Length == 0 || kv.Key.Equals(key, StringComparison.OrdinalIgnoreCase) || kv.Key.StartsWith(key + "/", StringComparison.OrdinalIgnoreCase))
+                    if (seen.Add(kv.Key)) { var o = Load(kv.Key, systemTypeInstance); if (o != null) result.Add(o); }
+            string dir = Path.Combine(World.s_ResourcesRoot, key);
+            if (Directory.Exists(dir))
+                foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+                {
+                    string rel = Path.GetRelativePath(World.s_ResourcesRoot, f).Replace('\\', '/');
+                    rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
+                    if (!seen.Add(rel)) continue;
+                    var o = Load(rel, systemTypeInstance);
+                    if (o != null) result.Add(o);
+                }
+            else if (key.Length > 0) { var o = Load(key, systemTypeInstance); if (o != null) result.Add(o); }
+            return result.ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.SetDone(); return op; }
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static Object[] FindObjectsOfTypeAll(Type type) => new List<Object>(World.Current.FindObjects(type, true, true)).ToArray();
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            var l = new List<T>();
+            foreach (var o in World.Current.FindObjects(typeof(T), true, true)) l.Add((T)o);
+            return l.ToArray();
+        }
+        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var r = new ResourceRequest { m_Asset = Load(path, type) };
+            r.SetDone();
+            return r;
+        }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        internal Object m_Asset;
+        public Object asset => m_Asset;
+    }
+}
