@@ -1,0 +1,60 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class SelectLangTests
+    {
+        [Theory]
+        [InlineData("EnglishBtn", "en", "EnglishAttention", "RussianAttention")]
+        [InlineData("RussianBtn", "ru", "RussianAttention", "EnglishAttention")]
+        public void ChoosingALanguageStoresItAndLoadsTheMenu15SecondsLater(string button, string code, string shown, string hidden)
+        {
+            World.Start();
+            Host.Click(Host.FindActive(button));
+            Host.Step();
+
+            Assert.Equal(code, FileBasedPrefs.GetString("language", ""));
+            Assert.NotNull(Host.FindActive(shown));
+            Assert.Null(Host.FindActive(hidden));
+            Assert.Null(Host.FindActive("EnglishBtn"));
+            Assert.Null(Host.FindActive("RussianBtn"));
+
+            Host.Run(14.5f);
+            Assert.False(LoadScreen.Instance.isShowScreen);
+            Host.Run(1f);
+            Assert.True(LoadScreen.Instance.isShowScreen);
+            Assert.Equal(1, World.Requests("menu"));
+        }
+
+        [Fact]
+        public void WithTheChoiceSwitchedOffTheMenuLoadsWithoutAClick()
+        {
+            Host.Reset();
+            Host.RegisterScene("select_lang", () =>
+            {
+                Player.SelectLangScene.Build();
+                GameObject.Find("SelectLang").GetComponent<SelectLang>().SelectLangOn = false;
+            });
+            Host.LoadFirstScene();
+
+            Assert.Null(Host.FindActive("EnglishBtn"));
+            Assert.Null(Host.FindActive("RussianBtn"));
+            Host.Run(15.5f);
+            Assert.True(LoadScreen.Instance.isShowScreen);
+            Assert.Equal(1, World.Requests("menu"));
+        }
+
+        [Fact]
+        public void LoadingByHandBeforeTheDelayLoadsOnlyOnce()
+        {
+            World.Start();
+            Host.Click(Host.FindActive("EnglishBtn"));
+            Host.Run(1f);
+            SelectLang.Instance.InvokeLoading();
+            Host.Run(20f);
+
+            Assert.Equal(1, World.Requests("menu"));
+        }
+    }
+}
