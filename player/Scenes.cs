@@ -8,6 +8,7 @@ namespace Player
         public static void RegisterAll()
         {
             Host.RegisterScene("select_lang", SelectLangScene.Build);
+            Host.RegisterScene("menu", MenuScene.Build);
         }
     }
 }

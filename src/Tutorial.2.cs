@@ -1,11 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lorlator.Network;
-using Lorlator;
-using Bass;
 using Steamworks;
 using InputSystem;
-using FreeMode.Scoreboard;
 
 
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using InputSystem;
-using UIScripts;
 using UnityEngine.UI;
 
 public partial class Tutorial : MonoBehaviour

@@ -22,27 +22,28 @@ namespace Tests
 
             Host.Run(14.5f);
             Assert.False(LoadScreen.Instance.isShowScreen);
+            Assert.Equal(0, World.Loads("menu"));
             Host.Run(1f);
-            Assert.True(LoadScreen.Instance.isShowScreen);
-            Assert.Equal(1, World.Requests("menu"));
+            Assert.Equal(1, World.Loads("menu"));
         }
 
         [Fact]
         public void WithTheChoiceSwitchedOffTheMenuLoadsWithoutAClick()
         {
             Host.Reset();
+            World.Track();
             Host.RegisterScene("select_lang", () =>
             {
                 Player.SelectLangScene.Build();
                 GameObject.Find("SelectLang").GetComponent<SelectLang>().SelectLangOn = false;
             });
+            Host.RegisterScene("menu", Player.MenuScene.Build);
             Host.LoadFirstScene();
 
             Assert.Null(Host.FindActive("EnglishBtn"));
             Assert.Null(Host.FindActive("RussianBtn"));
             Host.Run(15.5f);
-            Assert.True(LoadScreen.Instance.isShowScreen);
-            Assert.Equal(1, World.Requests("menu"));
+            Assert.Equal(1, World.Loads("menu"));
         }
 
         [Fact]
@@ -54,7 +55,7 @@ namespace Tests
             SelectLang.Instance.InvokeLoading();
             Host.Run(20f);
 
-            Assert.Equal(1, World.Requests("menu"));
+            Assert.Equal(1, World.Loads("menu"));
         }
     }
 }

@@ -40,7 +40,7 @@ namespace UnityEngine
         public bool loop => m_Loop;
     }
 
-    public class Animator : Behaviour
+    public partial class Animator : Behaviour
     {
         sealed class StateRec { public int hash, path; public double norm; }
         [NonSerialized] readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();

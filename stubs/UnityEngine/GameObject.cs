@@ -34,7 +34,7 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public Scene scene => new Scene(m_Scene);
         public int layer { get => m_Layer; set => m_Layer = value; }
-        public string tag { get => m_Tag; set => m_Tag = value ?? "Untagged"; }
+        public string tag { get => m_Tag; set { TagManager.CheckTag(value); m_Tag = value; } }
         public bool isStatic { get; set; }
         public bool CompareTag(string tag) => m_Tag == tag;
         public bool activeSelf => m_ActiveSelf;

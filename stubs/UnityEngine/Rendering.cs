@@ -1,4 +1,4 @@
-// Stands in for Unity's art objects (Texture, Texture2D, Sprite, Font), Camera, Canvas and CanvasRenderer; they hold values only.
+// Stands in for Unity's art objects (Font; textures are in Textures.cs), Camera, Canvas and CanvasRenderer; they hold values only.
 using System;
 using System.Collections.Generic;
 
@@ -15,47 +15,7 @@ namespace UnityEngine
     public enum VerticalWrapMode { Truncate = 0, Overflow = 1 }
     public enum SpriteMeshType { FullRect = 0, Tight = 1 }
 
-    public class Texture : Object
-    {
-        internal int m_Width, m_Height;
-        protected Texture() { World.Current.RegisterOther(this); }
-        public virtual int width { get => m_Width; set => m_Width = value; }
-        public virtual int height { get => m_Height; set => m_Height = value; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
-        public virtual int mipmapCount => 1;
-    }
-
-    public class Texture2D : Texture
-    {
-        public TextureFormat format { get; internal set; } = TextureFormat.RGBA32;
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) { m_Width = width; m_Height = height; format = textureFormat; }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height, textureFormat, mipChain) { }
-        public static Texture2D whiteTexture => new Texture2D(4, 4) { name = "UnityWhite" };
-        public static Texture2D blackTexture => new Texture2D(4, 4) { name = "UnityBlack" };
-    }
-
-    public sealed class Sprite : Object
-    {
-        internal Sprite() { World.Current.RegisterOther(this); }
-        public Texture2D texture { get; internal set; }
-        public Rect rect { get; internal set; }
-        public Rect textureRect => rect;
-        public Vector2 pivot { get; internal set; }
-        public float pixelsPerUnit { get; internal set; } = 100f;
-        public Vector4 border => Vector4.zero;
-        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f));
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-            => new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType)
-            => Create(texture, rect, pivot, pixelsPerUnit);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
-            => Create(texture, rect, pivot, pixelsPerUnit);
-    }
+    // Texture, Texture2D and Sprite live in Textures.cs.
 
     public sealed class Font : Object
     {
@@ -68,7 +28,7 @@ namespace UnityEngine
         public static string[] GetOSInstalledFontNames() => new string[0];
     }
 
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public float fieldOfView = 60f;
         public float nearClipPlane = 0.3f;
@@ -163,7 +123,7 @@ namespace UnityEngine
     }
 
     /// <summary>A material that only keeps its values.</summary>
-    public class Material : Object
+    public partial class Material : Object
     {
         [System.NonSerialized] internal readonly System.Collections.Generic.Dictionary<int, object> m_Props = new System.Collections.Generic.Dictionary<int, object>();
         [System.NonSerialized] internal readonly System.Collections.Generic.HashSet<string> m_Keywords = new System.Collections.Generic.HashSet<string>();

@@ -53,6 +53,8 @@ namespace UnityEngine
                 }
                 catch (JsonException e) { Debug.LogError("Resources.Load: " + key + ".json is not valid JSON: " + e.Message); return null; }
                 if (script == null) return Cache(key, new TextAsset(json) { name = Path.GetFileName(key) }, type);
+                // Already loaded (a load asking for another type must not make a second copy of the asset).
+                if (w.assetCache.TryGetValue(key, out var loaded) && loaded != null) return Fit(loaded, type);
                 var st = TypeFinder.Find(script, typeof(ScriptableObject));
                 if (st == null) { Debug.LogError("Resources.Load: the script '" + script + "' of " + key + ".json was not found."); return null; }
                 var so = w.CreateScriptableObject(st, false);
@@ -70,7 +72,12 @@ namespace UnityEngine
             }
             return null;
         }
-        static Object Cache(string key, Object o, Type type) { World.Current.assetCache[key] = o; return Fit(o, type); }
+        static Object Cache(string key, Object o, Type type)
+        {
+            var cache = World.Current.assetCache;
+            if (!cache.TryGetValue(key, out var had) || had == null) cache[key] = o;
+            return Fit(o, type);
+        }
         static Object Fit(Object o, Type type)
         {
             if (type.IsInstanceOfType(o)) return o;

@@ -3,6 +3,8 @@
 // Seams for the other parts of the stand-in (all internal, same assembly):
 //  - World.FixedStepHooks: engine modules (physics) add an Action run after FixedUpdate on every fixed step; kept across resets.
 //  - World.ResetHooks: Actions run on Host.Reset, for modules that keep their own static state.
+//  - World.FrameHooks: Actions run once a frame after Update, Invokes and coroutines, before LateUpdate (animation: OnAnimatorMove/IK,
+//    NavMeshAgent movement); kept across resets.
 //  - World.Current.SendMessage(go, name, arg, hasArg, requireActive): sends a message by name to a GameObject's MonoBehaviours
 //    (physics messages OnTriggerEnter/OnCollisionEnter... go through it; pass requireActive:false to reach disabled behaviours).
 //  - Component.EngineAwake/EngineOnEnable/EngineOnDisable/EngineOnDestroy and Component.IsEnabledInternal: overridable by
@@ -46,6 +48,7 @@ namespace UnityEngine
         internal static int NextId() => ++s_NextId;
         internal static readonly List<Action> FixedStepHooks = new List<Action>();
         internal static readonly List<Action> ResetHooks = new List<Action>();
+        internal static readonly List<Action> FrameHooks = new List<Action>();
         internal static string s_ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         internal static void Reset(string dataRoot)
@@ -596,6 +599,7 @@ namespace UnityEngine
             RunMessage("Update");
             Invokes.Run();
             Coroutines.Run(CoroutinePhase.Normal);
+            foreach (var h in FrameHooks.ToArray()) Guard(h);
             RunMessage("LateUpdate");
             Coroutines.Run(CoroutinePhase.EndOfFrame);
             ProcessDestroys();

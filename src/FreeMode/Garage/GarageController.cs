@@ -302,7 +302,7 @@ namespace FreeMode.Garage
 
         private void RespawnBus()
         {
-            UI.FreeModeUIController.sceneSingleton.ResetTimeSpeed();
+            FreeModeUIController.sceneSingleton.ResetTimeSpeed();
 
             Vector3 spawnPoint = GetNearestGarageSpotToBus(PlayerData.GetCurrentData().lastBusPositionIngame).GetSpawnPoint();
             Vector3 spawnRotation = GetNearestGarageSpotToBus(PlayerData.GetCurrentData().lastBusPositionIngame).transform.localEulerAngles;

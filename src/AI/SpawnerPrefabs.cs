@@ -1,0 +1,46 @@
+using UnityEngine;
+
+namespace AI
+{
+    /// <summary>
+    /// Weighted random choice among a spawner's prefabs.
+    /// </summary>
+    public static class SpawnerPrefabs
+    {
+        /// <summary>
+        /// Each prefab is picked with probability weight / total weight; entries without a prefab
+        /// or with a weight of zero or less are never picked. Null when nothing can be picked.
+        /// </summary>
+        public static GameObject Choose(SpawnProbability[] prefabs)
+        {
+            if (prefabs == null)
+                return null;
+
+            int total = 0;
+
+            foreach (SpawnProbability entry in prefabs)
+            {
+                if (entry != null && entry.Prefab != null && entry.Probability > 0)
+                    total += entry.Probability;
+            }
+
+            if (total == 0)
+                return null;
+
+            int roll = Random.Range(0, total);
+
+            foreach (SpawnProbability entry in prefabs)
+            {
+                if (entry == null || entry.Prefab == null || entry.Probability <= 0)
+                    continue;
+
+                if (roll < entry.Probability)
+                    return entry.Prefab;
+
+                roll -= entry.Probability;
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace FreeMode.Garage.UI
+{
+    /// <summary>
+    /// Base of a shop tile ("lot"): name, icon and bought mark. A click on the tile's button runs
+    /// ClickAction.
+    /// </summary>
+    public abstract class LotDrawer : MonoBehaviour
+    {
+        [SerializeField] protected Text textName;
+        [SerializeField] protected Image imageIcon;
+        [SerializeField] protected Text boughtText;
+        [Tooltip("Button of the tile; the Button on this object when empty.")]
+        [SerializeField] protected Button lotButton;
+
+        /// <summary>
+        /// Wired here, on every spawned copy, since listeners added from code are not copied by
+        /// Instantiate.
+        /// </summary>
+        private void Awake()
+        {
+            if (!lotButton)
+                lotButton = GetComponent<Button>();
+            if (lotButton)
+                lotButton.onClick.AddListener(ClickAction);
+        }
+
+        public abstract void ClickAction();
+
+        protected abstract void Redraw();
+    }
+}

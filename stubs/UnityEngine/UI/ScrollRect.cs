@@ -1,0 +1,105 @@
+// Stands in for Unity's UnityEngine.UI.ScrollRect: content and viewport rects, normalized positions that move the content, no inertia.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    [RequireComponent(typeof(RectTransform))]
+    public class ScrollRect : UIBehaviour, IScrollHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IInitializePotentialDragHandler
+    {
+        public enum MovementType { Unrestricted = 0, Elastic = 1, Clamped = 2 }
+        public enum ScrollbarVisibility { Permanent = 0, AutoHide = 1, AutoHideAndExpandViewport = 2 }
+        [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
+
+        [SerializeField] RectTransform m_Content;
+        [SerializeField] bool m_Horizontal = true;
+        [SerializeField] bool m_Vertical = true;
+        [SerializeField] MovementType m_MovementType = MovementType.Elastic;
+        [SerializeField] float m_Elasticity = 0.1f;
+        [SerializeField] bool m_Inertia = true;
+        [SerializeField] float m_DecelerationRate = 0.135f;
+        [SerializeField] float m_ScrollSensitivity = 1f;
+        [SerializeField] RectTransform m_Viewport;
+        [SerializeField] Scrollbar m_HorizontalScrollbar;
+        [SerializeField] Scrollbar m_VerticalScrollbar;
+        [SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
+
+        public RectTransform content { get => m_Content; set => m_Content = value; }
+        public bool horizontal { get => m_Horizontal; set => m_Horizontal = value; }
+        public bool vertical { get => m_Vertical; set => m_Vertical = value; }
+        public MovementType movementType { get => m_MovementType; set => m_MovementType = value; }
+        public float elasticity { get => m_Elasticity; set => m_Elasticity = value; }
+        public bool inertia { get => m_Inertia; set => m_Inertia = value; }
+        public float decelerationRate { get => m_DecelerationRate; set => m_DecelerationRate = value; }
+        public float scrollSensitivity { get => m_ScrollSensitivity; set => m_ScrollSensitivity = value; }
+        public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
+        public Scrollbar horizontalScrollbar { get => m_HorizontalScrollbar; set => m_HorizontalScrollbar = value; }
+        public Scrollbar verticalScrollbar { get => m_VerticalScrollbar; set => m_VerticalScrollbar = value; }
+        public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public Vector2 velocity { get; set; }
+        public void StopMovement() { velocity = Vector2.zero; }
+
+        RectTransform viewRect => m_Viewport != null ? m_Viewport : (RectTransform)transform;
+
+        /// <summary>0 = content at its left/bottom end, 1 = right/top end (content as a child of the viewport).</summary>
+        float Get(int axis)
+        {
+            if (m_Content == null) return 0f;
+            Rect view = viewRect.rect, c = m_Content.rect;
+            float cMin = m_Content.anchoredPosition[axis] + (axis == 0 ? c.xMin : c.yMin);
+            float vMin = axis == 0 ? view.xMin : view.yMin;
+            float hidden = (axis == 0 ? c.width - view.width : c.height - view.height);
+            if (Mathf.Abs(hidden) < 1e-4f) return vMin > cMin + 1e-4f ? 1f : 0f;
+            return (vMin - cMin) / hidden;
+        }
+        void Set(int axis, float value)
+        {
+            if (m_Content == null) return;
+            float old = Get(axis);
+            Rect view = viewRect.rect, c = m_Content.rect;
+            float cMin = m_Content.anchoredPosition[axis] + (axis == 0 ? c.xMin : c.yMin);
+            float vMin = axis == 0 ? view.xMin : view.yMin;
+            float hidden = (axis == 0 ? c.width - view.width : c.height - view.height);
+            float offset = vMin - value * hidden - cMin;
+            var p = m_Content.anchoredPosition; p[axis] += offset;
+            if (Mathf.Abs(offset) > 1e-3f) m_Content.anchoredPosition = p;
+            if (Get(axis) != old) { UpdateScrollbars(); m_OnValueChanged.Invoke(normalizedPosition); }
+        }
+        void UpdateScrollbars()
+        {
+            if (m_HorizontalScrollbar != null) m_HorizontalScrollbar.SetValueWithoutNotify(Get(0));
+            if (m_VerticalScrollbar != null) m_VerticalScrollbar.SetValueWithoutNotify(Get(1));
+        }
+        public float horizontalNormalizedPosition { get => Get(0); set => Set(0, value); }
+        public float verticalNormalizedPosition { get => Get(1); set => Set(1, value); }
+        public Vector2 normalizedPosition
+        {
+            get => new Vector2(Get(0), Get(1));
+            set { Set(0, value.x); Set(1, value.y); }
+        }
+
+        public virtual void OnScroll(PointerEventData data)
+        {
+            if (!IsActive() || m_Content == null) return;
+            Vector2 delta = data.scrollDelta; delta.y *= -1;
+            if (m_Vertical && !m_Horizontal && Mathf.Abs(delta.x) > Mathf.Abs(delta.y)) delta.y = delta.x;
+            if (m_Horizontal && !m_Vertical && Mathf.Abs(delta.y) > Mathf.Abs(delta.x)) delta.x = delta.y;
+            var p = m_Content.anchoredPosition + delta * m_ScrollSensitivity;
+            if (!m_Horizontal) p.x = m_Content.anchoredPosition.x;
+            if (!m_Vertical) p.y = m_Content.anchoredPosition.y;
+            m_Content.anchoredPosition = p;
+            if (m_MovementType == MovementType.Clamped)
+            {
+                if (m_Horizontal) Set(0, Mathf.Clamp01(Get(0)));
+                if (m_Vertical) Set(1, Mathf.Clamp01(Get(1)));
+            }
+            UpdateScrollbars();
+            m_OnValueChanged.Invoke(normalizedPosition);
+        }
+        public virtual void OnInitializePotentialDrag(PointerEventData eventData) { velocity = Vector2.zero; }
+        public virtual void OnBeginDrag(PointerEventData eventData) { }
+        public virtual void OnDrag(PointerEventData eventData) { }
+        public virtual void OnEndDrag(PointerEventData eventData) { }
+    }
+}
