@@ -54,7 +54,7 @@ namespace Tests
             Assert.Equal(tip, screen.TipText.text);
             Assert.Same(picture, screen.FonImage.sprite);
             Assert.Equal(1, World.Loads("menu"));
-            Assert.Equal(0, World.Requests("tutorial"));
+            Assert.Empty(Host.Errors);
         }
     }
 }

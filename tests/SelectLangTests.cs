@@ -20,11 +20,9 @@ namespace Tests
             Assert.Null(Host.FindActive("EnglishBtn"));
             Assert.Null(Host.FindActive("RussianBtn"));
 
-            Host.Run(14.5f);
+            Host.Run(14.9f);
             Assert.False(LoadScreen.Instance.isShowScreen);
-            Assert.Equal(0, World.Loads("menu"));
-            Host.Run(1f);
-            Assert.Equal(1, World.Loads("menu"));
+            Assert.True(World.LoadsBehindTheLoadScreen("menu", 1f));
         }
 
         [Fact]
@@ -42,8 +40,9 @@ namespace Tests
 
             Assert.Null(Host.FindActive("EnglishBtn"));
             Assert.Null(Host.FindActive("RussianBtn"));
-            Host.Run(15.5f);
-            Assert.Equal(1, World.Loads("menu"));
+            Host.Run(14.9f);
+            Assert.Equal(0, World.Loads("menu"));
+            Assert.True(World.LoadsBehindTheLoadScreen("menu", 1f));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Player;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -35,10 +34,17 @@ namespace Tests
             return loads.TryGetValue(scene, out int count) ? count : 0;
         }
 
-        /// <summary>How often a scene load was asked for that no builder serves yet.</summary>
-        public static int Requests(string scene)
+        /// <summary>
+        /// Runs frames until the scene loads or the time runs out, and tells whether it loaded
+        /// once, behind the load screen.
+        /// </summary>
+        public static bool LoadsBehindTheLoadScreen(string scene, float seconds)
         {
-            return Host.Errors.Count(e => e.Contains("Scene '" + scene + "' couldn't be loaded"));
+            LoadScreen screen = LoadScreen.Instance;
+            bool shown = false;
+            for (float end = Time.time + seconds; Loads(scene) == 0 && Time.time < end; Host.Step())
+                shown |= screen.isShowScreen;
+            return shown && Loads(scene) == 1 && SceneManager.GetActiveScene().name == scene;
         }
     }
 }
