@@ -26,12 +26,6 @@ namespace Un4seen.Bass
         BASS_ATTRIB_PAN = 3,
     }
 
-    public enum BASSActive
-    {
-        BASS_ACTIVE_STOPPED = 0,
-        BASS_ACTIVE_PLAYING = 1,
-    }
-
     /// <summary>Receives the data of a URL stream as it downloads; never called here.</summary>
     public delegate void DOWNLOADPROC(IntPtr buffer, int length, IntPtr user);
 
@@ -114,19 +108,6 @@ namespace Un4seen.Bass
             }
         }
 
-        /// <summary>Reads back an attribute (not used by the game; for tests).</summary>
-        public static bool BASS_ChannelGetAttribute(int handle, BASSAttribute attrib, ref float value)
-        {
-            lock (s_lock)
-            {
-                Stream stream;
-                float stored;
-                if (!s_streams.TryGetValue(handle, out stream) || !stream.attributes.TryGetValue(attrib, out stored)) return false;
-                value = stored;
-                return true;
-            }
-        }
-
         public static bool BASS_ChannelPlay(int handle, bool restart)
         {
             lock (s_lock)
@@ -135,16 +116,6 @@ namespace Un4seen.Bass
                 if (!s_streams.TryGetValue(handle, out stream)) return false;
                 stream.playing = true;
                 return true;
-            }
-        }
-
-        /// <summary>Whether a stream is playing (not used by the game; for tests).</summary>
-        public static BASSActive BASS_ChannelIsActive(int handle)
-        {
-            lock (s_lock)
-            {
-                Stream stream;
-                return s_streams.TryGetValue(handle, out stream) && stream.playing ? BASSActive.BASS_ACTIVE_PLAYING : BASSActive.BASS_ACTIVE_STOPPED;
             }
         }
     }

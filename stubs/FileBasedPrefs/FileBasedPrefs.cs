@@ -55,8 +55,6 @@ public static class FileBasedPrefs
         return Data.Ints.TryGetValue(key, out value) ? value : defaultValue;
     }
 
-    public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
     public static float GetFloat(string key, float defaultValue)
     {
         float value;

@@ -11,7 +11,6 @@ public static class LogitechGSDK
 {
     public const int LOGI_MAX_CONTROLLERS = 4;
 
-    public const int LOGI_DEVICE_TYPE_NONE = -1;
     public const int LOGI_DEVICE_TYPE_WHEEL = 0;
 
     public struct LogiControllerPropertiesData
@@ -27,7 +26,7 @@ public static class LogitechGSDK
         public bool allowGameSettings;
     }
 
-    /// <summary>What a connected wheel is doing; read by tests through GetWheelState.</summary>
+    /// <summary>What a connected wheel is doing.</summary>
     public class WheelState
     {
         public string productName;
@@ -69,32 +68,6 @@ public static class LogitechGSDK
             wheel.productName = productName ?? "";
             wheel.properties = s_preferred;
             s_wheels[index] = wheel;
-        }
-    }
-
-    /// <summary>Stand-in only, for tests: removes the wheel of this slot.</summary>
-    public static void DisconnectWheel(int index)
-    {
-        lock (s_lock)
-        {
-            if (index >= 0 && index < LOGI_MAX_CONTROLLERS) s_wheels[index] = null;
-        }
-    }
-
-    /// <summary>Stand-in only, for tests: the state of the wheel in this slot, or null.</summary>
-    public static WheelState GetWheelState(int index)
-    {
-        lock (s_lock) return Wheel(index);
-    }
-
-    /// <summary>Stand-in only, for tests: back to no wheel and not initialized.</summary>
-    public static void ResetStandIn()
-    {
-        lock (s_lock)
-        {
-            for (int i = 0; i < s_wheels.Length; i++) s_wheels[i] = null;
-            s_initialized = false;
-            s_preferred = DefaultProperties();
         }
     }
 

@@ -50,17 +50,6 @@ namespace Steamworks
             lock (s_lock) s_callResults.Add(new WeakReference(callResult));
         }
 
-        internal static void Clear()
-        {
-            lock (s_lock)
-            {
-                s_queue.Clear();
-                s_callbacks.Clear();
-                s_results.Clear();
-                s_callResults.Clear();
-            }
-        }
-
         internal static bool IsLive(Delegate handler)
         {
             if (handler == null) return false;

@@ -22,17 +22,6 @@ namespace Steamworks
         {
             CallbackDispatcher.Run();
         }
-
-        /// <summary>
-        /// Stand-in only, for tests: forgets every stat, achievement, installed DLC, registered
-        /// callback and pending callback.
-        /// </summary>
-        public static void ResetStandIn()
-        {
-            CallbackDispatcher.Clear();
-            SteamUserStats.Clear();
-            SteamApps.Clear();
-        }
     }
 
     /// <summary>
@@ -55,16 +44,6 @@ namespace Steamworks
         static Dictionary<string, bool> s_storedAchievements = new Dictionary<string, bool>();
 
         static ulong GameId { get { return (ulong)new CGameID(SteamUtils.GetAppID()); } }
-
-        internal static void Clear()
-        {
-            lock (s_lock)
-            {
-                s_received = false;
-                s_intStats.Clear(); s_floatStats.Clear(); s_achievements.Clear();
-                s_storedIntStats.Clear(); s_storedFloatStats.Clear(); s_storedAchievements.Clear();
-            }
-        }
 
         /// <summary>
         /// Called as UserStatsReceived_t is delivered. The first time, the local copy is loaded
@@ -109,33 +88,12 @@ namespace Steamworks
             }
         }
 
-        public static bool GetStat(string pchName, out float pData)
-        {
-            lock (s_lock)
-            {
-                pData = 0f;
-                if (!s_received || pchName == null) return false;
-                s_floatStats.TryGetValue(pchName, out pData);
-                return true;
-            }
-        }
-
         public static bool SetStat(string pchName, int nData)
         {
             lock (s_lock)
             {
                 if (!s_received || pchName == null) return false;
                 s_intStats[pchName] = nData;
-                return true;
-            }
-        }
-
-        public static bool SetStat(string pchName, float fData)
-        {
-            lock (s_lock)
-            {
-                if (!s_received || pchName == null) return false;
-                s_floatStats[pchName] = fData;
                 return true;
             }
         }
@@ -157,16 +115,6 @@ namespace Steamworks
             {
                 if (!s_received || pchName == null) return false;
                 s_achievements[pchName] = true;
-                return true;
-            }
-        }
-
-        public static bool ClearAchievement(string pchName)
-        {
-            lock (s_lock)
-            {
-                if (!s_received || pchName == null) return false;
-                s_achievements[pchName] = false;
                 return true;
             }
         }
@@ -264,11 +212,6 @@ namespace Steamworks
                 if (installed) s_installed.Add(appID.m_AppId);
                 else s_installed.Remove(appID.m_AppId);
             }
-        }
-
-        internal static void Clear()
-        {
-            lock (s_lock) s_installed.Clear();
         }
     }
 

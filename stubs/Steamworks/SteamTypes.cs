@@ -47,7 +47,6 @@ namespace Steamworks
     /// <summary>The handle of an asynchronous call, answered through a CallResult.</summary>
     public struct SteamAPICall_t
     {
-        public static readonly SteamAPICall_t Invalid = new SteamAPICall_t(0);
         public ulong m_SteamAPICall;
         public SteamAPICall_t(ulong value) { m_SteamAPICall = value; }
         public override string ToString() { return m_SteamAPICall.ToString(); }
@@ -101,7 +100,6 @@ namespace Steamworks
     public struct UserAchievementStored_t
     {
         public ulong m_nGameID;
-        public bool m_bGroupAchievement;
         public string m_rgchAchievementName;
         public uint m_nCurProgress;
         public uint m_nMaxProgress;

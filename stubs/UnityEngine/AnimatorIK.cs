@@ -8,7 +8,6 @@ using System.Reflection;
 namespace UnityEngine
 {
     public enum AvatarIKGoal { LeftFoot = 0, RightFoot = 1, LeftHand = 2, RightHand = 3 }
-    public enum AvatarIKHint { LeftKnee = 0, RightKnee = 1, LeftElbow = 2, RightElbow = 3 }
     public enum HumanBodyBones
     {
         Hips = 0, LeftUpperLeg = 1, RightUpperLeg = 2, LeftLowerLeg = 3, RightLowerLeg = 4, LeftFoot = 5, RightFoot = 6, Spine = 7, Chest = 8,
@@ -18,10 +17,6 @@ namespace UnityEngine
 
     public struct AnimatorClipInfo
     {
-        internal AnimationClip m_Clip;
-        internal float m_Weight;
-        public AnimationClip clip => m_Clip;
-        public float weight => m_Weight;
     }
 
     public partial class Animator
@@ -32,15 +27,9 @@ namespace UnityEngine
         Goal G(AvatarIKGoal g) { if (!m_Goals.TryGetValue((int)g, out var x)) m_Goals[(int)g] = x = new Goal(); return x; }
 
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { G(goal).pos = goalPosition; }
-        public Vector3 GetIKPosition(AvatarIKGoal goal) => G(goal).pos;
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { G(goal).posW = Mathf.Clamp01(value); }
-        public float GetIKPositionWeight(AvatarIKGoal goal) => G(goal).posW;
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { G(goal).rot = goalRotation; }
-        public Quaternion GetIKRotation(AvatarIKGoal goal) => G(goal).rot;
         public void SetIKRotationWeight(AvatarIKGoal goal, float value) { G(goal).rotW = Mathf.Clamp01(value); }
-        public float GetIKRotationWeight(AvatarIKGoal goal) => G(goal).rotW;
-        public void SetLookAtPosition(Vector3 lookAtPosition) { }
-        public void SetLookAtWeight(float weight) { }
 
         /// <summary>The stand-in's humanoid rig: the descendant named as the bone (e.g. "LeftFoot"), or null as for a generic rig.</summary>
         public Transform GetBoneTransform(HumanBodyBones humanBoneId) => FindDeep(transform, humanBoneId.ToString());
@@ -54,24 +43,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public bool isHuman => GetBoneTransform(HumanBodyBones.Hips) != null;
-        public Vector3 deltaPosition => Vector3.zero;
-        public Quaternion deltaRotation => Quaternion.identity;
-        public Vector3 velocity => Vector3.zero;
-        public Vector3 rootPosition { get => transform.position; set => transform.position = value; }
-        public Quaternion rootRotation { get => transform.rotation; set => transform.rotation = value; }
-        public Vector3 bodyPosition { get => transform.position; set { } }
-        public Quaternion bodyRotation { get => transform.rotation; set { } }
-        public float humanScale => 1f;
-
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
-        {
-            var clips = runtimeAnimatorController != null ? runtimeAnimatorController.animationClips : null;
-            if (clips == null || clips.Length == 0) return new AnimatorClipInfo[0];
-            return new[] { new AnimatorClipInfo { m_Clip = clips[0], m_Weight = 1f } };
-        }
-        public AnimatorClipInfo[] GetNextAnimatorClipInfo(int layerIndex) => new AnimatorClipInfo[0];
-        public int GetCurrentAnimatorClipInfoCount(int layerIndex) => GetCurrentAnimatorClipInfo(layerIndex).Length;
     }
 
     /// <summary>Sends OnAnimatorMove and OnAnimatorIK(0) each frame to enabled scripts that have them, beside an enabled Animator.</summary>

@@ -1,4 +1,4 @@
-// Stands in for Unity's CanvasGroup: alpha, interactable and blocksRaycasts; a non-interactable group disables the Selectables under it.
+// Stands in for Unity's CanvasGroup: alpha and interactable; a non-interactable group disables the Selectables under it.
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -8,14 +8,9 @@ namespace UnityEngine
     {
         [SerializeField] float m_Alpha = 1f;
         [SerializeField] bool m_Interactable = true;
-        [SerializeField] bool m_BlocksRaycasts = true;
         [SerializeField] bool m_IgnoreParentGroups;
 
         public float alpha { get => m_Alpha; set => m_Alpha = Mathf.Clamp01(value); }
-        public bool interactable { get => m_Interactable; set => m_Interactable = value; }
-        public bool blocksRaycasts { get => m_BlocksRaycasts; set => m_BlocksRaycasts = value; }
-        public bool ignoreParentGroups { get => m_IgnoreParentGroups; set => m_IgnoreParentGroups = value; }
-        public bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera) => m_BlocksRaycasts;
 
         /// <summary>As Unity's Selectable: walking up from the component, an enabled group on an active object that is not
         /// interactable forbids interaction; a group with ignoreParentGroups ends the walk.</summary>

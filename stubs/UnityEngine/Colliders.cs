@@ -1,30 +1,19 @@
-// Stands in for Unity's colliders (Collider, Box/Sphere/Capsule/Mesh/WheelCollider), PhysicMaterial and the wheel structs.
+// Stands in for Unity's colliders (Collider, Box/Sphere/Capsule/WheelCollider), PhysicMaterial and the wheel structs.
 // A collider has world bounds: its local shape taken through the transform (position, rotation, lossyScale) and wrapped in
 // an axis-aligned box. Physics (Physics.cs) uses those boxes for trigger/collision messages and raycasts.
 using System;
 
 namespace UnityEngine
 {
-    public enum PhysicMaterialCombine { Average = 0, Minimum = 2, Multiply = 1, Maximum = 3 }
-
     public class PhysicMaterial : Object
     {
-        public PhysicMaterial() { }
-        public PhysicMaterial(string name) { m_Name = name ?? ""; }
-        public float dynamicFriction { get; set; } = 0.6f;
-        public float staticFriction { get; set; } = 0.6f;
-        public float bounciness { get; set; }
-        public PhysicMaterialCombine frictionCombine { get; set; }
-        public PhysicMaterialCombine bounceCombine { get; set; }
     }
 
     public class Collider : Component
     {
         internal bool m_Enabled = true;
         internal bool m_IsTrigger;
-        internal PhysicMaterial m_Material;
         [NonSerialized] internal bool m_Registered;
-        [NonSerialized] bool m_OwnMaterial;
 
         public bool enabled
         {
@@ -40,29 +29,7 @@ namespace UnityEngine
         internal override void EngineOnEnable() { PhysicsEngine.Register(this); }
 
         public bool isTrigger { get => m_IsTrigger; set => m_IsTrigger = value; }
-        public float contactOffset { get; set; } = 0.01f;
         public Rigidbody attachedRigidbody => m_GameObject == null ? null : (Rigidbody)m_GameObject.GetComponentInParent(typeof(Rigidbody), true);
-        public PhysicMaterial sharedMaterial { get => m_Material; set { m_Material = value; m_OwnMaterial = false; } }
-        /// <summary>As in Unity, the first read makes an instance of the shared material that this collider alone uses.</summary>
-        public PhysicMaterial material
-        {
-            get
-            {
-                if (!m_OwnMaterial)
-                {
-                    var src = m_Material;
-                    var copy = new PhysicMaterial((src != null ? src.name : "Default") + " (Instance)");
-                    if (src != null)
-                    {
-                        copy.dynamicFriction = src.dynamicFriction; copy.staticFriction = src.staticFriction; copy.bounciness = src.bounciness;
-                        copy.frictionCombine = src.frictionCombine; copy.bounceCombine = src.bounceCombine;
-                    }
-                    m_Material = copy; m_OwnMaterial = true;
-                }
-                return m_Material;
-            }
-            set { m_Material = value; m_OwnMaterial = value != null; }
-        }
 
         /// <summary>World axis-aligned box around the collider.</summary>
         public Bounds bounds
@@ -89,16 +56,6 @@ namespace UnityEngine
             var b = new Bounds(); b.center = wc; b.extents = we;
             return b;
         }
-
-        public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
-        public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = default;
-            if (!PhysicsEngine.RayBox(ray.origin, ray.direction, bounds, maxDistance, out float d, out Vector3 n)) return false;
-            hitInfo = new RaycastHit { m_Point = ray.origin + ray.direction * d, m_Normal = n, m_Distance = d, m_Collider = this };
-            return true;
-        }
     }
 
     public sealed class BoxCollider : Collider
@@ -114,8 +71,6 @@ namespace UnityEngine
     {
         internal Vector3 m_Center = Vector3.zero;
         internal float m_Radius = 0.5f;
-        public Vector3 center { get => m_Center; set => m_Center = value; }
-        public float radius { get => m_Radius; set => m_Radius = value; }
         internal override void LocalBox(out Vector3 c, out Vector3 e) { c = m_Center; e = RoundExtents(transform, Math.Abs(m_Radius)); }
         /// <summary>A sphere scales by the largest axis of lossyScale; in local units that is r*max/|s| per axis.</summary>
         internal static Vector3 RoundExtents(Transform t, float r)
@@ -132,11 +87,7 @@ namespace UnityEngine
         internal Vector3 m_Center = Vector3.zero;
         internal float m_Radius = 0.5f, m_Height = 2f;
         internal int m_Direction = 1;
-        public Vector3 center { get => m_Center; set => m_Center = value; }
         public float radius { get => m_Radius; set => m_Radius = value; }
-        public float height { get => m_Height; set => m_Height = value; }
-        /// <summary>The axis of the capsule: 0 = X, 1 = Y, 2 = Z.</summary>
-        public int direction { get => m_Direction; set => m_Direction = value; }
         internal override void LocalBox(out Vector3 c, out Vector3 e)
         {
             c = m_Center;
@@ -144,13 +95,6 @@ namespace UnityEngine
             float half = Math.Max(Math.Abs(m_Height) * 0.5f, Math.Abs(m_Radius));
             if (m_Direction >= 0 && m_Direction <= 2) e[m_Direction] = half;
         }
-    }
-
-    /// <summary>With no mesh data in the stand-in, a mesh collider's shape is the unit cube of its transform (shape it with localScale).</summary>
-    public sealed class MeshCollider : Collider
-    {
-        public bool convex;
-        internal override void LocalBox(out Vector3 c, out Vector3 e) { c = Vector3.zero; e = new Vector3(0.5f, 0.5f, 0.5f); }
     }
 
     [Serializable]
@@ -173,14 +117,11 @@ namespace UnityEngine
 
     public struct WheelHit
     {
-        public Collider collider { get; set; }
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
         public Vector3 forwardDir { get; set; }
         public Vector3 sidewaysDir { get; set; }
         public float force { get; set; }
-        public float forwardSlip { get; set; }
-        public float sidewaysSlip { get; set; }
     }
 
     /// <summary>
@@ -191,25 +132,17 @@ namespace UnityEngine
     public sealed class WheelCollider : Collider
     {
         internal Vector3 m_Center = Vector3.zero;
-        internal float m_Radius = 0.5f, m_SuspensionDistance = 0.3f, m_Mass = 20f, m_WheelDampingRate = 0.25f, m_ForceAppPointDistance;
+        internal float m_Radius = 0.5f, m_SuspensionDistance = 0.3f;
         internal JointSpring m_Spring = new JointSpring { spring = 35000f, damper = 4500f, targetPosition = 0.5f };
         internal WheelFrictionCurve m_Forward = new WheelFrictionCurve { extremumSlip = 0.4f, extremumValue = 1f, asymptoteSlip = 0.8f, asymptoteValue = 0.5f, stiffness = 1f };
         internal WheelFrictionCurve m_Sideways = new WheelFrictionCurve { extremumSlip = 0.2f, extremumValue = 1f, asymptoteSlip = 0.5f, asymptoteValue = 0.75f, stiffness = 1f };
         [NonSerialized] float m_RollAngle;
 
-        public Vector3 center { get => m_Center; set => m_Center = value; }
-        public float radius { get => m_Radius; set => m_Radius = value; }
         public float suspensionDistance { get => m_SuspensionDistance; set => m_SuspensionDistance = value; }
         public JointSpring suspensionSpring { get => m_Spring; set => m_Spring = value; }
         public WheelFrictionCurve forwardFriction { get => m_Forward; set => m_Forward = value; }
         public WheelFrictionCurve sidewaysFriction { get => m_Sideways; set => m_Sideways = value; }
-        public float mass { get => m_Mass; set => m_Mass = value; }
-        public float wheelDampingRate { get => m_WheelDampingRate; set => m_WheelDampingRate = value; }
-        public float forceAppPointDistance { get => m_ForceAppPointDistance; set => m_ForceAppPointDistance = value; }
-        public bool suspensionExpansionLimited { get; set; }
-        [NonSerialized] float m_Motor, m_Brake, m_Steer;
-        public float motorTorque { get => m_Motor; set => m_Motor = value; }
-        public float brakeTorque { get => m_Brake; set => m_Brake = value; }
+        [NonSerialized] float m_Steer;
         public float steerAngle { get => m_Steer; set => m_Steer = value; }
         public bool isGrounded => m_GameObject != null && m_GameObject.activeInHierarchy && m_Enabled;
         public float sprungMass
@@ -259,7 +192,5 @@ namespace UnityEngine
             pos = t.TransformPoint(m_Center) - t.up * (m_SuspensionDistance * (1f - m_Spring.targetPosition));
             quat = t.rotation * Quaternion.Euler(m_RollAngle, m_Steer, 0f);
         }
-        public void ConfigureVehicleSubsteps(float speedThreshold, int stepsBelowThreshold, int stepsAboveThreshold) { }
-        public void ResetSprungMasses() { }
     }
 }

@@ -58,14 +58,7 @@ namespace UnityEngine
         internal bool m_Done;
         internal float m_Progress;
         public bool isDone => m_Done;
-        public float progress => m_Done ? 1f : m_Progress;
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { if (m_Done) value(this); else m_Completed += value; }
-            remove { m_Completed -= value; }
-        }
         Action<AsyncOperation> m_Completed;
         internal void SetDone()
         {

@@ -6,13 +6,11 @@ using System.Text;
 namespace UnityEngine
 {
     public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
-    public enum CursorMode { Auto = 0, ForceSoftware = 1 }
 
     public class Cursor
     {
         public static bool visible { get => World.Current.cursorVisible; set => World.Current.cursorVisible = value; }
         public static CursorLockMode lockState { get => World.Current.cursorLockState; set => World.Current.cursorLockState = value; }
-        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
     }
 
     internal sealed class AxisDef
@@ -119,29 +117,12 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) => GetKeyDown(Parse(name));
         public static bool GetKeyUp(string name) => GetKeyUp(Parse(name));
         public static float GetAxis(string axisName) => S.AxisValue(axisName);
-        public static float GetAxisRaw(string axisName) => S.AxisValue(axisName);
         public static bool GetButton(string buttonName) => S.Button(buttonName, S.held);
         public static bool GetButtonDown(string buttonName) => S.Button(buttonName, S.down);
-        public static bool GetButtonUp(string buttonName) => S.Button(buttonName, S.up);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
         public static Vector3 mousePosition => S.mouse;
-        public static Vector2 mouseScrollDelta => new Vector2(0f, S.hostAxis.TryGetValue("Mouse ScrollWheel", out var v) ? v : 0f);
-        public static bool mousePresent => true;
-        public static bool anyKey => S.held.Count > 0;
-        public static bool anyKeyDown => S.down.Count > 0;
-        public static string inputString => S.inputString;
-        public static string compositionString => "";
         public static string[] GetJoystickNames() => new string[0];
-        public static int touchCount => 0;
-        public static bool touchSupported => false;
-        public static bool multiTouchEnabled { get; set; }
-        public static bool simulateMouseWithTouches { get; set; } = true;
-        public static Vector3 acceleration => Vector3.zero;
-        public static void ResetInputAxes()
-        {
-            S.held.Clear(); S.down.Clear(); S.up.Clear(); S.hostAxis.Clear();
-        }
     }
 }

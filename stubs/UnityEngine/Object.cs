@@ -4,9 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
     public class Object
     {
         internal readonly int m_InstanceID;
@@ -18,9 +15,7 @@ namespace UnityEngine
         public string name { get => GetNameInternal(); set => SetNameInternal(value); }
         internal virtual string GetNameInternal() => m_Name;
         internal virtual void SetNameInternal(string value) { m_Name = value ?? ""; }
-        public HideFlags hideFlags { get; set; }
         public int GetInstanceID() => m_InstanceID;
-        internal bool IsAlive => !m_Destroyed;
 
         public override string ToString() => (this == null ? "null" : name) + " (" + GetType().FullName + ")";
         public override int GetHashCode() => m_InstanceID;
@@ -49,13 +44,6 @@ namespace UnityEngine
             if (obj == null) return;
             World.Current.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (obj == null) return;
-            World.Current.DestroyNow(obj);
-        }
-        public static void DestroyObject(Object obj, float t = 0f) { Destroy(obj, t); }
         public static void DontDestroyOnLoad(Object target)
         {
             if (target == null) return;
@@ -65,11 +53,6 @@ namespace UnityEngine
         }
 
         // ---- Instantiate ----
-        public static Object Instantiate(Object original) => Cloner.Instantiate(original, null, false, null, null);
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Instantiate(original, parent, false, null, null);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Instantiate(original, null, true, position, rotation);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Instantiate(original, parent, true, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Instantiate(original, null, false, null, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Instantiate(original, parent, false, null, null);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Instantiate(original, parent, worldPositionStays, null, null);
@@ -78,7 +61,6 @@ namespace UnityEngine
 
         // ---- searches (active objects of loaded scenes only) ----
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static T FindObjectOfType<T>(bool includeInactive) where T : Object => (T)FindObjectOfType(typeof(T), includeInactive);
         public static Object FindObjectOfType(Type type) => FindObjectOfType(type, false);
         public static Object FindObjectOfType(Type type, bool includeInactive)
         {
@@ -91,14 +73,6 @@ namespace UnityEngine
             var l = new List<T>();
             foreach (var o in World.Current.FindObjects(typeof(T), includeInactive, false)) l.Add((T)o);
             return l.ToArray();
-        }
-        public static Object[] FindObjectsOfType(Type type) => FindObjectsOfType(type, false);
-        public static Object[] FindObjectsOfType(Type type, bool includeInactive)
-        {
-            var l = new List<Object>(World.Current.FindObjects(type, includeInactive, false));
-            var arr = (Object[])Array.CreateInstance(type.IsSubclassOf(typeof(Object)) || type == typeof(Object) ? type : typeof(Object), l.Count);
-            for (int i = 0; i < l.Count; i++) arr[i] = l[i];
-            return arr;
         }
     }
 }

@@ -36,9 +36,6 @@ namespace UnityEngine
                 return m_Collider != null ? m_Collider.transform : null;
             }
         }
-        public int triangleIndex => -1;
-        public Vector3 barycentricCoordinate { get; set; }
-        public Vector2 textureCoord => Vector2.zero;
     }
 
     public struct ContactPoint
@@ -46,11 +43,6 @@ namespace UnityEngine
         internal Vector3 m_Point, m_Normal;
         internal Collider m_This, m_Other;
         internal float m_Separation;
-        public Vector3 point => m_Point;
-        public Vector3 normal => m_Normal;
-        public Collider thisCollider => m_This;
-        public Collider otherCollider => m_Other;
-        public float separation => m_Separation;
     }
 
     /// <summary>What one side learns about a contact: the other collider and body, and the velocities.</summary>
@@ -61,43 +53,22 @@ namespace UnityEngine
         internal Vector3 m_RelativeVelocity, m_Impulse;
         internal ContactPoint[] m_Contacts = new ContactPoint[0];
         public Vector3 relativeVelocity => m_RelativeVelocity;
-        public Rigidbody rigidbody => m_Rigidbody;
-        public Collider collider => m_Collider;
         public Transform transform => m_Rigidbody != null ? m_Rigidbody.transform : m_Collider != null ? m_Collider.transform : null;
-        public GameObject gameObject => m_Rigidbody != null ? m_Rigidbody.gameObject : m_Collider != null ? m_Collider.gameObject : null;
-        public ContactPoint[] contacts => (ContactPoint[])m_Contacts.Clone();
-        public int contactCount => m_Contacts.Length;
-        public ContactPoint GetContact(int index) => m_Contacts[index];
-        public int GetContacts(ContactPoint[] contacts) { int n = Math.Min(contacts.Length, m_Contacts.Length); Array.Copy(m_Contacts, contacts, n); return n; }
-        public Vector3 impulse => m_Impulse;
     }
 
     public static class Physics
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
         static Vector3 s_Gravity = new Vector3(0f, -9.81f, 0f);
         /// <summary>Held only: bodies don't fall (see Rigidbody.cs).</summary>
         public static Vector3 gravity { get => s_Gravity; set => s_Gravity = value; }
         public static bool queriesHitTriggers { get; set; } = true;
-        public static bool autoSimulation { get; set; } = true;
-        public static int defaultSolverIterations { get; set; } = 6;
-        public static float bounceThreshold { get; set; } = 2f;
-        public static float sleepThreshold { get; set; } = 0.005f;
-        public static float defaultContactOffset { get; set; } = 0.01f;
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
-            => PhysicsEngine.Raycast(origin, direction, maxDistance, layerMask, queryTriggerInteraction, out _);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
             => PhysicsEngine.Raycast(origin, direction, maxDistance, layerMask, queryTriggerInteraction, out hitInfo);
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
-            => PhysicsEngine.Raycast(ray.origin, ray.direction, maxDistance, layerMask, queryTriggerInteraction, out _);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
             => PhysicsEngine.Raycast(ray.origin, ray.direction, maxDistance, layerMask, queryTriggerInteraction, out hitInfo);
-
-        public static void SyncTransforms() { }
-        public static void Simulate(float step) { PhysicsEngine.Step(step); }
     }
 
     /// <summary>The physics scene of the stand-in: registered bodies and colliders, the fixed step and the queries.</summary>

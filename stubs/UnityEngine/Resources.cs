@@ -85,57 +85,12 @@ namespace UnityEngine
             return null;
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            var l = new List<T>();
-            foreach (var o in LoadAll(path, typeof(T))) l.Add((T)o);
-            return l.ToArray();
-        }
-        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            var result = new List<Object>();
-            string key = Normalize(path);
-            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            foreach (var kv in World.Current.prefabs)
-                if (key.Length == 0 || kv.Key.Equals(key, StringComparison.OrdinalIgnoreCase) || kv.Key.StartsWith(key + "/", StringComparison.OrdinalIgnoreCase))
-                    if (seen.Add(kv.Key)) { var o = Load(kv.Key, systemTypeInstance); if (o != null) result.Add(o); }
-            string dir = Path.Combine(World.s_ResourcesRoot, key);
-            if (Directory.Exists(dir))
-                foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
-                {
-                    string rel = Path.GetRelativePath(World.s_ResourcesRoot, f).Replace('\\', '/');
-                    rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
-                    if (!seen.Add(rel)) continue;
-                    var o = Load(rel, systemTypeInstance);
-                    if (o != null) result.Add(o);
-                }
-            else if (key.Length > 0) { var o = Load(key, systemTypeInstance); if (o != null) result.Add(o); }
-            return result.ToArray();
-        }
-
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.SetDone(); return op; }
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static Object[] FindObjectsOfTypeAll(Type type) => new List<Object>(World.Current.FindObjects(type, true, true)).ToArray();
         public static T[] FindObjectsOfTypeAll<T>() where T : Object
         {
             var l = new List<T>();
             foreach (var o in World.Current.FindObjects(typeof(T), true, true)) l.Add((T)o);
             return l.ToArray();
         }
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var r = new ResourceRequest { m_Asset = Load(path, type) };
-            r.SetDone();
-            return r;
-        }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object m_Asset;
-        public Object asset => m_Asset;
     }
 }

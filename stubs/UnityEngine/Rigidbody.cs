@@ -1,14 +1,12 @@
 // Stands in for Unity's Rigidbody. There is no solver: each fixed step a non-kinematic, awake body applies the forces added
 // since the last step (by ForceMode), its drag, then moves its transform by velocity and angularVelocity.
-// Gravity is NOT applied even with useGravity: with no ground contact every car and bus would fall through the world.
+// Gravity is NOT applied: with no ground contact every car and bus would fall through the world.
 // The inertia tensor is mass on each axis unless set; torque changes angularVelocity through it.
 using System;
 
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-    public enum RigidbodyInterpolation { None = 0, Interpolate = 1, Extrapolate = 2 }
-    public enum CollisionDetectionMode { Discrete = 0, Continuous = 1, ContinuousDynamic = 2, ContinuousSpeculative = 3 }
     [Flags]
     public enum RigidbodyConstraints
     {
@@ -20,10 +18,8 @@ namespace UnityEngine
     public sealed class Rigidbody : Component
     {
         internal float m_Mass = 1f, m_Drag, m_AngularDrag = 0.05f, m_MaxAngularVelocity = 7f;
-        internal bool m_IsKinematic, m_UseGravity = true, m_DetectCollisions = true;
+        internal bool m_IsKinematic, m_DetectCollisions = true;
         internal RigidbodyConstraints m_Constraints;
-        internal RigidbodyInterpolation m_Interpolation;
-        internal CollisionDetectionMode m_CollisionDetectionMode;
         [NonSerialized] internal Vector3 m_Velocity, m_AngularVelocity, m_Force, m_Torque;
         [NonSerialized] internal Vector3? m_CenterOfMass, m_InertiaTensor, m_MoveTo;
         [NonSerialized] internal Quaternion? m_RotateTo;
@@ -32,24 +28,8 @@ namespace UnityEngine
         internal override void EngineOnEnable() { PhysicsEngine.Register(this); }
 
         public float mass { get => m_Mass; set => m_Mass = Math.Max(1e-7f, value); }
-        public float drag { get => m_Drag; set => m_Drag = Math.Max(0f, value); }
-        public float angularDrag { get => m_AngularDrag; set => m_AngularDrag = Math.Max(0f, value); }
         public bool isKinematic { get => m_IsKinematic; set => m_IsKinematic = value; }
-        public bool useGravity { get => m_UseGravity; set => m_UseGravity = value; }
-        public bool detectCollisions { get => m_DetectCollisions; set => m_DetectCollisions = value; }
-        public RigidbodyConstraints constraints { get => m_Constraints; set => m_Constraints = value; }
-        public RigidbodyInterpolation interpolation { get => m_Interpolation; set => m_Interpolation = value; }
-        public CollisionDetectionMode collisionDetectionMode { get => m_CollisionDetectionMode; set => m_CollisionDetectionMode = value; }
         public float maxAngularVelocity { get => m_MaxAngularVelocity; set => m_MaxAngularVelocity = value; }
-        public float maxDepenetrationVelocity { get; set; } = 1e32f;
-        public float sleepThreshold { get; set; } = 0.005f;
-        public int solverIterations { get; set; } = 6;
-        public int solverVelocityIterations { get; set; } = 1;
-        public bool freezeRotation
-        {
-            get => (m_Constraints & RigidbodyConstraints.FreezeRotation) == RigidbodyConstraints.FreezeRotation;
-            set => m_Constraints = value ? m_Constraints | RigidbodyConstraints.FreezeRotation : m_Constraints & ~RigidbodyConstraints.FreezeRotation;
-        }
 
         public Vector3 velocity { get => m_Velocity; set { m_Velocity = value; if (value.sqrMagnitude > 0f) m_Sleeping = false; } }
         public Vector3 angularVelocity { get => m_AngularVelocity; set { m_AngularVelocity = value; if (value.sqrMagnitude > 0f) m_Sleeping = false; } }
@@ -69,21 +49,8 @@ namespace UnityEngine
             }
             set => m_CenterOfMass = value;
         }
-        public void ResetCenterOfMass() { m_CenterOfMass = null; }
         public Vector3 worldCenterOfMass => transform.TransformPoint(centerOfMass);
         public Vector3 inertiaTensor { get => m_InertiaTensor ?? new Vector3(m_Mass, m_Mass, m_Mass); set => m_InertiaTensor = value; }
-        public Quaternion inertiaTensorRotation { get; set; } = Quaternion.identity;
-        public void ResetInertiaTensor() { m_InertiaTensor = null; }
-
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        /// <summary>Moves the body there at the next physics step.</summary>
-        public void MovePosition(Vector3 position) { m_MoveTo = position; }
-        public void MoveRotation(Quaternion rot) { m_RotateTo = rot; }
-
-        public void Sleep() { m_Sleeping = true; m_Velocity = Vector3.zero; m_AngularVelocity = Vector3.zero; m_Force = Vector3.zero; m_Torque = Vector3.zero; }
-        public void WakeUp() { m_Sleeping = false; }
-        public bool IsSleeping() => m_Sleeping;
 
         // ---- forces: gathered and applied at the next fixed step (Force/Acceleration over fixedDeltaTime) ----
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -99,12 +66,7 @@ namespace UnityEngine
                 case ForceMode.VelocityChange: m_Velocity += force; break;
             }
         }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-        public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
-        public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force), ForceMode.Force); }
         public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
-        public void AddRelativeForce(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddRelativeForce(new Vector3(x, y, z), mode); }
-        public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
         public void AddTorque(Vector3 torque, ForceMode mode)
         {
             if (m_IsKinematic) return;
@@ -120,33 +82,9 @@ namespace UnityEngine
             }
         }
         static float Div(float a, float b) => b > 1e-9f ? a / b : 0f;
-        public void AddTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddTorque(new Vector3(x, y, z), mode); }
-        public void AddRelativeTorque(Vector3 torque) { AddTorque(transform.TransformDirection(torque), ForceMode.Force); }
         public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
-        public void AddRelativeTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddRelativeTorque(new Vector3(x, y, z), mode); }
-        public void AddForceAtPosition(Vector3 force, Vector3 position) { AddForceAtPosition(force, position, ForceMode.Force); }
-        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
-        {
-            AddForce(force, mode);
-            AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
-        }
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
-        {
-            Vector3 d = worldCenterOfMass - explosionPosition;
-            float dist = d.magnitude;
-            if (explosionRadius > 0f && dist > explosionRadius) return;
-            float k = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
-            AddForce((dist > 1e-6f ? d / dist : Vector3.up) * explosionForce * k, mode);
-        }
 
         public Vector3 GetPointVelocity(Vector3 worldPoint) => m_Velocity + Vector3.Cross(m_AngularVelocity, worldPoint - worldCenterOfMass);
-        public Vector3 GetRelativePointVelocity(Vector3 relativePoint) => GetPointVelocity(transform.TransformPoint(relativePoint));
-        public Vector3 ClosestPointOnBounds(Vector3 position)
-        {
-            bool any = false; Bounds all = default;
-            foreach (var c in GetComponentsInChildren<Collider>()) { if (!any) { all = c.bounds; any = true; } else all.Encapsulate(c.bounds); }
-            return any ? all.ClosestPoint(position) : transform.position;
-        }
 
         /// <summary>One fixed step of this body (called by PhysicsEngine).</summary>
         internal void Integrate(float dt)

@@ -9,16 +9,6 @@ namespace UnityEngine
         internal bool m_Awoken, m_EnableSent;
 
         public ScriptableObject() { World.Current.scriptableObjects.Add(this); }
-
-        public static ScriptableObject CreateInstance(string className)
-        {
-            var t = TypeFinder.Find(className, typeof(ScriptableObject));
-            if (t == null) { Debug.LogError("Instance of " + className + " couldn't be created because there is no script with that name."); return null; }
-            return CreateInstance(t);
-        }
-        public static ScriptableObject CreateInstance(Type type) => World.Current.CreateScriptableObject(type, true);
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-        public void SetDirty() { }
     }
 
     public class TextAsset : Object
@@ -27,8 +17,6 @@ namespace UnityEngine
         public TextAsset() : this("") { }
         public TextAsset(string text) { m_Text = text ?? ""; m_Bytes = System.Text.Encoding.UTF8.GetBytes(m_Text); }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; m_Text = System.Text.Encoding.UTF8.GetString(bytes); }
-        public string text => m_Text;
-        public byte[] bytes => m_Bytes;
         public override string ToString() => m_Text;
     }
 

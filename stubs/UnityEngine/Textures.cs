@@ -11,11 +11,6 @@ namespace UnityEngine
         protected Texture() { World.Current.RegisterOther(this); }
         public virtual int width { get => m_Width; set => m_Width = value; }
         public virtual int height { get => m_Height; set => m_Height = value; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
-        public virtual int mipmapCount => 1;
     }
 
     /// <summary>Pixels live in memory, row 0 at the bottom as in Unity: Color32 for 8-bit formats, Color for half/float ones.
@@ -33,29 +28,6 @@ namespace UnityEngine
             if (width < 0 || height < 0) throw new ArgumentException("Texture dimensions must not be negative");
             m_Width = width; m_Height = height; format = textureFormat; m_MipChain = mipChain;
         }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height, textureFormat, mipChain) { }
-        public static Texture2D whiteTexture => Filled("UnityWhite", Color.white);
-        public static Texture2D blackTexture => Filled("UnityBlack", Color.black);
-        static Texture2D Filled(string name, Color c)
-        {
-            var t = new Texture2D(4, 4) { name = name };
-            var p = new Color[16];
-            for (int i = 0; i < p.Length; i++) p[i] = c;
-            t.SetPixels(p);
-            return t;
-        }
-
-        public override int mipmapCount
-        {
-            get
-            {
-                if (!m_MipChain) return 1;
-                int n = 1, s = Math.Max(m_Width, m_Height);
-                while (s > 1) { s >>= 1; n++; }
-                return n;
-            }
-        }
-        public bool isReadable => true;
 
         bool IsFloat => format == TextureFormat.RHalf || format == TextureFormat.RGHalf || format == TextureFormat.RGBAHalf
             || format == TextureFormat.RFloat || format == TextureFormat.RGFloat || format == TextureFormat.RGBAFloat;
@@ -73,32 +45,14 @@ namespace UnityEngine
         Color32 Fit(Color32 c) { if (!HasAlpha) c.a = 255; return c; }
         Color Read(int i) => IsFloat ? m_PixelsF[i] : (Color)m_Pixels32[i];
         void Write(int i, Color c) { if (IsFloat) m_PixelsF[i] = Fit(c); else m_Pixels32[i] = Fit((Color32)c); }
-        int Wrap(int v, int size)
-        {
-            if (size <= 0) return 0;
-            if (wrapMode == TextureWrapMode.Repeat) { v %= size; return v < 0 ? v + size : v; }
-            return v < 0 ? 0 : v >= size ? size - 1 : v;
-        }
 
-        public Color GetPixel(int x, int y) { if (m_Width == 0 || m_Height == 0) return Color.clear; Ensure(); return Read(Wrap(y, m_Height) * m_Width + Wrap(x, m_Width)); }
-        public Color GetPixel(int x, int y, int mipLevel) => GetPixel(x, y);
-        public Color GetPixelBilinear(float u, float v)
-        {
-            if (m_Width == 0 || m_Height == 0) return Color.clear;
-            float x = u * m_Width - 0.5f, y = v * m_Height - 0.5f;
-            int x0 = (int)Math.Floor(x), y0 = (int)Math.Floor(y);
-            float tx = x - x0, ty = y - y0;
-            return Color.LerpUnclamped(Color.LerpUnclamped(GetPixel(x0, y0), GetPixel(x0 + 1, y0), tx), Color.LerpUnclamped(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), tx), ty);
-        }
         public void SetPixel(int x, int y, Color color)
         {
             if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
             Ensure(); Write(y * m_Width + x, color);
         }
-        public void SetPixel(int x, int y, Color color, int mipLevel) => SetPixel(x, y, color);
 
         public Color[] GetPixels() => GetPixels(0, 0, m_Width, m_Height);
-        public Color[] GetPixels(int miplevel) => GetPixels();
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
         {
             CheckBlock(x, y, blockWidth, blockHeight);
@@ -109,9 +63,7 @@ namespace UnityEngine
             return r;
         }
         public Color32[] GetPixels32() { Ensure(); var r = new Color32[m_Width * m_Height]; for (int i = 0; i < r.Length; i++) r[i] = IsFloat ? (Color32)m_PixelsF[i] : m_Pixels32[i]; return r; }
-        public Color32[] GetPixels32(int miplevel) => GetPixels32();
         public void SetPixels(Color[] colors) => SetPixels(0, 0, m_Width, m_Height, colors);
-        public void SetPixels(Color[] colors, int miplevel) => SetPixels(colors);
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
         {
             if (colors == null) throw new ArgumentNullException(nameof(colors));
@@ -122,7 +74,6 @@ namespace UnityEngine
                 for (int i = 0; i < blockWidth; i++) Write((y + j) * m_Width + x + i, colors[j * blockWidth + i]);
         }
         public void SetPixels32(Color32[] colors) => SetPixels32(0, 0, m_Width, m_Height, colors);
-        public void SetPixels32(Color32[] colors, int miplevel) => SetPixels32(colors);
         public void SetPixels32(int x, int y, int blockWidth, int blockHeight, Color32[] colors)
         {
             if (colors == null) throw new ArgumentNullException(nameof(colors));
@@ -144,7 +95,6 @@ namespace UnityEngine
 
         /// <summary>Resizes; the old pixels are dropped (as in Unity, the content is undefined: here cleared).</summary>
         public bool Resize(int width, int height) => Reinitialize(width, height);
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) => Reinitialize(width, height, format, hasMipMap);
         public bool Reinitialize(int width, int height) => Reinitialize(width, height, format, m_MipChain);
         public bool Reinitialize(int width, int height, TextureFormat format, bool hasMipMap)
         {
@@ -154,8 +104,6 @@ namespace UnityEngine
             return true;
         }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
         /// <summary>Marks the format compressed (DXT1 without alpha, DXT5 with); the pixels stay readable.</summary>
         public void Compress(bool highQuality)
         {
@@ -277,12 +225,9 @@ namespace UnityEngine
         internal Sprite() { World.Current.RegisterOther(this); }
         public Texture2D texture { get; internal set; }
         public Rect rect { get; internal set; }
-        public Rect textureRect => rect;
         /// <summary>In pixels from the rect's bottom-left (Create takes it normalized).</summary>
         public Vector2 pivot { get; internal set; }
         public float pixelsPerUnit { get; internal set; } = 100f;
-        public Vector4 border { get; internal set; }
-        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f));
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
@@ -293,16 +238,6 @@ namespace UnityEngine
                 return null;
             }
             return new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
-        }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude)
-            => Create(texture, rect, pivot, pixelsPerUnit);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType)
-            => Create(texture, rect, pivot, pixelsPerUnit);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
-        {
-            var s = Create(texture, rect, pivot, pixelsPerUnit);
-            if (s != null) s.border = border;
-            return s;
         }
     }
 }

@@ -8,12 +8,7 @@ namespace UnityEngine
         public static float deltaTime => W.inFixedTimeStep ? W.fixedDeltaTime : W.deltaTime;
         public static float unscaledTime => (float)W.unscaledTime;
         public static float unscaledDeltaTime => W.unscaledDeltaTime;
-        public static float fixedTime => (float)W.fixedTime;
-        public static float fixedUnscaledTime => (float)W.fixedTime;
         public static float fixedDeltaTime { get => W.fixedDeltaTime; set => W.fixedDeltaTime = value < 0.0001f ? 0.0001f : value; }
-        public static float fixedUnscaledDeltaTime => W.fixedDeltaTime;
-        public static float maximumDeltaTime { get => W.maximumDeltaTime; set => W.maximumDeltaTime = value; }
-        public static float smoothDeltaTime => W.deltaTime;
         public static float timeScale
         {
             get => W.timeScale;
@@ -24,11 +19,6 @@ namespace UnityEngine
             }
         }
         public static int frameCount => W.frameCount;
-        public static int renderedFrameCount => W.frameCount;
         public static float realtimeSinceStartup => (float)W.unscaledTime;
-        public static double realtimeSinceStartupAsDouble => W.unscaledTime;
-        public static float timeSinceLevelLoad => (float)(W.time - W.levelLoadTime);
-        public static bool inFixedTimeStep => W.inFixedTimeStep;
-        public static int captureFramerate { get; set; }
     }
 }

@@ -38,13 +38,8 @@ namespace UnityEngine
 
         public string url { get; }
         public bool isDone => true;
-        public float progress => 1f;
-        public float uploadProgress => 1f;
-        public int bytesDownloaded => m_Bytes.Length;
         /// <summary>null on success, else a message.</summary>
         public string error => m_Error;
-        public byte[] bytes => m_Bytes;
-        public string text => m_Bytes.Length == 0 ? "" : Encoding.UTF8.GetString(m_Bytes);
         /// <summary>A new decoded texture on each call; if the data is no image, an 8x8 placeholder as in Unity.</summary>
         public Texture2D texture
         {
@@ -55,15 +50,7 @@ namespace UnityEngine
                 return t;
             }
         }
-        public Texture2D textureNonReadable => texture;
-        public void LoadImageIntoTexture(Texture2D texture)
-        {
-            if (texture == null) throw new ArgumentNullException(nameof(texture));
-            if (!texture.LoadImage(m_Bytes)) texture.Reinitialize(8, 8);
-        }
         public override bool keepWaiting => false;
         public void Dispose() { }
-        public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-        public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
     }
 }

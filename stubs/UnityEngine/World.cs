@@ -3,8 +3,8 @@
 // Seams for the other parts of the stand-in (all internal, same assembly):
 //  - World.FixedStepHooks: engine modules (physics) add an Action run after FixedUpdate on every fixed step; kept across resets.
 //  - World.ResetHooks: Actions run on Host.Reset, for modules that keep their own static state.
-//  - World.FrameHooks: Actions run once a frame after Update, Invokes and coroutines, before LateUpdate (animation: OnAnimatorMove/IK,
-//    NavMeshAgent movement); kept across resets.
+//  - World.FrameHooks: Actions run once a frame after Update, Invokes and coroutines, before LateUpdate (animation: OnAnimatorMove/IK);
+//    kept across resets.
 //  - World.Current.SendMessage(go, name, arg, hasArg, requireActive): sends a message by name to a GameObject's MonoBehaviours
 //    (physics messages OnTriggerEnter/OnCollisionEnter... go through it; pass requireActive:false to reach disabled behaviours).
 //  - Component.EngineAwake/EngineOnEnable/EngineOnDisable/EngineOnDestroy and Component.IsEnabledInternal: overridable by
@@ -107,9 +107,6 @@ namespace UnityEngine
         public bool cursorVisible = true;
         public CursorLockMode cursorLockState = CursorLockMode.None;
         public float listenerVolume = 1f;
-        public bool listenerPause;
-        public int targetFrameRate = -1;
-        public bool runInBackground;
         public UnityEngine.EventSystems.EventSystem currentEventSystem;
         public readonly List<string> logs = new List<string>();
         public readonly List<string> errors = new List<string>();
@@ -350,13 +347,6 @@ namespace UnityEngine
             go.m_Scene.roots.Remove(go.m_Transform);
             SetSceneRecursive(go.m_Transform, ddolScene);
             ddolScene.roots.Add(go.m_Transform);
-        }
-        public void MoveToScene(GameObject go, SceneData sd)
-        {
-            if (go.m_Transform.m_Parent != null || sd == null) return;
-            go.m_Scene?.roots.Remove(go.m_Transform);
-            SetSceneRecursive(go.m_Transform, sd);
-            sd.roots.Add(go.m_Transform);
         }
 
         // ---------- searches ----------
@@ -689,12 +679,5 @@ namespace UnityEngine
 {
     internal sealed partial class World
     {
-        public SceneData CreateEmptyScene(string name)
-        {
-            var sd = NewScene(name ?? "", -1);
-            sd.isLoaded = true;
-            scenes.Add(sd);
-            return sd;
-        }
     }
 }

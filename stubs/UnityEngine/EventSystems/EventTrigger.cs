@@ -31,8 +31,6 @@ namespace UnityEngine.EventSystems
             get { if (m_Delegates == null) m_Delegates = new List<Entry>(); return m_Delegates; }
             set => m_Delegates = value;
         }
-        [Obsolete("Please use triggers instead (UnityUpgradable) -> triggers", true)]
-        public List<Entry> delegates { get => triggers; set => triggers = value; }
 
         void Execute(EventTriggerType id, BaseEventData eventData)
         {

@@ -1,7 +1,6 @@
-// Stands in for Unity's UnityEngine.Rendering namespace (only enums the game may name).
+// Stands in for Unity's UnityEngine.Rendering namespace, which the game imports (`using UnityEngine.Rendering;`)
+// without naming any of its types; one enum keeps the namespace in existence.
 namespace UnityEngine.Rendering
 {
     public enum ShadowCastingMode { Off = 0, On = 1, TwoSided = 2, ShadowsOnly = 3 }
-    public enum AmbientMode { Skybox = 0, Trilight = 1, Flat = 3, Custom = 4 }
-    public enum ReflectionProbeUsage { Off = 0, BlendProbes = 1, BlendProbesAndSkybox = 2, Simple = 3 }
 }

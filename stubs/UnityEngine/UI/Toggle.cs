@@ -8,16 +8,13 @@ namespace UnityEngine.UI
 {
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
     {
-        public enum ToggleTransition { None = 0, Fade = 1 }
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
 
-        public ToggleTransition toggleTransition = ToggleTransition.Fade;
         public Graphic graphic;
         [SerializeField] ToggleGroup m_Group;
         public ToggleEvent onValueChanged = new ToggleEvent();
         [SerializeField] bool m_IsOn;
 
-        public ToggleGroup group { get => m_Group; set { SetToggleGroup(value, true); } }
         public bool isOn { get => m_IsOn; set => Set(value, true); }
         public void SetIsOnWithoutNotify(bool value) { Set(value, false); }
 
@@ -102,13 +99,5 @@ namespace UnityEngine.UI
                 if (t.isOn) { if (first == null) first = t; else t.SetIsOnWithoutNotify(false); }
         }
         public bool AnyTogglesOn() { foreach (var t in m_Toggles) if (t.isOn) return true; return false; }
-        public IEnumerable<Toggle> ActiveToggles() { foreach (var t in m_Toggles.ToArray()) if (t.isOn) yield return t; }
-        public Toggle GetFirstActiveToggle() { foreach (var t in m_Toggles) if (t.isOn) return t; return null; }
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool old = m_AllowSwitchOff; m_AllowSwitchOff = true;
-            foreach (var t in m_Toggles.ToArray()) { if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false); }
-            m_AllowSwitchOff = old;
-        }
     }
 }
