@@ -24,11 +24,8 @@ public class SecretAdmin : MonoBehaviour
         CheckLang();
 
         bool isFlagSet = PlayerPrefs.GetInt("unity.player_sqrtv_param", 0) == 1;
-        for (int i = 0; i < secretTexts.Length; i++)
-        {
-            if (secretTexts[i])
-                secretTexts[i].enabled = isFlagSet;
-        }
+        foreach (Text secretText in secretTexts)
+            secretText.enabled = isFlagSet;
 
         if (MainMenu.Instance)
             MainMenu.Instance.SecretCheck();
@@ -43,16 +40,13 @@ public class SecretAdmin : MonoBehaviour
         string language = FileBasedPrefs.GetString("language", "");
         string text = secretPhrase.GetTranslation(language);
 
-        // GetTranslation gives the same fallback text for an unknown code ("" included) and for
-        // an empty field, so English is used then, as the menu does.
+        // An unsupported language gets GetTranslation's fallback, the same as for "", and then
+        // English is used, as the menu does.
         if (text == secretPhrase.GetTranslation(""))
             text = secretPhrase.GetTranslation("en");
 
-        for (int i = 0; i < secretTexts.Length; i++)
-        {
-            if (secretTexts[i])
-                secretTexts[i].text = text;
-        }
+        foreach (Text secretText in secretTexts)
+            secretText.text = text;
     }
 
     /// <summary>

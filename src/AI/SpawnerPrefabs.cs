@@ -13,16 +13,10 @@ namespace AI
         /// </summary>
         public static GameObject Choose(SpawnProbability[] prefabs)
         {
-            if (prefabs == null)
-                return null;
-
             int total = 0;
 
             foreach (SpawnProbability entry in prefabs)
-            {
-                if (entry != null && entry.Prefab != null && entry.Probability > 0)
-                    total += entry.Probability;
-            }
+                total += Weight(entry);
 
             if (total == 0)
                 return null;
@@ -31,16 +25,18 @@ namespace AI
 
             foreach (SpawnProbability entry in prefabs)
             {
-                if (entry == null || entry.Prefab == null || entry.Probability <= 0)
-                    continue;
+                roll -= Weight(entry);
 
-                if (roll < entry.Probability)
+                if (roll < 0)
                     return entry.Prefab;
-
-                roll -= entry.Probability;
             }
 
             return null;
+        }
+
+        private static int Weight(SpawnProbability entry)
+        {
+            return entry.Prefab != null && entry.Probability > 0 ? entry.Probability : 0;
         }
     }
 }

@@ -4,14 +4,14 @@ namespace FreeMode
 {
     /// <summary>
     /// Changes the weather at random over game time: each weather lasts a random number of game
-    /// minutes, then either clear weather or one of weatherEffects (rain, fog, ...) follows.
+    /// minutes, then clear weather or one of weatherEffects (rain, fog, ...), all equally likely,
+    /// follows.
     /// Game minutes pass with the scene GameTime's timeSpeed; RewindTime jumps over skipped time.
     /// </summary>
     public class WeatherRandomizer : MonoBehaviour
     {
         [Tooltip("One object per weather kind; clear weather has all of them off.")]
         [SerializeField] private GameObject[] weatherEffects;
-        [SerializeField, Range(0.0f, 1.0f)] private float clearWeatherChance = 0.6f;
         [Tooltip("Game minutes one weather lasts at least.")]
         [SerializeField] private int minWeatherMinutes = 30;
         [Tooltip("Game minutes one weather lasts at most.")]
@@ -19,10 +19,6 @@ namespace FreeMode
 
         private GameTime gameTime;
         private float minutesLeft;
-        /// <summary>
-        /// Index in weatherEffects, or -1 for clear weather.
-        /// </summary>
-        private int currentWeather = -1;
 
         private void Start()
         {
@@ -61,16 +57,10 @@ namespace FreeMode
 
         private void NextWeather()
         {
-            if (weatherEffects.Length == 0 || Random.Range(0f, 1f) < clearWeatherChance)
-                currentWeather = -1;
-            else
-                currentWeather = Random.Range(0, weatherEffects.Length);
+            int weather = Random.Range(-1, weatherEffects.Length);
 
             for (int i = 0; i < weatherEffects.Length; i++)
-            {
-                if (weatherEffects[i])
-                    weatherEffects[i].SetActive(i == currentWeather);
-            }
+                weatherEffects[i].SetActive(i == weather);
 
             // At least one minute, so a long rewind always ends.
             minutesLeft = Mathf.Max(1, Random.Range(minWeatherMinutes, maxWeatherMinutes + 1));

@@ -14,11 +14,9 @@ namespace AI.Cars
 		[SerializeField] WheelCollider frontLeftWheel;
 		[SerializeField] WheelCollider frontRightWheel;
 
-		// Seconds a brake lasts when nothing cancels or repeats it.
+		// Seconds a brake lasts when nothing cancels or repeats it: some triggers never cancel.
 		[Header("Brakes")]
-		[SerializeField] float hardBrakeTime = 1f;
-		[SerializeField] float softBrakeTime = 2f;
-		[SerializeField] float verySoftBrakeTime = 2f;
+		[SerializeField] float brakeTime = 1f;
 
 		/// <summary>
 		/// Time.time until which each brake holds, indexed by BrakeType; 0 when released.
@@ -68,11 +66,11 @@ namespace AI.Cars
 		}
 
 		/// <summary>
-		/// Brakes with this type; a second call renews the time the brake lasts.
+		/// Brakes with this type for brakeTime; a second call renews it.
 		/// </summary>
 		public void Brake (BrakeType brakeType)
 		{
-			brakeUntil [(int)brakeType] = Time.time + GetBrakeTime (brakeType);
+			brakeUntil [(int)brakeType] = Time.time + brakeTime;
 		}
 
 		public void CancelBrake (BrakeType brakeType)
@@ -108,7 +106,8 @@ namespace AI.Cars
 
 		/// <summary>
 		/// Called by the spawner once the car stands, active, at its spawn point: releases the
-		/// brakes, reopens the anti-spawn window, resets every component and enters the group.
+		/// brakes, stops the body, reopens the anti-spawn window, resets every component and
+		/// enters the group.
 		/// </summary>
 		public void Spawn (CarsSpawner owner, GameObject waypointGroup)
 		{
@@ -157,18 +156,6 @@ namespace AI.Cars
 				spawner.ReturnCar (this);
 			} else {
 				Destroy (gameObject);
-			}
-		}
-
-		float GetBrakeTime (BrakeType brakeType)
-		{
-			switch (brakeType) {
-			case BrakeType.Hard:
-				return hardBrakeTime;
-			case BrakeType.Soft:
-				return softBrakeTime;
-			default:
-				return verySoftBrakeTime;
 			}
 		}
 	}

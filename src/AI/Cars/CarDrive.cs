@@ -3,8 +3,9 @@ using UnityEngine;
 namespace AI.Cars
 {
 	/// <summary>
-	/// Moves the car along its forward, speeding up toward MaxSpeed (km/h) and slowing to a stop
-	/// while the car brakes. The front wheels' steer angle turns the car as a bicycle model would.
+	/// Moves the car along its forward, speeding up or slowing down toward MaxSpeed (km/h), and
+	/// slowing to a stop, as hard as the brake type says, while the car brakes. The front wheels'
+	/// steer angle turns the car as a bicycle model would.
 	/// </summary>
 	public class CarDrive : CarComponent
 	{
@@ -12,7 +13,6 @@ namespace AI.Cars
 		[SerializeField] float maxSpeed = 40;
 		[Header("Rates (m/s per second)")]
 		[SerializeField] float acceleration = 3;
-		[SerializeField] float slowDown = 3;
 		[SerializeField] float hardBrake = 12;
 		[SerializeField] float softBrake = 5;
 		[SerializeField] float verySoftBrake = 2.5f;
@@ -26,9 +26,6 @@ namespace AI.Cars
 		Rigidbody body;
 
 		public float MaxSpeed {
-			get {
-				return maxSpeed;
-			}
 			set {
 				maxSpeed = Mathf.Max (0f, value);
 			}
@@ -54,15 +51,6 @@ namespace AI.Cars
 			speed = maxSpeed / 3.6f;
 		}
 
-		public override void OnCarDestroy ()
-		{
-			base.OnCarDestroy ();
-			speed = 0f;
-			if (body != null && !body.isKinematic) {
-				body.velocity = Vector3.zero;
-			}
-		}
-
 		void Awake ()
 		{
 			car = GetComponent<Car> ();
@@ -74,14 +62,12 @@ namespace AI.Cars
 		{
 			float dt = Time.fixedDeltaTime;
 			float targetSpeed = maxSpeed / 3.6f;
-			float rate;
+			float rate = acceleration;
 			BrakeType brakeType;
 
 			if (car.IsBraking (out brakeType)) {
 				targetSpeed = 0f;
 				rate = brakeType == BrakeType.Hard ? hardBrake : brakeType == BrakeType.Soft ? softBrake : verySoftBrake;
-			} else {
-				rate = speed < targetSpeed ? acceleration : slowDown;
 			}
 
 			speed = Mathf.MoveTowards (speed, targetSpeed, rate * dt);

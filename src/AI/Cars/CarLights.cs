@@ -3,7 +3,7 @@ using UnityEngine;
 namespace AI.Cars
 {
 	/// <summary>
-	/// The turn signals: while TurnLeft or TurnRight is set, that side's lamps blink together.
+	/// The turn signals: while TurnLeft or TurnRight is set, that side's lamps blink.
 	/// </summary>
 	public class CarLights : CarComponent
 	{
@@ -14,30 +14,16 @@ namespace AI.Cars
 
 		bool turnLeft;
 		bool turnRight;
-		bool lampsOn;
-		float blinkTimer;
 
 		public bool TurnLeft {
-			get {
-				return turnLeft;
-			}
 			set {
-				if (value && !turnLeft) {
-					StartBlink ();
-				}
 				turnLeft = value;
 				ShowSignals ();
 			}
 		}
 
 		public bool TurnRight {
-			get {
-				return turnRight;
-			}
 			set {
-				if (value && !turnRight) {
-					StartBlink ();
-				}
 				turnRight = value;
 				ShowSignals ();
 			}
@@ -49,52 +35,26 @@ namespace AI.Cars
 			TurnRight = false;
 		}
 
-		public override void OnCarDestroy ()
-		{
-			base.OnCarDestroy ();
-			ResetComponent ();
-		}
-
 		void Update ()
 		{
-			if (!turnLeft && !turnRight) {
-				return;
-			}
-
-			blinkTimer += Time.deltaTime;
-
-			if (blinkTimer >= blinkInterval) {
-				blinkTimer -= blinkInterval;
-				lampsOn = !lampsOn;
+			if (turnLeft || turnRight) {
 				ShowSignals ();
 			}
 		}
 
 		/// <summary>
-		/// A signal that is switched on lights at once.
+		/// Lamps are lit for blinkInterval, then dark for blinkInterval, on the game clock.
 		/// </summary>
-		void StartBlink ()
-		{
-			lampsOn = true;
-			blinkTimer = 0f;
-		}
-
 		void ShowSignals ()
 		{
-			SetActive (leftSignals, turnLeft && lampsOn);
-			SetActive (rightSignals, turnRight && lampsOn);
-		}
+			bool lit = Mathf.Repeat (Time.time, 2f * blinkInterval) < blinkInterval;
 
-		void SetActive (GameObject[] lamps, bool active)
-		{
-			if (lamps == null) {
-				return;
+			foreach (GameObject lamp in leftSignals) {
+				lamp.SetActive (turnLeft && lit);
 			}
 
-			foreach (GameObject lamp in lamps) {
-				if (lamp != null) {
-					lamp.SetActive (active);
-				}
+			foreach (GameObject lamp in rightSignals) {
+				lamp.SetActive (turnRight && lit);
 			}
 		}
 	}

@@ -6,22 +6,21 @@ namespace AI.Cars
 {
 	/// <summary>
 	/// Spawns AI cars on free lines of waypoint groups near the player and keeps removed cars in a
-	/// pool per prefab. Cars that end up farther than maxRadius + despawnMargin from the player
+	/// pool per prefab. Cars that end up farther than maxRadius + DespawnMargin from the player
 	/// are removed.
 	/// </summary>
 	public class CarsSpawner : Spawner
 	{
+		const float DespawnMargin = 20;
+
 		[Header("Cars")]
 		[SerializeField] SpawnProbability[] cars;
-		[SerializeField] float despawnMargin = 20;
-		[SerializeField] float despawnCheckInterval = 1;
 
 		readonly List<Car> activeCars = new List<Car> ();
 		readonly Dictionary<GameObject, List<Car>> pool = new Dictionary<GameObject, List<Car>> ();
 		readonly Dictionary<Car, GameObject> prefabOfCar = new Dictionary<Car, GameObject> ();
 
 		GameObject player;
-		float despawnTimer;
 
 		/// <summary>
 		/// The waypoint (or a parent of it) must be a CarWaypointGroup that is not blinking and
@@ -43,11 +42,6 @@ namespace AI.Cars
 			}
 
 			Car car = TakeCar (prefab, line.transform.position, GetLineRotation (line.transform));
-
-			if (car == null) {
-				return false;
-			}
-
 			activeCars.Add (car);
 			car.Spawn (this, group.gameObject);
 			return true;
@@ -59,47 +53,23 @@ namespace AI.Cars
 		public void DestroyAllCars ()
 		{
 			foreach (Car car in activeCars.ToArray ()) {
-				if (car != null) {
-					car.DestroyCar ();
-				}
+				car.DestroyCar ();
 			}
-
-			activeCars.Clear ();
-			ObjectsCount = 0;
 		}
 
 		/// <summary>
-		/// Called by Car.DestroyCar: lowers the count and pools the car.
+		/// Called once per spawn by Car.DestroyCar: lowers the count and pools the car.
 		/// </summary>
 		public void ReturnCar (Car car)
 		{
 			car.gameObject.SetActive (false);
-
-			// A car that is not on the road is neither counted nor pooled twice.
-			if (!activeCars.Remove (car)) {
-				return;
-			}
-
-			ObjectsCount = Mathf.Max (0, ObjectsCount - 1);
-
-			GameObject prefab;
-			if (prefabOfCar.TryGetValue (car, out prefab)) {
-				pool [prefab].Add (car);
-			}
+			activeCars.Remove (car);
+			ObjectsCount--;
+			pool [prefabOfCar [car]].Add (car);
 		}
 
 		void Update ()
 		{
-			despawnTimer += Time.deltaTime;
-
-			if (despawnTimer < despawnCheckInterval) {
-				return;
-			}
-			despawnTimer = 0f;
-
-			// Cars destroyed by anything else (a scene unload) no longer count.
-			ObjectsCount = Mathf.Max (0, ObjectsCount - activeCars.RemoveAll (c => c == null));
-
 			if (player == null) {
 				player = GameObject.FindGameObjectWithTag (playerTag);
 				if (player == null) {
@@ -107,7 +77,7 @@ namespace AI.Cars
 				}
 			}
 
-			float despawnDistance = maxRadius + despawnMargin;
+			float despawnDistance = maxRadius + DespawnMargin;
 
 			foreach (Car car in activeCars.ToArray ()) {
 				if (Vector3.Distance (car.transform.position, player.transform.position) > despawnDistance) {
@@ -125,8 +95,6 @@ namespace AI.Cars
 				pool [prefab] = pooled;
 			}
 
-			pooled.RemoveAll (c => c == null);
-
 			if (pooled.Count > 0) {
 				Car reused = pooled [pooled.Count - 1];
 				pooled.RemoveAt (pooled.Count - 1);
@@ -136,14 +104,7 @@ namespace AI.Cars
 				return reused;
 			}
 
-			GameObject go = Instantiate (prefab, position, rotation, transform);
-			Car car = go.GetComponent<Car> ();
-
-			if (car == null) {
-				Destroy (go);
-				return null;
-			}
-
+			Car car = Instantiate (prefab, position, rotation, transform).GetComponent<Car> ();
 			prefabOfCar [car] = prefab;
 			return car;
 		}

@@ -13,8 +13,6 @@ namespace AI.Peds
         [SerializeField]
         private float walkSpeed = 1.4f;
         [SerializeField]
-        private float rotationSpeed = 8f;
-        [SerializeField]
         private float reachDistance = 0.5f;
         [SerializeField]
         private float neighbourRadius = 25f;
@@ -22,7 +20,6 @@ namespace AI.Peds
         private List<Transform> waypoints;
         private Transform previous;
         private Transform target;
-        private float speed;
         private bool stopped;
 
         /// <summary>
@@ -43,18 +40,12 @@ namespace AI.Peds
         }
 
         /// <summary>
-        /// Starts walking from the start waypoint over the given waypoints, with a speed that
-        /// varies a little between pedestrians.
+        /// Starts walking from the start waypoint over the given waypoints.
         /// </summary>
         public void Walk(List<Transform> pathWaypoints, Transform start)
         {
             waypoints = pathWaypoints;
-            previous = null;
             target = start;
-            speed = walkSpeed * Random.Range(0.85f, 1.15f);
-            stopped = false;
-            OnCrossroad = false;
-            LastCrossroadPedTrigger = null;
         }
 
         private void Update()
@@ -70,16 +61,12 @@ namespace AI.Peds
                 return;
             }
 
-            transform.position = Vector3.MoveTowards(position, target.position, speed * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(position, target.position, walkSpeed * Time.deltaTime);
 
+            // Faces the way it walks.
             Vector3 look = target.position - position;
             look.y = 0f;
-
-            if (look.sqrMagnitude > 0.0001f)
-            {
-                transform.rotation = Quaternion.Slerp(transform.rotation,
-                    Quaternion.LookRotation(look, Vector3.up), rotationSpeed * Time.deltaTime);
-            }
+            transform.rotation = Quaternion.LookRotation(look, Vector3.up);
         }
 
         private void ChooseNextWaypoint()

@@ -5,22 +5,19 @@ namespace AI.Peds
 {
     /// <summary>
     /// Spawns pedestrians at the waypoints near the player; they walk over the same waypoints.
-    /// Pedestrians farther than maxRadius + despawnMargin from the player are destroyed.
+    /// Pedestrians farther than maxRadius + DespawnMargin from the player are destroyed.
     /// </summary>
     public class PedsSpawner : Spawner
     {
+        private const float DespawnMargin = 20;
+
         [Header("Peds")]
         [SerializeField]
         private SpawnProbability[] peds;
-        [SerializeField]
-        private float despawnMargin = 20;
-        [SerializeField]
-        private float despawnCheckInterval = 1;
 
         private readonly List<Ped> spawnedPeds = new List<Ped>();
 
         private GameObject player;
-        private float despawnTimer;
 
         protected override bool CreateObject(Transform waypoint)
         {
@@ -29,15 +26,7 @@ namespace AI.Peds
             if (prefab == null)
                 return false;
 
-            GameObject go = Instantiate(prefab, waypoint.position, waypoint.rotation, transform);
-            Ped ped = go.GetComponent<Ped>();
-
-            if (ped == null)
-            {
-                Destroy(go);
-                return false;
-            }
-
+            Ped ped = Instantiate(prefab, waypoint.position, waypoint.rotation, transform).GetComponent<Ped>();
             spawnedPeds.Add(ped);
             ped.Walk(waypoints, waypoint);
             return true;
@@ -49,10 +38,7 @@ namespace AI.Peds
         public void DestroyAllPeds()
         {
             foreach (Ped ped in spawnedPeds)
-            {
-                if (ped != null)
-                    Destroy(ped.gameObject);
-            }
+                Destroy(ped.gameObject);
 
             spawnedPeds.Clear();
             ObjectsCount = 0;
@@ -60,16 +46,6 @@ namespace AI.Peds
 
         private void Update()
         {
-            despawnTimer += Time.deltaTime;
-
-            if (despawnTimer < despawnCheckInterval)
-                return;
-
-            despawnTimer = 0f;
-
-            // Pedestrians destroyed by anything else (a scene unload) no longer count.
-            ObjectsCount = Mathf.Max(0, ObjectsCount - spawnedPeds.RemoveAll(p => p == null));
-
             if (player == null)
             {
                 player = GameObject.FindGameObjectWithTag(playerTag);
@@ -78,7 +54,7 @@ namespace AI.Peds
                     return;
             }
 
-            float despawnDistance = maxRadius + despawnMargin;
+            float despawnDistance = maxRadius + DespawnMargin;
 
             foreach (Ped ped in spawnedPeds.ToArray())
             {
@@ -86,7 +62,7 @@ namespace AI.Peds
                 {
                     spawnedPeds.Remove(ped);
                     Destroy(ped.gameObject);
-                    ObjectsCount = Mathf.Max(0, ObjectsCount - 1);
+                    ObjectsCount--;
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace AI.Road
         [SerializeField]
         private GameObject[] greenLamps;
 
-        public bool HaveYellow => yellowLamps != null && yellowLamps.Length > 0;
+        public bool HaveYellow => yellowLamps.Length > 0;
 
         public abstract void EnableStoppers();
 
@@ -32,19 +32,10 @@ namespace AI.Road
             SetActive(greenLamps, lightColor == LightColor.Green);
         }
 
-        /// <summary>
-        /// Null arrays and null entries are skipped.
-        /// </summary>
         protected void SetActive(GameObject[] objects, bool active)
         {
-            if (objects == null)
-                return;
-
             foreach (GameObject obj in objects)
-            {
-                if (obj != null)
-                    obj.SetActive(active);
-            }
+                obj.SetActive(active);
         }
     }
 }

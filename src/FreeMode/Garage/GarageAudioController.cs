@@ -11,15 +11,9 @@ namespace FreeMode.Garage
         [SerializeField] private AudioClip defaultButtonClickClip;
         [SerializeField] private AudioClip changeUpgradeClip;
 
-        private void Awake()
-        {
-            if (!audioSource)
-                audioSource = GetComponent<AudioSource>();
-        }
-
         public void PlayDefaultButtonClcikAudio()
         {
-            Play(defaultButtonClickClip);
+            audioSource.PlayOneShot(defaultButtonClickClip);
         }
 
         /// <summary>
@@ -27,19 +21,7 @@ namespace FreeMode.Garage
         /// </summary>
         public void PlayChangeUpgradeAudio()
         {
-            Play(changeUpgradeClip);
-        }
-
-        /// <summary>
-        /// A new sound cuts off the one still playing.
-        /// </summary>
-        private void Play(AudioClip clip)
-        {
-            if (!audioSource || !clip)
-                return;
-            audioSource.Stop();
-            audioSource.clip = clip;
-            audioSource.Play();
+            audioSource.PlayOneShot(changeUpgradeClip);
         }
     }
 }

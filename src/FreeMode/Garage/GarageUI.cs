@@ -16,7 +16,7 @@ namespace FreeMode.Garage
         public GameObject garageObject;
 
         [SerializeField] private GameObject[] screens;
-        [Tooltip("Button i opens screen i; a missing entry leaves that screen without a button.")]
+        [Tooltip("Button i opens screen i.")]
         [SerializeField] private Button[] screenButtons;
         [SerializeField] private GarageHint garageHint;
 
@@ -37,15 +37,11 @@ namespace FreeMode.Garage
         {
             for (int i = 0; i < screenButtons.Length; i++)
             {
-                if (!screenButtons[i])
-                    continue;
                 int screenIndex = i;
                 screenButtons[i].onClick.AddListener(delegate { OnScreenButtonClick(screenIndex); });
             }
-            if (buyGasButton)
-                buyGasButton.onClick.AddListener(OnBuyGasClick);
-            if (driveButton)
-                driveButton.onClick.AddListener(OnDriveClick);
+            buyGasButton.onClick.AddListener(OnBuyGasClick);
+            driveButton.onClick.AddListener(OnDriveClick);
         }
 
         public GameObject[] GetScreens()
@@ -55,8 +51,9 @@ namespace FreeMode.Garage
 
         /// <summary>
         /// Shows the interface and refreshes the header. Opening it (it was hidden) starts on the
-        /// first screen. With redrawScreens the lists on every screen are rebuilt as well, since the
-        /// selected bus, bought upgrades or available routes may have changed.
+        /// first screen. With redrawScreens the shown screen's lists are rebuilt as well, since the
+        /// selected bus, bought upgrades or available routes may have changed; hidden screens
+        /// rebuild theirs when enabled.
         /// </summary>
         public void Redraw(bool redrawScreens)
         {
@@ -84,9 +81,6 @@ namespace FreeMode.Garage
             if (!force && selected && selected.activeInHierarchy)
                 return;
 
-            if (currentScreen < 0 || currentScreen >= screens.Length || !screens[currentScreen])
-                return;
-
             Selectable[] selectables = screens[currentScreen].GetComponentsInChildren<Selectable>();
             for (int i = 0; i < selectables.Length; i++)
             {
@@ -112,10 +106,7 @@ namespace FreeMode.Garage
         {
             currentScreen = screenIndex;
             for (int i = 0; i < screens.Length; i++)
-            {
-                if (screens[i])
-                    screens[i].SetActive(i == screenIndex);
-            }
+                screens[i].SetActive(i == screenIndex);
             RefocusOnUI(true);
         }
 
@@ -123,31 +114,13 @@ namespace FreeMode.Garage
         {
             PlayerData playerData = PlayerData.GetCurrentData();
 
-            if (moneyText)
-                moneyText.text = playerData.money + " ₽";
+            moneyText.text = playerData.money + " ₽";
+            // Before a bus is selected (index -1) there is no fuel to read.
+            fuelText.text = playerData.selectedBus >= 0 ? System.Math.Round(playerData.GetCurrentBusFuel(), 1).ToString() : "0";
 
-            if (fuelText)
-            {
-                // No selected bus (index -1) shows an empty gauge instead of reading the fuel list.
-                bool isBusSelected = playerData.selectedBus >= 0 && playerData.selectedBus < playerData.boughtBusesFuel.Count;
-                string fuel = isBusSelected ? System.Math.Round(playerData.GetCurrentBusFuel(), 1).ToString() : "0";
-                BusGasHandler gasHandler = GetSelectedBusGasHandler();
-                fuelText.text = gasHandler ? fuel + " / " + gasHandler.getMaxGasValue : fuel;
-            }
-
-            if (stationText && GarageController.sceneSingleton && !string.IsNullOrEmpty(GarageController.sceneSingleton.currentStationTextId))
-                stationText.text = LocalizationStorage.GetTranslation(GarageController.sceneSingleton.currentStationTextId);
-        }
-
-        private BusGasHandler GetSelectedBusGasHandler()
-        {
-            PlayerData playerData = PlayerData.GetCurrentData();
-            if (playerData.selectedBus < 0 || playerData.selectedBus >= playerData.boughtBuses.Count)
-                return null;
-            BusData busData = playerData.boughtBuses[playerData.selectedBus];
-            if (!busData || !busData.busPrefab)
-                return null;
-            return busData.busPrefab.GetComponent<BusGasHandler>();
+            string stationTextId = GarageController.sceneSingleton.currentStationTextId;
+            if (!string.IsNullOrEmpty(stationTextId))
+                stationText.text = LocalizationStorage.GetTranslation(stationTextId);
         }
 
         /// <summary>
@@ -155,18 +128,15 @@ namespace FreeMode.Garage
         /// </summary>
         private void RedrawScreens()
         {
-            for (int i = 0; i < screens.Length; i++)
+            foreach (GameObject screen in screens)
             {
-                if (!screens[i] || !screens[i].activeSelf)
+                if (!screen.activeSelf)
                     continue;
 
-                LostListDrawer[] lists = screens[i].GetComponentsInChildren<LostListDrawer>(true);
-                for (int j = 0; j < lists.Length; j++)
-                {
-                    lists[j].Redraw();
-                }
+                foreach (LostListDrawer list in screen.GetComponentsInChildren<LostListDrawer>(true))
+                    list.Redraw();
 
-                RouteSelectController routeSelect = screens[i].GetComponent<RouteSelectController>();
+                RouteSelectController routeSelect = screen.GetComponent<RouteSelectController>();
                 if (routeSelect)
                     routeSelect.Redraw();
             }
@@ -199,8 +169,7 @@ namespace FreeMode.Garage
 
         private void PlayClickAudio()
         {
-            if (GarageController.sceneSingleton && GarageController.sceneSingleton.GarageAudio)
-                GarageController.sceneSingleton.GarageAudio.PlayDefaultButtonClcikAudio();
+            GarageController.sceneSingleton.GarageAudio.PlayDefaultButtonClcikAudio();
         }
     }
 }

@@ -5,10 +5,10 @@ using UnityEngine.UI;
 namespace FreeMode.Minimap
 {
     /// <summary>
-    /// Map of the city with the player's bus on it. Child 0 is the map panel. As a navigator the
-    /// panel is small, in the corner, and keeps the bus in its centre; as the big map it is large
-    /// and shows the whole city. The "Minimap" key action turns the panel on and off, the "Map" key
-    /// action switches to the big map and back.
+    /// Map of the city with the player's bus on it. Child 0 is the map panel. As the navigator
+    /// the panel keeps its scene layout (the corner) and the bus in its centre; as the big map it
+    /// is large and shows the whole city. The "Minimap" key action turns the panel on and off, the
+    /// "Map" key action switches to the big map and back.
     /// </summary>
     public class Minimap : MonoBehaviour
     {
@@ -21,40 +21,36 @@ namespace FreeMode.Minimap
         [SerializeField] private RectTransform mapImage;
         [Tooltip("Mark of the player's bus, a child of the map image.")]
         [SerializeField] private RectTransform busIcon;
-        [Tooltip("Template of an icon added with AddObjectToMap; it needs an Image.")]
-        [SerializeField] private GameObject iconTemplate;
 
         [Header("World area covered by the map image (x and z)")]
         [SerializeField] private Vector2 worldMin = new Vector2(-1000, -1000);
         [SerializeField] private Vector2 worldMax = new Vector2(1000, 1000);
 
-        [Header("Layouts")]
-        [SerializeField] private Vector2 navigatorPanelSize = new Vector2(300, 300);
-        [SerializeField] private Vector2 navigatorPanelPosition = new Vector2(-170, 170);
-        [SerializeField] private float navigatorMapScale = 1.0f;
+        [Header("Big map layout (the navigator keeps the panel's own)")]
         [SerializeField] private Vector2 bigMapPanelSize = new Vector2(900, 900);
         [SerializeField] private Vector2 bigMapPanelPosition = Vector2.zero;
-        [SerializeField] private float bigMapScale = 0.45f;
 
         private RectTransform panel;
+        private Vector2 navigatorPanelSize;
+        private Vector2 navigatorPanelPosition;
         private Transform playerBus;
         private bool isDriving;
 
         private void Awake()
         {
             panel = transform.GetChild(0).GetComponent<RectTransform>();
+            navigatorPanelSize = panel.sizeDelta;
+            navigatorPanelPosition = panel.anchoredPosition;
             // Hidden until the bus starts driving.
             panel.gameObject.SetActive(false);
         }
 
         /// <summary>
-        /// Called when the player's bus starts: the map follows that bus and opens as the
-        /// navigator.
+        /// Called when the player's bus starts: the map opens as the navigator.
         /// </summary>
         public void StartDriving()
         {
             isDriving = true;
-            FindPlayerBus();
             panel.gameObject.SetActive(true);
             ShowAsNavigator();
         }
@@ -73,28 +69,14 @@ namespace FreeMode.Minimap
         /// </summary>
         public void AddObjectToMap(Sprite icon, Vector3 worldPosition)
         {
-            GameObject spawnedIcon;
-            if (iconTemplate)
-            {
-                spawnedIcon = Instantiate(iconTemplate, mapImage);
-            }
-            else
-            {
-                spawnedIcon = new GameObject("MapIcon");
-                spawnedIcon.AddComponent<RectTransform>();
-                spawnedIcon.transform.SetParent(mapImage, false);
-                spawnedIcon.AddComponent<Image>();
-            }
-            spawnedIcon.SetActive(true);
-
-            Image iconImage = spawnedIcon.GetComponent<Image>();
-            if (iconImage)
-                iconImage.sprite = icon;
-            spawnedIcon.GetComponent<RectTransform>().anchoredPosition = WorldToMap(worldPosition);
+            GameObject mapIcon = new GameObject("MapIcon");
+            RectTransform iconTransform = mapIcon.AddComponent<RectTransform>();
+            iconTransform.SetParent(mapImage, false);
+            iconTransform.anchoredPosition = WorldToMap(worldPosition);
+            mapIcon.AddComponent<Image>().sprite = icon;
 
             // The bus mark stays drawn above the icons.
-            if (busIcon)
-                busIcon.SetAsLastSibling();
+            busIcon.SetAsLastSibling();
         }
 
         private void Update()
@@ -112,7 +94,7 @@ namespace FreeMode.Minimap
 
         private void CheckInput()
         {
-            if (IsKeyActionDown("Minimap"))
+            if (InputController.GetKeyAction("Minimap").IsDown())
             {
                 // Turning the panel on always brings back the navigator.
                 bool show = !panel.gameObject.activeSelf || !workAsNavigator;
@@ -121,7 +103,7 @@ namespace FreeMode.Minimap
                     ShowAsNavigator();
             }
 
-            if (IsKeyActionDown("Map"))
+            if (InputController.GetKeyAction("Map").IsDown())
             {
                 if (panel.gameObject.activeSelf && !workAsNavigator)
                 {
@@ -135,15 +117,6 @@ namespace FreeMode.Minimap
             }
         }
 
-        /// <summary>
-        /// A preset without this action never presses it.
-        /// </summary>
-        private static bool IsKeyActionDown(string actionName)
-        {
-            KeyAction keyAction = InputController.GetKeyAction(actionName);
-            return keyAction != null && keyAction.IsDown();
-        }
-
         private void ShowAsBigMap()
         {
             workAsNavigator = false;
@@ -154,7 +127,10 @@ namespace FreeMode.Minimap
         {
             panel.sizeDelta = workAsNavigator ? navigatorPanelSize : bigMapPanelSize;
             panel.anchoredPosition = workAsNavigator ? navigatorPanelPosition : bigMapPanelPosition;
-            float scale = workAsNavigator ? navigatorMapScale : bigMapScale;
+
+            // The navigator shows the map at full size; the big map shrinks it to fit the panel.
+            Vector2 mapSize = mapImage.rect.size;
+            float scale = workAsNavigator ? 1f : Mathf.Min(1f, Mathf.Min(bigMapPanelSize.x / mapSize.x, bigMapPanelSize.y / mapSize.y));
             mapImage.localScale = new Vector3(scale, scale, 1);
             if (!workAsNavigator)
                 mapImage.anchoredPosition = Vector2.zero;
@@ -173,11 +149,8 @@ namespace FreeMode.Minimap
                 return;
 
             Vector2 busMapPosition = WorldToMap(playerBus.position);
-            if (busIcon)
-            {
-                busIcon.anchoredPosition = busMapPosition;
-                busIcon.localEulerAngles = new Vector3(0, 0, -playerBus.eulerAngles.y);
-            }
+            busIcon.anchoredPosition = busMapPosition;
+            busIcon.localEulerAngles = new Vector3(0, 0, -playerBus.eulerAngles.y);
             if (workAsNavigator)
                 mapImage.anchoredPosition = -busMapPosition * mapImage.localScale.x;
         }

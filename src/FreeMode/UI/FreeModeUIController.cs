@@ -1,110 +1,73 @@
-using FreeMode.Garage;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace FreeMode.UI
 {
     /// <summary>
-    /// Free-mode HUD: the action-spot prompt, the wrecker (tow truck) window and the game clock
-    /// speed button. Other scripts reach it through sceneSingleton, which is cleared in OnDestroy.
+    /// Free-mode HUD: the action-spot prompt, the wrecker (tow truck) window and the button that
+    /// speeds up the game clock. Other scripts reach it through sceneSingleton.
     /// </summary>
     public class FreeModeUIController : MonoBehaviour
     {
-        [Tooltip("Object hidden by the pause menu; the prompt text itself may sit inside it.")]
-        [SerializeField] private GameObject spotActionTextObject;
         [SerializeField] private Text spotActionText;
-        [SerializeField] private Image spotActionBackground;
 
         [Header("Wrecker window")]
         [SerializeField] private GameObject wreckerWindow;
         [SerializeField] private Text wreckerPriceText;
-        [Tooltip("Shown only when the window was opened because the fuel ran out.")]
-        [SerializeField] private GameObject noFuelMessage;
         [SerializeField] private Button wreckerCallButton;
         [SerializeField] private Button wreckerCancelButton;
 
-        [Header("Game clock speed")]
+        [Header("Game clock")]
         [SerializeField] private Button timeSpeedButton;
-        [SerializeField] private Text timeSpeedText;
-        [Tooltip("Multipliers of GameTime.timeSpeed cycled by the button; the first one is normal speed.")]
-        [SerializeField] private int[] timeSpeedMultipliers = { 1, 2, 5, 10 };
+        [Tooltip("How many times faster the game clock runs while sped up.")]
+        [SerializeField] private int timeSpeedUp = 10;
 
         public static FreeModeUIController sceneSingleton { get; protected set; }
 
-        private GameTime gameTime;
-        private int normalTimeSpeed;
-        private int timeSpeedIndex;
+        private bool isTimeSpedUp;
 
         private void Awake()
         {
             sceneSingleton = this;
 
-            if (wreckerCallButton)
-                wreckerCallButton.onClick.AddListener(OnWreckerCallClick);
-            if (wreckerCancelButton)
-                wreckerCancelButton.onClick.AddListener(OnWreckerCancelClick);
-            if (timeSpeedButton)
-                timeSpeedButton.onClick.AddListener(OnTimeSpeedClick);
+            wreckerCallButton.onClick.AddListener(OnWreckerCallClick);
+            wreckerCancelButton.onClick.AddListener(() => HideWreckerWindow(true));
+            timeSpeedButton.onClick.AddListener(() => SetTimeSpedUp(!isTimeSpedUp));
 
-            if (wreckerWindow)
-                wreckerWindow.SetActive(false);
+            wreckerWindow.SetActive(false);
             SetSpotActionText("");
         }
 
-        private void Start()
-        {
-            DrawTimeSpeed();
-        }
-
         /// <summary>
-        /// Shows the prompt of the spot the bus stands in; an empty or null text hides it. The
-        /// object returned by GetSpotActionTextGO is left active, so the pause menu can hide and
-        /// show it independently.
+        /// Shows the prompt of the spot the bus stands in; "" hides it. The prompt's object stays
+        /// active, so the pause menu can hide it on its own (GetSpotActionTextGO).
         /// </summary>
         public void SetSpotActionText(string text)
         {
-            bool isVisible = !string.IsNullOrEmpty(text);
-            if (spotActionText)
-            {
-                spotActionText.text = isVisible ? text : "";
-                spotActionText.enabled = isVisible;
-            }
-            if (spotActionBackground)
-                spotActionBackground.enabled = isVisible;
+            spotActionText.text = text;
+            spotActionText.enabled = !string.IsNullOrEmpty(text);
         }
 
         public GameObject GetSpotActionTextGO()
         {
-            if (spotActionTextObject)
-                return spotActionTextObject;
             return spotActionText.gameObject;
         }
 
         /// <summary>
-        /// Offers a tow to the nearest garage for FreeModeController.WreckerPrice and stops the game
-        /// while the offer is open. When the fuel ran out the offer cannot be declined, since the
-        /// bus cannot move any more. Ignored while the garage is open or when there is no bus.
+        /// Offers a tow to the nearest garage and stops the game while the offer is open. Out of
+        /// fuel the offer cannot be declined. Ignored when there is no bus (in the garage).
         /// </summary>
         public void ShowWreckerWindow(bool isOutOfFuel)
         {
-            if (!wreckerWindow)
-                return;
-            if (GarageController.sceneSingleton && GarageController.sceneSingleton.IsGarageOpened)
-                return;
             if (!FindObjectOfType<BusControl>())
                 return;
 
-            // A second call while the window is open keeps the no-fuel state once it was set.
-            bool wasOpen = wreckerWindow.activeSelf;
-            bool forced = isOutOfFuel || (wasOpen && noFuelMessage && noFuelMessage.activeSelf);
+            // Opening it again (F4) keeps an out-of-fuel offer undeclinable.
+            bool canDecline = !isOutOfFuel && (!wreckerWindow.activeSelf || wreckerCancelButton.gameObject.activeSelf);
 
             wreckerWindow.SetActive(true);
-            if (noFuelMessage)
-                noFuelMessage.SetActive(forced);
-            if (wreckerCancelButton)
-                wreckerCancelButton.gameObject.SetActive(!forced);
-            if (wreckerPriceText && FreeModeController.sceneSingleton)
-                wreckerPriceText.text = FreeModeController.sceneSingleton.WreckerPrice + " ₽";
+            wreckerCancelButton.gameObject.SetActive(canDecline);
+            wreckerPriceText.text = FreeModeController.sceneSingleton.WreckerPrice + " ₽";
 
             Time.timeScale = 0;
             Cursor.lockState = CursorLockMode.Confined;
@@ -112,13 +75,12 @@ namespace FreeMode.UI
         }
 
         /// <summary>
-        /// Closes the wrecker window. With resumeGame the game time runs again and the cursor is
-        /// hidden; WreckToGarage passes false because it restores the time itself.
+        /// Closes the wrecker window; with resumeGame the game runs again. WreckToGarage passes
+        /// false because it restores the time itself.
         /// </summary>
         public void HideWreckerWindow(bool resumeGame)
         {
-            if (wreckerWindow)
-                wreckerWindow.SetActive(false);
+            wreckerWindow.SetActive(false);
 
             if (resumeGame)
             {
@@ -132,60 +94,26 @@ namespace FreeMode.UI
         /// </summary>
         public void ResetTimeSpeed()
         {
-            if (timeSpeedIndex == 0)
-                return;
-            timeSpeedIndex = 0;
-            ApplyTimeSpeed();
+            SetTimeSpedUp(false);
         }
 
         private void OnWreckerCallClick()
         {
-            if (FreeModeController.sceneSingleton)
-                FreeModeController.sceneSingleton.WreckToGarage();
-        }
-
-        private void OnWreckerCancelClick()
-        {
-            HideWreckerWindow(true);
-        }
-
-        private void OnTimeSpeedClick()
-        {
-            if (timeSpeedMultipliers.Length == 0)
-                return;
-            timeSpeedIndex = (timeSpeedIndex + 1) % timeSpeedMultipliers.Length;
-            ApplyTimeSpeed();
+            FreeModeController.sceneSingleton.WreckToGarage();
         }
 
         /// <summary>
-        /// The normal speed is the scene GameTime's own timeSpeed, read before the first change.
+        /// Lets the player wait in the garage for the hour they want.
         /// </summary>
-        private void ApplyTimeSpeed()
+        private void SetTimeSpedUp(bool spedUp)
         {
-            if (!gameTime)
-            {
-                gameTime = FreeModeController.sceneSingleton ? FreeModeController.sceneSingleton.sceneGameTime : null;
-                if (!gameTime)
-                    gameTime = FindObjectOfType<GameTime>();
-                if (!gameTime)
-                    return;
-                normalTimeSpeed = gameTime.timeSpeed;
-            }
-            gameTime.timeSpeed = normalTimeSpeed * GetTimeSpeedMultiplier();
-            DrawTimeSpeed();
-        }
+            GameTime gameTime = FindObjectOfType<GameTime>();
 
-        private int GetTimeSpeedMultiplier()
-        {
-            if (timeSpeedIndex >= timeSpeedMultipliers.Length)
-                return 1;
-            return timeSpeedMultipliers[timeSpeedIndex];
-        }
+            if (spedUp == isTimeSpedUp || !gameTime)
+                return;
 
-        private void DrawTimeSpeed()
-        {
-            if (timeSpeedText)
-                timeSpeedText.text = "x" + GetTimeSpeedMultiplier();
+            isTimeSpedUp = spedUp;
+            gameTime.timeSpeed = spedUp ? gameTime.timeSpeed * timeSpeedUp : gameTime.timeSpeed / timeSpeedUp;
         }
 
         private void OnDestroy()

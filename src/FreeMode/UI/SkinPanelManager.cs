@@ -30,48 +30,36 @@ namespace FreeMode.UI
         [SerializeField] GameObject skinButtonTemplate;
 
         [SerializeField, LocalizedText] string stockSkinTextId = "StockSkin";
-        [SerializeField] Color selectedSkinColor = Color.green;
-        [SerializeField] Color skinColor = Color.white;
 
         /// <summary>
-        /// Filled once by GetAllBuses; positions are the bus indices of GarageStorage.allBuses,
-        /// the same numbering as ScenariesInfo.busIndex and BusTextureLoader's busId.
+        /// Set by GetAllBuses; indices are the bus indices of GarageStorage.allBuses, the same
+        /// numbering as ScenariesInfo.busIndex and BusTextureLoader's busId.
         /// </summary>
-        private List<BusData> buses = new List<BusData>();
+        private BusData[] buses;
 
         /// <summary>
         /// Skin folder names of the shown bus; entry 0 is always the stock skin (the bus's
         /// shortName).
         /// </summary>
         private List<string> skins = new List<string>();
-        private List<GameObject> skinButtons = new List<GameObject>();
-        private int shownBus = -1;
+        private List<Button> skinButtons = new List<Button>();
+        private int shownBus;
 
         public void GetAllBuses()
         {
-            buses.Clear();
-            buses.AddRange(GarageStorage.GetSingleton().allBuses);
+            buses = GarageStorage.GetSingleton().allBuses;
         }
 
         /// <summary>
-        /// Shows the bus with index busIndex and rebuilds the skin buttons for it. An index
-        /// outside the bus list only logs a warning.
+        /// Shows the bus with index busIndex and rebuilds the skin buttons for it.
         /// </summary>
         public void ChangeBus(int busIndex)
         {
-            if (busIndex < 0 || busIndex >= buses.Count)
-            {
-                Debug.LogWarning("[SkinPanelManager] No bus with index " + busIndex + ".");
-                return;
-            }
-
             shownBus = busIndex;
             BusData bus = buses[busIndex];
 
-            if (busNameText)
-                busNameText.text = LocalizationStorage.GetTranslation(bus.textId);
-            if (busIcon)
-                busIcon.sprite = bus.icon;
+            busNameText.text = LocalizationStorage.GetTranslation(bus.textId);
+            busIcon.sprite = bus.icon;
 
             skins = FindSkins(bus.shortName);
             DrawSkinButtons();
@@ -104,31 +92,28 @@ namespace FreeMode.UI
             return foundSkins;
         }
 
+        /// <summary>
+        /// One button per skin; the chosen skin's button is not interactable.
+        /// </summary>
         private void DrawSkinButtons()
         {
-            for (int i = 0; i < skinButtons.Count; i++)
-            {
-                Destroy(skinButtons[i]);
-            }
+            foreach (Button skinButton in skinButtons)
+                Destroy(skinButton.gameObject);
             skinButtons.Clear();
 
-            string selectedSkin = GetSelectedSkin();
+            string selectedSkin = PlayerPrefs.GetString("BusSkin" + shownBus, skins[0]);
 
             for (int i = 0; i < skins.Count; i++)
             {
-                GameObject skinButton = Instantiate(skinButtonTemplate, skinsContent);
-                skinButton.SetActive(true);
-                skinButtons.Add(skinButton);
-
-                Text label = skinButton.GetComponentInChildren<Text>();
-                if (label)
-                    label.text = GetSkinLabel(i);
+                Button skinButton = Instantiate(skinButtonTemplate, skinsContent).GetComponent<Button>();
+                skinButton.gameObject.SetActive(true);
+                skinButton.GetComponentInChildren<Text>(true).text = GetSkinLabel(i);
 
                 // A copy of the loop index, so each listener keeps its own skin.
                 int skinIndex = i;
-                skinButton.GetComponent<Button>().onClick.AddListener(() => SelectSkin(skinIndex));
-
-                MarkButton(skinButton, skins[i] == selectedSkin);
+                skinButton.onClick.AddListener(() => SelectSkin(skinIndex));
+                skinButton.interactable = skins[i] != selectedSkin;
+                skinButtons.Add(skinButton);
             }
         }
 
@@ -141,23 +126,8 @@ namespace FreeMode.UI
             if (skinIndex == 0)
                 return LocalizationStorage.GetTranslation(stockSkinTextId);
 
-            string label = skins[skinIndex].Substring(buses[shownBus].shortName.Length).TrimStart('_', '-', ' ', '.');
+            string label = skins[skinIndex].Substring(skins[0].Length).TrimStart('_', '-', ' ', '.');
             return label.Length > 0 ? label : skins[skinIndex];
-        }
-
-        /// <summary>
-        /// The stored skin, or the stock one when none is stored or the stored folder is gone.
-        /// </summary>
-        private string GetSelectedSkin()
-        {
-            string key = "BusSkin" + shownBus;
-            if (PlayerPrefs.HasKey(key))
-            {
-                string storedSkin = PlayerPrefs.GetString(key);
-                if (skins.Contains(storedSkin))
-                    return storedSkin;
-            }
-            return skins[0];
         }
 
         private void SelectSkin(int skinIndex)
@@ -166,23 +136,11 @@ namespace FreeMode.UI
             PlayerPrefs.Save();
 
             for (int i = 0; i < skinButtons.Count; i++)
-            {
-                MarkButton(skinButtons[i], i == skinIndex);
-            }
+                skinButtons[i].interactable = i != skinIndex;
 
             // Buses already in the scene take the new skin at once.
-            BusTextureLoader[] loaders = FindObjectsOfType<BusTextureLoader>();
-            for (int i = 0; i < loaders.Length; i++)
-            {
-                loaders[i].Reload();
-            }
-        }
-
-        private void MarkButton(GameObject skinButton, bool isSelected)
-        {
-            Image image = skinButton.GetComponent<Image>();
-            if (image)
-                image.color = isSelected ? selectedSkinColor : skinColor;
+            foreach (BusTextureLoader loader in FindObjectsOfType<BusTextureLoader>())
+                loader.Reload();
         }
     }
 }

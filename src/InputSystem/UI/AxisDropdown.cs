@@ -6,19 +6,13 @@ using UnityEngine.UI;
 namespace InputSystem.UI
 {
     /// <summary>
-    /// Dropdown of an axis row listing InputStorage.Singleton.UsingAxis. Only a choice made by
-    /// the user reaches the change handler; SetValueByAxisName selects quietly.
+    /// The Dropdown of an axis row, listing InputStorage.Singleton.UsingAxis. Only a choice made
+    /// by the user reaches the change handler; SetValueByAxisName selects quietly.
     /// </summary>
     public class AxisDropdown : MonoBehaviour
     {
-        /// <summary>
-        /// The Dropdown on this object when not assigned.
-        /// </summary>
-        [SerializeField]
         private Dropdown dropdown;
-
         private Action<string> onChange;
-        private bool initialized;
         private bool settingFromCode;
 
         private void Awake()
@@ -58,33 +52,23 @@ namespace InputSystem.UI
         /// </summary>
         private void Initialize()
         {
-            if (initialized)
+            if (dropdown)
                 return;
 
-            initialized = true;
-
-            if (!dropdown)
-                dropdown = GetComponent<Dropdown>();
+            dropdown = GetComponent<Dropdown>();
 
             List<Dropdown.OptionData> options = new List<Dropdown.OptionData>();
             foreach (string axisName in InputStorage.Singleton.UsingAxis)
-            {
                 options.Add(new Dropdown.OptionData(axisName));
-            }
 
             dropdown.options = options;
-
             dropdown.onValueChanged.AddListener(OnValueChanged);
         }
 
         private void OnValueChanged(int index)
         {
-            if (settingFromCode || onChange == null)
-                return;
-
-            string[] usingAxis = InputStorage.Singleton.UsingAxis;
-            if (index >= 0 && index < usingAxis.Length)
-                onChange(usingAxis[index]);
+            if (!settingFromCode)
+                onChange?.Invoke(InputStorage.Singleton.UsingAxis[index]);
         }
     }
 }

@@ -5,36 +5,17 @@ using UnityEngine.UI;
 namespace InputSystem.UI
 {
     /// <summary>
-    /// Slider of an axis row (dead zone or sensitivity). Only a change made by the user reaches
-    /// the change handler; setting Value from code does not. An optional indicator shows the
-    /// edited action's raw input, so the player can see it against the dead zone.
+    /// The Slider of an axis row (dead zone or sensitivity). Only a change made by the user
+    /// reaches the change handler; setting Value from code does not.
     /// </summary>
     public class AxisSlider : MonoBehaviour
     {
-        /// <summary>
-        /// The Slider on this object when not assigned.
-        /// </summary>
-        [SerializeField]
         private Slider slider;
-
-        /// <summary>
-        /// Optional: shows |Input.GetAxis| of the edited action's axis.
-        /// </summary>
-        [SerializeField]
-        private Slider inputIndicator;
-
-        private AxisAction axisAction;
         private Action<float> onChange;
-        private bool initialized;
         private bool settingFromCode;
 
         public float Value
         {
-            get
-            {
-                Initialize();
-                return slider.value;
-            }
             set
             {
                 Initialize();
@@ -49,18 +30,13 @@ namespace InputSystem.UI
             Initialize();
         }
 
-        private void Update()
-        {
-            if (inputIndicator && axisAction != null && !string.IsNullOrEmpty(axisAction.AxisName))
-                inputIndicator.value = Mathf.Abs(Input.GetAxis(axisAction.AxisName));
-        }
-
         /// <summary>
-        /// The action whose input the indicator shows.
+        /// The slider can be moved only while it has an action to edit.
         /// </summary>
         public void SetEditableAxisAction(AxisAction axisAction)
         {
-            this.axisAction = axisAction;
+            Initialize();
+            slider.interactable = axisAction != null;
         }
 
         /// <summary>
@@ -72,16 +48,16 @@ namespace InputSystem.UI
             this.onChange = onChange;
         }
 
+        /// <summary>
+        /// Subscribes once; runs from whichever comes first, Awake or a call from the row (which
+        /// may set up rows of a panel that was never active).
+        /// </summary>
         private void Initialize()
         {
-            if (initialized)
+            if (slider)
                 return;
 
-            initialized = true;
-
-            if (!slider)
-                slider = GetComponent<Slider>();
-
+            slider = GetComponent<Slider>();
             slider.onValueChanged.AddListener(OnValueChanged);
         }
 

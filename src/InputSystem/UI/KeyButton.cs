@@ -5,25 +5,13 @@ using UnityEngine.UI;
 namespace InputSystem.UI
 {
     /// <summary>
-    /// Button of a key row that shows one binding. Whether it edits the main or the alternative
-    /// key is set in the inspector and handed to the click handler.
+    /// The Button of a key row that shows one binding in its child Text. Whether it edits the
+    /// main or the alternative key is set in the inspector and handed to the click handler.
     /// </summary>
     public class KeyButton : MonoBehaviour
     {
         [SerializeField]
         private bool isAlternative;
-
-        /// <summary>
-        /// Label for the key name; the first Text child when not assigned.
-        /// </summary>
-        [SerializeField]
-        private Text keyText;
-
-        /// <summary>
-        /// The clicked button; the Button on this object when not assigned.
-        /// </summary>
-        [SerializeField]
-        private Button button;
 
         private Action<bool> onPress;
         private bool listening;
@@ -33,10 +21,7 @@ namespace InputSystem.UI
         /// </summary>
         public void SetActualKeyText(KeyCode key)
         {
-            if (!keyText)
-                keyText = GetComponentInChildren<Text>();
-
-            keyText.text = key.ToString();
+            GetComponentInChildren<Text>(true).text = key.ToString();
         }
 
         /// <summary>
@@ -50,16 +35,8 @@ namespace InputSystem.UI
             if (listening)
                 return;
 
-            if (!button)
-                button = GetComponent<Button>();
-
-            button.onClick.AddListener(OnClick);
+            GetComponent<Button>().onClick.AddListener(() => this.onPress(isAlternative));
             listening = true;
-        }
-
-        private void OnClick()
-        {
-            onPress?.Invoke(isAlternative);
         }
     }
 }

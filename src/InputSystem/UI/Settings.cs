@@ -16,8 +16,7 @@ namespace InputSystem.UI
         /// An axis counts as moved once it is this far from the value it had when detection
         /// started.
         /// </summary>
-        [SerializeField]
-        private float axisDetectThreshold = 0.5f;
+        private const float AxisDetectThreshold = 0.5f;
 
         public static Settings singleton { get; private set; }
 
@@ -117,7 +116,7 @@ namespace InputSystem.UI
             // A request cannot outlive the panel; the menu lock is released with it.
             if (editedKeyAction != null || editedAxisAction != null || requestEndFrame >= 0)
             {
-                ClearRequest();
+                EndRequest();
                 requestEndFrame = -1;
                 if (ControlButtonManager.singleton)
                     ControlButtonManager.singleton.SetHelpTextShown(false);
@@ -150,9 +149,9 @@ namespace InputSystem.UI
         {
             string[] usingAxis = InputStorage.Singleton.UsingAxis;
 
-            for (int i = 0; i < usingAxis.Length && i < axisStartValues.Length; i++)
+            for (int i = 0; i < usingAxis.Length; i++)
             {
-                if (Mathf.Abs(Input.GetAxis(usingAxis[i]) - axisStartValues[i]) <= axisDetectThreshold)
+                if (Mathf.Abs(Input.GetAxis(usingAxis[i]) - axisStartValues[i]) <= AxisDetectThreshold)
                     continue;
 
                 string axisName = usingAxis[i];
@@ -173,7 +172,7 @@ namespace InputSystem.UI
         }
 
         /// <summary>
-        /// Ends a running request without a change; the help text is hidden next frame.
+        /// Ends a running request without a change.
         /// </summary>
         private void CancelRequest()
         {
@@ -181,14 +180,12 @@ namespace InputSystem.UI
                 EndRequest();
         }
 
+        /// <summary>
+        /// Forgets the request; the help text is hidden next frame.
+        /// </summary>
         private void EndRequest()
         {
-            ClearRequest();
             requestEndFrame = Time.frameCount;
-        }
-
-        private void ClearRequest()
-        {
             editedKeyAction = null;
             onKeySetupEnd = null;
             editedAxisAction = null;

@@ -8,16 +8,11 @@ namespace FreeMode.Garage.UI
     /// </summary>
     public class BusStopIcon : MonoBehaviour
     {
-        [Tooltip("Label of the mark; the first Text among the children when empty.")]
         [SerializeField] private Text nameText;
 
         public void SetupWithName(string stopName)
         {
-            if (!nameText)
-                nameText = GetComponentInChildren<Text>(true);
-            if (nameText)
-                nameText.text = stopName;
-            gameObject.name = "BusStop " + stopName;
+            nameText.text = stopName;
         }
     }
 }

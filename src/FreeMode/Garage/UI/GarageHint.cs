@@ -11,14 +11,13 @@ namespace FreeMode.Garage.UI
     {
         [SerializeField] private GameObject hintPanel;
         [SerializeField] private Text hintText;
-        [SerializeField, Range(0.5f, 10.0f)] private float showTime = 3.0f;
+        [SerializeField] private float showTime = 3.0f;
 
         private float hideTimer;
 
         private void Awake()
         {
-            if (hintPanel)
-                hintPanel.SetActive(false);
+            hintPanel.SetActive(false);
         }
 
         /// <summary>
@@ -26,10 +25,8 @@ namespace FreeMode.Garage.UI
         /// </summary>
         public void Show(string text)
         {
-            if (hintText)
-                hintText.text = text;
-            if (hintPanel)
-                hintPanel.SetActive(true);
+            hintText.text = text;
+            hintPanel.SetActive(true);
             hideTimer = showTime;
         }
 
@@ -37,9 +34,10 @@ namespace FreeMode.Garage.UI
         {
             if (hideTimer <= 0)
                 return;
+
             // Real time, so the hint also closes while the game is paused.
             hideTimer -= Time.unscaledDeltaTime;
-            if (hideTimer <= 0 && hintPanel)
+            if (hideTimer <= 0)
                 hintPanel.SetActive(false);
         }
     }

@@ -18,11 +18,8 @@ namespace FreeMode.Garage.UI
         /// </summary>
         public virtual void Redraw()
         {
-            for (int i = 0; i < spawnedChildUIElements.Count; i++)
-            {
-                if (spawnedChildUIElements[i])
-                    Destroy(spawnedChildUIElements[i]);
-            }
+            foreach (GameObject element in spawnedChildUIElements)
+                Destroy(element);
             spawnedChildUIElements.Clear();
         }
     }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 namespace FreeMode.Garage.UI
 {
     /// <summary>
-    /// Base of a shop tile ("lot"): name, icon and bought mark. A click on the tile's button runs
+    /// Base of a shop tile ("lot"): name, icon and bought mark. A click on the tile's Button runs
     /// ClickAction.
     /// </summary>
     public abstract class LotDrawer : MonoBehaviour
@@ -12,8 +12,6 @@ namespace FreeMode.Garage.UI
         [SerializeField] protected Text textName;
         [SerializeField] protected Image imageIcon;
         [SerializeField] protected Text boughtText;
-        [Tooltip("Button of the tile; the Button on this object when empty.")]
-        [SerializeField] protected Button lotButton;
 
         /// <summary>
         /// Wired here, on every spawned copy, since listeners added from code are not copied by
@@ -21,10 +19,7 @@ namespace FreeMode.Garage.UI
         /// </summary>
         private void Awake()
         {
-            if (!lotButton)
-                lotButton = GetComponent<Button>();
-            if (lotButton)
-                lotButton.onClick.AddListener(ClickAction);
+            GetComponent<Button>().onClick.AddListener(ClickAction);
         }
 
         public abstract void ClickAction();

@@ -26,13 +26,12 @@ namespace FreeMode.Garage.UI
         [SerializeField] private Text intervalsText;
         [SerializeField] private Button closeIntervalsButton;
 
-        private List<GameObject> spawnedRouteEntries = new List<GameObject>();
-        private List<GameObject> spawnedMapElements = new List<GameObject>();
+        private readonly List<GameObject> spawnedRouteEntries = new List<GameObject>();
+        private readonly List<GameObject> spawnedMapElements = new List<GameObject>();
 
         private void Awake()
         {
-            if (closeIntervalsButton)
-                closeIntervalsButton.onClick.AddListener(UnselectRoute);
+            closeIntervalsButton.onClick.AddListener(UnselectRoute);
         }
 
         private void OnEnable()
@@ -69,40 +68,20 @@ namespace FreeMode.Garage.UI
         /// </summary>
         public void Redraw()
         {
-            for (int i = 0; i < spawnedRouteEntries.Count; i++)
-            {
-                if (spawnedRouteEntries[i])
-                    Destroy(spawnedRouteEntries[i]);
-            }
-            spawnedRouteEntries.Clear();
+            DestroyAll(spawnedRouteEntries);
 
+            // Enabled with the scene, before the garage has opened.
             if (!GarageController.sceneSingleton || GarageController.sceneSingleton.actualAvailableRoutes == null)
                 return;
 
-            RouteInfo selectedRoute = FreeModeController.sceneSingleton ? FreeModeController.sceneSingleton.selectedRouteInfo : null;
-            bool isRouteShown = intervalsWindow && intervalsWindow.activeSelf;
-            if (isRouteShown && (!selectedRoute || !GarageController.sceneSingleton.actualAvailableRoutes.Contains(selectedRoute)))
+            if (intervalsWindow.activeSelf && !FreeModeController.sceneSingleton.selectedRouteInfo)
                 UnselectRoute();
 
-            GameObject template = GarageStorage.GetSingleton().routeTextTemplate;
-            if (!template || !routesContentArea)
-                return;
-
-            List<RouteInfo> routes = GarageController.sceneSingleton.actualAvailableRoutes;
-            for (int i = 0; i < routes.Count; i++)
+            foreach (RouteInfo route in GarageController.sceneSingleton.actualAvailableRoutes)
             {
-                if (!routes[i])
-                    continue;
-                RouteInfo route = routes[i];
-                GameObject entry = Instantiate(template, routesContentArea);
-                Text entryText = entry.GetComponentInChildren<Text>();
-                if (entryText)
-                    entryText.text = route.russianName;
-                Button entryButton = entry.GetComponentInChildren<Button>();
-                if (entryButton)
-                    entryButton.onClick.AddListener(delegate { SelectRoute(route); });
-                else
-                    Debug.LogWarning("RouteSelectController: route entry template has no Button.");
+                GameObject entry = Instantiate(GarageStorage.GetSingleton().routeTextTemplate, routesContentArea);
+                entry.GetComponentInChildren<Text>(true).text = route.russianName;
+                entry.GetComponentInChildren<Button>(true).onClick.AddListener(delegate { SelectRoute(route); });
                 spawnedRouteEntries.Add(entry);
             }
         }
@@ -113,62 +92,43 @@ namespace FreeMode.Garage.UI
         /// </summary>
         private void SelectRoute(RouteInfo route)
         {
-            PlayClickAudio();
+            GarageController.sceneSingleton.GarageAudio.PlayDefaultButtonClcikAudio();
             FreeModeController.sceneSingleton.SelectRoute(route);
-
-            GameTime gameTime = FreeModeController.sceneSingleton.sceneGameTime;
-            if (gameTime)
-                gameTime.Pause();
+            FreeModeController.sceneSingleton.sceneGameTime.Pause();
 
             DrawRouteOnMap(route);
-            DrawIntervals(route, gameTime);
-            if (intervalsWindow)
-                intervalsWindow.SetActive(true);
+            DrawIntervals(route);
+            intervalsWindow.SetActive(true);
         }
 
         private void UnselectRoute()
         {
-            if (FreeModeController.sceneSingleton)
-            {
-                FreeModeController.sceneSingleton.UnselectRoute();
-                if (FreeModeController.sceneSingleton.sceneGameTime)
-                    FreeModeController.sceneSingleton.sceneGameTime.Continue();
-            }
-            if (intervalsWindow)
-                intervalsWindow.SetActive(false);
-            ClearMap();
+            FreeModeController.sceneSingleton.UnselectRoute();
+            FreeModeController.sceneSingleton.sceneGameTime.Continue();
+            intervalsWindow.SetActive(false);
+            DestroyAll(spawnedMapElements);
         }
 
+        /// <summary>
+        /// The route's line and its placed stops (unplaced ones have an x of 0).
+        /// </summary>
         private void DrawRouteOnMap(RouteInfo route)
         {
-            ClearMap();
-            if (!mapImage)
-                return;
+            DestroyAll(spawnedMapElements);
 
             List<Vector2> mapPoints = route.GetMapPoints();
-            if (mapLineTemplate && mapPoints != null)
-            {
-                for (int i = 0; i < mapPoints.Count - 1; i++)
-                {
-                    spawnedMapElements.Add(DrawLine(mapLineTemplate, mapPoints[i], mapPoints[i + 1], mapImage));
-                }
-            }
+            for (int i = 0; i < mapPoints.Count - 1; i++)
+                spawnedMapElements.Add(DrawLine(mapLineTemplate, mapPoints[i], mapPoints[i + 1], mapImage));
 
-            if (busStopIconTemplate && route.busStopPoints != null)
+            List<Vector2> busStopPoints = route.GetBusStopPoints();
+            for (int i = 0; i < route.busStopsIds.Count; i++)
             {
-                List<Vector2> busStopPoints = route.GetBusStopPoints();
-                for (int i = 0; i < busStopPoints.Count && i < route.busStopsIds.Count; i++)
-                {
-                    // Unplaced stops (x of 0) are not drawn.
-                    if (busStopPoints[i].x == 0f)
-                        continue;
-                    GameObject icon = Instantiate(busStopIconTemplate, mapImage);
-                    icon.GetComponent<RectTransform>().anchoredPosition = busStopPoints[i];
-                    BusStopIcon busStopIcon = icon.GetComponent<BusStopIcon>();
-                    if (busStopIcon)
-                        busStopIcon.SetupWithName(TimeTable.GetStopName(route.busStopsIds[i]));
-                    spawnedMapElements.Add(icon);
-                }
+                if (busStopPoints[i].x == 0f)
+                    continue;
+                GameObject icon = Instantiate(busStopIconTemplate, mapImage);
+                icon.GetComponent<RectTransform>().anchoredPosition = busStopPoints[i];
+                icon.GetComponent<BusStopIcon>().SetupWithName(TimeTable.GetStopName(route.busStopsIds[i]));
+                spawnedMapElements.Add(icon);
             }
         }
 
@@ -176,52 +136,32 @@ namespace FreeMode.Garage.UI
         /// One line per stop: name, arrival and, when the bus waits there, departure. Missing
         /// wait times count as 0 here.
         /// </summary>
-        private void DrawIntervals(RouteInfo route, GameTime gameTime)
+        private void DrawIntervals(RouteInfo route)
         {
-            if (routeNameText)
-                routeNameText.text = route.russianName;
-            if (!intervalsText)
-                return;
-            if (!gameTime)
-            {
-                intervalsText.text = "";
-                return;
-            }
+            routeNameText.text = route.russianName;
 
             List<int> waits = new List<int>(route.waitTimesInMinutes);
             while (waits.Count < route.intervalsInMinutes.Count)
                 waits.Add(0);
 
-            List<string[]> times = FreeModeController.GetActualTimesList(route.intervalsInMinutes, waits, gameTime);
-            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            List<string[]> times = FreeModeController.GetActualTimesList(route.intervalsInMinutes, waits, FreeModeController.sceneSingleton.sceneGameTime);
+            List<string> lines = new List<string>();
             int stopsCount = Mathf.Min(route.intervalsInMinutes.Count, route.busStopsIds.Count);
             for (int i = 0; i < stopsCount; i++)
             {
-                builder.Append(TimeTable.GetStopName(route.busStopsIds[i]));
-                builder.Append("  ");
-                builder.Append(times[0][i]);
+                string line = TimeTable.GetStopName(route.busStopsIds[i]) + "  " + times[0][i];
                 if (times[1][i] != times[0][i])
-                    builder.Append(" - ").Append(times[1][i]);
-                if (i < stopsCount - 1)
-                    builder.Append('\n');
+                    line += " - " + times[1][i];
+                lines.Add(line);
             }
-            intervalsText.text = builder.ToString();
+            intervalsText.text = string.Join("\n", lines);
         }
 
-        private void ClearMap()
+        private static void DestroyAll(List<GameObject> objects)
         {
-            for (int i = 0; i < spawnedMapElements.Count; i++)
-            {
-                if (spawnedMapElements[i])
-                    Destroy(spawnedMapElements[i]);
-            }
-            spawnedMapElements.Clear();
-        }
-
-        private void PlayClickAudio()
-        {
-            if (GarageController.sceneSingleton && GarageController.sceneSingleton.GarageAudio)
-                GarageController.sceneSingleton.GarageAudio.PlayDefaultButtonClcikAudio();
+            foreach (GameObject obj in objects)
+                Destroy(obj);
+            objects.Clear();
         }
     }
 }

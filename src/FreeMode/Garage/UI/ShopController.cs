@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FreeMode.Localization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,33 +12,37 @@ namespace FreeMode.Garage.UI
     {
         [Tooltip("Parent of the category lists spawned at start.")]
         [SerializeField] private Transform categoriesContentArea;
-        [Tooltip("Category list template; GarageStorage.upgradeCategoryTemplate when empty.")]
-        [SerializeField] private GameObject categoryTemplate;
-
         [SerializeField] private Button buyButton;
-        [SerializeField] private Text selectedUpgradeNameText;
-        [SerializeField] private Text selectedUpgradePriceText;
 
-        private List<UpgradeDrawer> upgradeDrawers = new List<UpgradeDrawer>();
-        private bool areCategoriesSpawned;
+        private readonly List<UpgradeDrawer> upgradeDrawers = new List<UpgradeDrawer>();
 
         public Upgrade selectedUpgrade { get; protected set; }
 
         private void Awake()
         {
-            if (buyButton)
-                buyButton.onClick.AddListener(BuySelectedUpgrade);
+            buyButton.onClick.AddListener(BuySelectedUpgrade);
         }
 
+        /// <summary>
+        /// One list per category of GarageStorage.
+        /// </summary>
         private void Start()
         {
-            SpawnCategories();
-            DrawSelection();
+            GarageStorage storage = GarageStorage.GetSingleton();
+
+            foreach (UpgradeCategory category in storage.allUpgradeCategories)
+            {
+                GameObject spawnedCategory = Instantiate(storage.upgradeCategoryTemplate, categoriesContentArea);
+                spawnedCategory.GetComponent<UpgradeCategoryDrawer>().SetupWithCategory(category);
+            }
         }
 
+        /// <summary>
+        /// The money may have changed while the screen was hidden.
+        /// </summary>
         private void OnEnable()
         {
-            DrawSelection();
+            UpdateBuyButton();
         }
 
         /// <summary>
@@ -47,9 +50,7 @@ namespace FreeMode.Garage.UI
         /// </summary>
         public void OnUpgradeDrawerSpawned(UpgradeDrawer upgradeDrawer)
         {
-            RemoveDestroyedDrawers();
-            if (!upgradeDrawers.Contains(upgradeDrawer))
-                upgradeDrawers.Add(upgradeDrawer);
+            upgradeDrawers.Add(upgradeDrawer);
         }
 
         /// <summary>
@@ -58,39 +59,12 @@ namespace FreeMode.Garage.UI
         public void SelectUpgrade(Upgrade upgrade, UpgradeDrawer upgradeDrawer)
         {
             selectedUpgrade = upgrade;
-            OnUpgradeDrawerSpawned(upgradeDrawer);
             RedrawDrawers();
-            DrawSelection();
+            UpdateBuyButton();
         }
 
         /// <summary>
-        /// One list per category of GarageStorage, spawned once.
-        /// </summary>
-        private void SpawnCategories()
-        {
-            if (areCategoriesSpawned || !categoriesContentArea)
-                return;
-            areCategoriesSpawned = true;
-
-            GarageStorage storage = GarageStorage.GetSingleton();
-            GameObject template = categoryTemplate ? categoryTemplate : storage.upgradeCategoryTemplate;
-            if (!template)
-                return;
-
-            for (int i = 0; i < storage.allUpgradeCategories.Length; i++)
-            {
-                if (!storage.allUpgradeCategories[i])
-                    continue;
-                GameObject spawnedCategory = Instantiate(template, categoriesContentArea);
-                UpgradeCategoryDrawer categoryDrawer = spawnedCategory.GetComponent<UpgradeCategoryDrawer>();
-                if (categoryDrawer)
-                    categoryDrawer.SetupWithCategory(storage.allUpgradeCategories[i]);
-            }
-        }
-
-        /// <summary>
-        /// Pays for the selected upgrade and adds it to the bought ones; PlayerData saves. Nothing
-        /// happens when it is already bought or the money is not enough.
+        /// Pays for the selected upgrade and adds it to the bought ones; PlayerData saves.
         /// </summary>
         private void BuySelectedUpgrade()
         {
@@ -101,48 +75,36 @@ namespace FreeMode.Garage.UI
             playerData.SpendMoney(selectedUpgrade.price, false);
             playerData.AddUpgrade(selectedUpgrade);
 
-            if (GarageController.sceneSingleton)
-            {
-                if (GarageController.sceneSingleton.GarageAudio)
-                    GarageController.sceneSingleton.GarageAudio.PlayChangeUpgradeAudio();
-                // Money changed and the install lists gain the upgrade.
-                GarageController.sceneSingleton.GetGarageUI.Redraw(true);
-            }
+            GarageController.sceneSingleton.GarageAudio.PlayChangeUpgradeAudio();
+            // Money changed and the install lists gain the upgrade.
+            GarageController.sceneSingleton.GetGarageUI.Redraw(true);
 
             RedrawDrawers();
-            DrawSelection();
+            UpdateBuyButton();
         }
 
+        /// <summary>
+        /// An upgrade is bought once, and only with enough money.
+        /// </summary>
         private bool CanBuySelectedUpgrade()
         {
-            if (!selectedUpgrade)
-                return false;
             PlayerData playerData = PlayerData.GetCurrentData();
-            return !playerData.IsUpgradeBought(selectedUpgrade) && playerData.money >= selectedUpgrade.price;
+            return selectedUpgrade && !playerData.IsUpgradeBought(selectedUpgrade) && playerData.money >= selectedUpgrade.price;
         }
 
-        private void DrawSelection()
+        private void UpdateBuyButton()
         {
-            if (buyButton)
-                buyButton.interactable = CanBuySelectedUpgrade();
-            if (selectedUpgradeNameText)
-                selectedUpgradeNameText.text = selectedUpgrade ? LocalizationStorage.GetTranslation(selectedUpgrade.textId) : "";
-            if (selectedUpgradePriceText)
-                selectedUpgradePriceText.text = selectedUpgrade ? selectedUpgrade.price + " ₽" : "";
+            buyButton.interactable = CanBuySelectedUpgrade();
         }
 
+        /// <summary>
+        /// Tiles destroyed by a list redraw are dropped first.
+        /// </summary>
         private void RedrawDrawers()
         {
-            RemoveDestroyedDrawers();
-            for (int i = 0; i < upgradeDrawers.Count; i++)
-            {
-                upgradeDrawers[i].RedrawIt();
-            }
-        }
-
-        private void RemoveDestroyedDrawers()
-        {
-            upgradeDrawers.RemoveAll(delegate (UpgradeDrawer drawer) { return !drawer; });
+            upgradeDrawers.RemoveAll(drawer => !drawer);
+            foreach (UpgradeDrawer drawer in upgradeDrawers)
+                drawer.RedrawIt();
         }
     }
 }
