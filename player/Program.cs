@@ -90,12 +90,22 @@ namespace Player
             return (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
         }
 
-        /// <summary>Prints the active scene and the text of every active UI Text.</summary>
+        /// <summary>
+        /// Prints the active scene, the text of every active UI Text and, when there is a player
+        /// bus, its position in metres and speed in km/h.
+        /// </summary>
         private static void Show()
         {
             Console.WriteLine("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
                 Console.WriteLine(text.gameObject.name + ": " + text.text);
+            GameObject bus = GameObject.FindGameObjectWithTag("Player");
+            if (bus != null)
+            {
+                Vector3 p = bus.transform.position;
+                float speed = bus.GetComponent<EVP.VehicleController>().speed * 3.6f;
+                Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Player: {0:F1} {1:F1} {2:F1} {3:F1}", p.x, p.y, p.z, speed));
+            }
         }
     }
 }

@@ -9,6 +9,8 @@ namespace Player
         {
             Host.RegisterScene("select_lang", SelectLangScene.Build);
             Host.RegisterScene("menu", MenuScene.Build);
+            RouteScene.RegisterAll();
+            BusPrefabs.RegisterAll();
         }
     }
 }

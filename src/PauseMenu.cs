@@ -72,8 +72,10 @@ public class PauseMenu : MonoBehaviour
 	{
 		Cursor.lockState = CursorLockMode.Locked;
 		Cursor.visible = false;
-		ChangeState();                     //Change elements current Game State
+		// Translate reads the buttons' texts, which it finds only while the buttons are active, so
+		// it runs before ChangeState hides them.
 		Translate();
+		ChangeState();                     //Change elements current Game State
 		this.audioSourse = base.GetComponent<AudioSource>();
 		if (this.OptionsGO)
 		{

@@ -161,7 +161,9 @@ namespace Player
             menu.ScenarioPicture = Image("ScenarioPicture", panel);
             menu.ScenarioTitle = Label("ScenarioTitle", panel, "");
             menu.ScenarioDescription = Label("ScenarioDescription", panel, "");
-            texts[14] = Toggle("ManualToggle", panel, "Manual transmission", true, _ => menu.Toogle()).GetComponentInChildren<Text>();
+            // The gearbox is automatic until a "Manual transmission" toggle is ticked.
+            menu.ToggleIsAutomatic = true;
+            texts[14] = Toggle("ManualToggle", panel, "Manual transmission", false, _ => menu.Toogle()).GetComponentInChildren<Text>();
             Button("Btn_Skins", panel, "SKINS", menu.ShowPanelScins);
 
             // Skins of the chosen scenario's bus, shown with the scenario (Btn_Skins toggles them).
@@ -215,7 +217,7 @@ namespace Player
             texts[24] = Label("CologneRoutes", menu.cityImage2.transform, "");
             texts[50] = Button("SelectCologne", menu.cityImage2.transform, "SELECT", () => menu.StartCampain(2)).GetComponentInChildren<Text>();
 
-            texts[22] = Toggle("ManualToggleCareer", panel, "Manual transmission", true, _ => menu.Toogle()).GetComponentInChildren<Text>();
+            texts[22] = Toggle("ManualToggleCareer", panel, "Manual transmission", false, _ => menu.Toogle()).GetComponentInChildren<Text>();
             menu.Btn_DeleteCampain = Button("Btn_DeleteCampain", panel, "", menu.DeleteFreeDriveModeSaves);
             Sounds(menu.Btn_DeleteCampain.gameObject, menu);
             texts[26] = menu.Btn_DeleteCampain.GetComponentInChildren<Text>();

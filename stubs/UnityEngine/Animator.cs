@@ -1,4 +1,6 @@
 // Stands in for Unity's UnityEngine.Animator: parameters and the current state, whose normalizedTime grows 1 per second of scaled time.
+// As in Unity, an enabled Animator plays its default state from the moment it is enabled, disabling it resets its states, and
+// one that is not active and enabled reports an empty state (normalizedTime 0, length 0).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -37,8 +39,8 @@ namespace UnityEngine
             if (m_Running) foreach (var s in m_States.Values) s.norm += (now - m_Last) * m_Speed / StateLength;
             m_Last = now;
         }
-        internal override void EngineOnEnable() { Advance(); m_Running = true; }
-        internal override void EngineOnDisable() { Advance(); m_Running = false; }
+        internal override void EngineOnEnable() { Advance(); m_Running = true; if (!m_States.ContainsKey(0)) m_States[0] = new StateRec(); }
+        internal override void EngineOnDisable() { Advance(); m_Running = false; m_States.Clear(); }
 
         static readonly uint[] s_Crc = BuildCrc();
         static uint[] BuildCrc()
@@ -70,6 +72,7 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             Advance();
+            if (!isActiveAndEnabled) return new AnimatorStateInfo();
             m_States.TryGetValue(layerIndex, out var s);
             return new AnimatorStateInfo
             {
