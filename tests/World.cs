@@ -36,15 +36,16 @@ namespace Tests
 
         /// <summary>
         /// Runs frames until the scene loads or the time runs out, and tells whether it loaded
-        /// once, behind the load screen.
+        /// once more, behind the load screen.
         /// </summary>
         public static bool LoadsBehindTheLoadScreen(string scene, float seconds)
         {
             LoadScreen screen = LoadScreen.Instance;
             bool shown = false;
-            for (float end = Time.time + seconds; Loads(scene) == 0 && Time.time < end; Host.Step())
+            int before = Loads(scene);
+            for (float end = Time.time + seconds; Loads(scene) == before && Time.time < end; Host.Step())
                 shown |= screen.isShowScreen;
-            return shown && Loads(scene) == 1 && SceneManager.GetActiveScene().name == scene;
+            return shown && Loads(scene) == before + 1 && SceneManager.GetActiveScene().name == scene;
         }
     }
 }

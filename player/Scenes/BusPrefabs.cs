@@ -123,12 +123,16 @@ namespace Player
             return wheels;
         }
 
+        /// <summary>
+        /// Gears of equal width up to the top speed; each starts at 0.7 of the top of the one
+        /// below, so the automatic shifts down (at 0.4 of that top) well below where it shifted up.
+        /// </summary>
         private static GearParametre[] Gears(Model model)
         {
             GearParametre[] gears = new GearParametre[model.Gears];
             float step = model.TopSpeed / model.Gears;
             for (int i = 0; i < gears.Length; i++)
-                gears[i] = new GearParametre { name = (i + 1).ToString(), minSpeed = i == 0 ? 0f : step * (i - 0.5f), maxSpeed = step * (i + 1.2f) };
+                gears[i] = new GearParametre { name = (i + 1).ToString(), minSpeed = 0.7f * step * i, maxSpeed = step * (i + 1) };
             return gears;
         }
 
@@ -270,10 +274,10 @@ namespace Player
 
         /// <summary>
         /// The dashboard in front of camera0: DashboardParts in a row at eye height minus 0.3 m,
-        /// 0.12 m apart, each a 0.1 m box with its renderer; the driver's window
-        /// (WINDOWS_DRIVER_int/_ext) to the left; the tachometer and the steering wheel "RUL" with
-        /// the speedometer needle (Rotate); the hover tooltip ("canvas" with "playerText"); and the
-        /// roof hatch Luk_1 that OpenIt lets the mouse swing open.
+        /// 0.06 m apart, each a 0.05 m box with its renderer (the window buttons with their
+        /// sound); the driver's window (WINDOWS_DRIVER_int/_ext) to the left; the tachometer and the steering wheel "RUL" with
+        /// the speedometer needle (Rotate); BusControl's hover tooltip; and the roof hatch Luk_1
+        /// that OpenIt, with a tooltip of its own, lets the mouse swing open.
         /// </summary>
         private static void Dashboard(GameObject bus, BusControl bc, Model model)
         {
@@ -281,8 +285,10 @@ namespace Player
             Transform dash = Go("Dashboard", t).transform;
             dash.localPosition = Eye(model) + new Vector3(0f, -0.3f, 0.8f);
             for (int i = 0; i < DashboardParts.Length; i++)
-                Part(DashboardParts[i], dash, new Vector3((i - DashboardParts.Length / 2) * 0.12f, 0f, 0f));
+                Part(DashboardParts[i], dash, new Vector3((i - DashboardParts.Length / 2) * 0.06f, 0f, 0f));
 
+            Sound(dash.Find("window_up").gameObject, 1f, true);
+            Sound(dash.Find("window_down").gameObject, 1f, true);
             foreach (string side in new[] { "int", "ext" })
                 Go("WINDOWS_DRIVER_" + side, t).transform.localPosition = new Vector3(-1.25f, bc.windowMaxUp, model.Length / 2f - 1.2f);
 
@@ -293,32 +299,37 @@ namespace Player
             wheel.speedometer = Go("Speedometer", dash);
             wheel.VehCont = bus.GetComponent<VehicleController>();
 
-            Canvas canvas = Canvas("canvas");
-            canvas.transform.SetParent(t, false);
-            bc.canvas = canvas.gameObject;
-            bc.playerText = Label("playerText", canvas.transform, "");
-            canvas.gameObject.SetActive(false);
+            bc.canvas = Tooltip("GameCanvas", t, out bc.playerText);
 
             Transform hinge = Go("LukHinge", t).transform;
             hinge.localPosition = Eye(model) + new Vector3(0.6f, 0.4f, 1.5f);
             Part("Luk_1", hinge, Vector3.zero);
             OpenIt open = bus.AddComponent<OpenIt>();
-            open.canvas = bc.canvas;
-            open.playerText = bc.playerText;
+            open.canvas = Tooltip("GameCanvas1", t, out open.playerText);
             open.obj = new[] { "Luk_1" };
             open.startrotationx = new[] { 40f };
             open.endrotationx = new[] { 0f };
         }
 
+        /// <summary>A tooltip canvas, hidden, with its "Text".</summary>
+        private static GameObject Tooltip(string name, Transform bus, out Text text)
+        {
+            Canvas canvas = Canvas(name);
+            canvas.transform.SetParent(bus, false);
+            text = Label("Text", canvas.transform, "");
+            canvas.gameObject.SetActive(false);
+            return canvas.gameObject;
+        }
+
         /// <summary>A blank material.</summary>
         public static Material Mat(string name) => new Material((Material)null) { name = name };
 
-        /// <summary>A dashboard or cab part: a 0.1 m box collider with a renderer of one material.</summary>
+        /// <summary>A dashboard or cab part: a 0.05 m box collider with a renderer of one material.</summary>
         public static GameObject Part(string name, Transform parent, Vector3 position, int materials = 1)
         {
             GameObject go = Go(name, parent);
             go.transform.localPosition = position;
-            go.AddComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 0.1f);
+            go.AddComponent<BoxCollider>().size = new Vector3(0.05f, 0.05f, 0.05f);
             Material[] set = new Material[materials];
             for (int i = 0; i < materials; i++)
                 set[i] = Mat(name + i);

@@ -58,20 +58,24 @@ public static class LogitechGSDK
         return data;
     }
 
-    /// <summary>Stand-in only, for tests: connects a wheel in this slot.</summary>
+    /// <summary>Stand-in only, for tests: connects a wheel in this slot, or with a null name disconnects it.</summary>
     public static void ConnectWheel(int index, string productName)
     {
         lock (s_lock)
         {
             if (index < 0 || index >= LOGI_MAX_CONTROLLERS) return;
-            WheelState wheel = new WheelState();
-            wheel.productName = productName ?? "";
-            wheel.properties = s_preferred;
+            WheelState wheel = productName == null ? null : new WheelState();
+            if (wheel != null)
+            {
+                wheel.productName = productName;
+                wheel.properties = s_preferred;
+            }
             s_wheels[index] = wheel;
         }
     }
 
-    static WheelState Wheel(int index)
+    /// <summary>Stand-in only, for tests: the wheel in this slot, or null.</summary>
+    public static WheelState Wheel(int index)
     {
         if (index < 0 || index >= LOGI_MAX_CONTROLLERS) return null;
         return s_wheels[index];

@@ -74,6 +74,8 @@ namespace UnityEngine
             var a = World.Current.input.Axis(name, "Axis");
             World.Current.input.hostAxis[a.name] = value;
         }
+        /// <summary>The names of the connected joysticks, one per slot (none until set).</summary>
+        public static void SetJoysticks(params string[] names) { World.Current.input.joysticks = names; }
         /// <summary>Adds an Input Manager axis or button, optionally driven by keys.</summary>
         public static void DefineAxis(string name, KeyCode[] positive = null, KeyCode[] negative = null) { World.Current.input.Def(name, positive, negative); }
         /// <summary>Moves the mouse; the move shows on the next frame (Mouse X/Y give 0.1 per pixel for that frame).</summary>

@@ -30,6 +30,7 @@ namespace UnityEngine
         public readonly Dictionary<string, AxisDef> axes = new Dictionary<string, AxisDef>();
         public Vector3 hostMouse, mouse, prevMouse;
         public string inputString = "";
+        public string[] joysticks = new string[0];
 
         public InputState()
         {
@@ -122,7 +123,8 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static Vector3 mousePosition => S.mouse;
-        public static string[] GetJoystickNames() => new string[0];
+        /// <summary>A locked cursor (Cursor.lockState) stays at the centre of the screen; the mouse's moves still give Mouse X/Y.</summary>
+        public static Vector3 mousePosition => World.Current.cursorLockState == CursorLockMode.Locked ? new Vector3(Screen.width / 2, Screen.height / 2, 0f) : S.mouse;
+        public static string[] GetJoystickNames() => (string[])S.joysticks.Clone();
     }
 }
