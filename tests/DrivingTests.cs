@@ -367,6 +367,10 @@ namespace Tests
             Host.Click("Btn_Cancel");
             Assert.False(GameObject.Find("OptionsPanel"));
             Assert.True(GameObject.Find("startMenu"));
+            Host.Click("Btn_Options");
+            Host.Click("Btn_Apply");
+            Assert.False(GameObject.Find("OptionsPanel"));
+            Assert.True(GameObject.Find("startMenu") && FileBasedPrefs.HasKey("FieldOfView"));
 
             Host.Click("Btn_Restart");
             Assert.True(World.LoadsBehindTheLoadScreen("Route1", 10f));
