@@ -60,22 +60,36 @@ namespace Player
                     Host.Step();
                     break;
                 case "click":
-                    GameObject target = Host.FindActive(arg);
-                    if (target == null)
-                        throw new ArgumentException("No active object " + arg);
-                    Host.Click(target);
+                    Host.Click(Active(arg));
+                    Host.Step();
+                    break;
+                case "hover":
+                    Host.Hover(Active(arg));
+                    Host.Step();
+                    break;
+                case "slide":
+                    int cut = arg.LastIndexOf(' ');
+                    if (cut < 0 || !Host.Slide(Active(arg.Substring(0, cut).Trim()), Number(arg.Substring(cut + 1))))
+                        throw new ArgumentException("No slider to move: " + arg);
+                    Host.Step();
+                    break;
+                case "axis":
+                    cut = arg.LastIndexOf(' ');
+                    if (cut < 0)
+                        throw new ArgumentException("axis NAME VALUE");
+                    Host.SetAxis(arg.Substring(0, cut).Trim(), Number(arg.Substring(cut + 1)));
                     Host.Step();
                     break;
                 case "mouse":
                     string[] xy = arg.Split(' ');
-                    Host.SetMousePosition(new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0f));
+                    Host.SetMousePosition(new Vector3(Number(xy[0]), Number(xy[1]), 0f));
                     Host.Step();
                     break;
                 case "wait":
-                    Host.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                    Host.Run(Number(arg));
                     break;
                 case "show":
-                    Show();
+                    Show(arg);
                     break;
                 case "quit":
                     return false;
@@ -90,12 +104,44 @@ namespace Player
             return (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
         }
 
-        /// <summary>Prints the active scene and the text of every active UI Text.</summary>
-        private static void Show()
+        private static float Number(string text)
+        {
+            return float.Parse(text, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The active object at that path or with that name, else the first whose active Text shows exactly that text.</summary>
+        private static GameObject Active(string path)
+        {
+            GameObject target = Host.FindActive(path)
+                ?? UnityEngine.Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.enabled && t.text == path)?.gameObject;
+            if (target == null)
+                throw new ArgumentException("No active object " + path);
+            return target;
+        }
+
+        /// <summary>
+        /// Prints the active scene, the text of every active UI Text, then the value of every
+        /// active Slider and Toggle (only those under the object at path, if one is given). A text
+        /// on a control that can't be used is marked "(off)".
+        /// </summary>
+        private static void Show(string path)
         {
             Console.WriteLine("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-            foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
-                Console.WriteLine(text.gameObject.name + ": " + text.text);
+            GameObject root = path == "" ? null : Active(path);
+            Text[] texts = root == null ? UnityEngine.Object.FindObjectsOfType<Text>() : root.GetComponentsInChildren<Text>();
+            foreach (Text text in texts.Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
+            {
+                Selectable control = text.GetComponentInParent<Selectable>();
+                Console.WriteLine(text.gameObject.name + ": " + text.text + (control != null && !(control.enabled && control.IsInteractable()) ? " (off)" : ""));
+            }
+            Selectable[] controls = root == null ? UnityEngine.Object.FindObjectsOfType<Selectable>() : root.GetComponentsInChildren<Selectable>();
+            foreach (Selectable control in controls)
+            {
+                if (control is Slider slider)
+                    Console.WriteLine(slider.gameObject.name + " = " + slider.value.ToString(CultureInfo.InvariantCulture));
+                else if (control is Toggle toggle && toggle.GetComponentInParent<Dropdown>() == null)
+                    Console.WriteLine(toggle.gameObject.name + " = " + (toggle.isOn ? "on" : "off"));
+            }
         }
     }
 }

@@ -96,23 +96,7 @@ namespace UnityEngine
                 pointerCurrentRaycast = new RaycastResult { gameObject = go }, clickCount = 1, clickTime = Time.unscaledTime, eligibleForClick = true
             };
             data.pointerPressRaycast = data.pointerCurrentRaycast;
-            var w = World.Current;
-            if (s_Hovered != null && s_Hovered != go)
-                for (var t = s_Hovered.transform; t != null; t = t.parent)
-                {
-                    if (go.transform.IsChildOf(t)) break;
-                    ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
-                }
-            if (s_Hovered != go)
-            {
-                for (var t = go.transform; t != null; t = t.parent)
-                {
-                    if (s_Hovered != null && s_Hovered.transform.IsChildOf(t)) break;
-                    ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerEnterHandler);
-                    data.hovered.Add(t.gameObject);
-                }
-                s_Hovered = go;
-            }
+            MovePointer(go, data);
             data.pointerEnter = go;
             if (es != null)
             {
@@ -129,6 +113,44 @@ namespace UnityEngine
             if (clickHandler != null && clickHandler == data.pointerPress)
                 clicked = ExecuteEvents.Execute(clickHandler, data, ExecuteEvents.pointerClickHandler);
             return clicked || pressed != null;
+        }
+        /// <summary>What moving the pointer onto this object does: pointer exit up the hierarchy of the object left, pointer
+        /// enter up the hierarchy of this one. Returns false if the object is not active.</summary>
+        public static bool Hover(GameObject go)
+        {
+            if (go == null || !go.IsLive || !go.activeInHierarchy) return false;
+            MovePointer(go, new PointerEventData(EventSystem.current) { position = Input.mousePosition });
+            return true;
+        }
+        static void MovePointer(GameObject go, PointerEventData data)
+        {
+            if (s_Hovered != null && s_Hovered != go)
+                for (var t = s_Hovered.transform; t != null; t = t.parent)
+                {
+                    if (go.transform.IsChildOf(t)) break;
+                    ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
+                }
+            if (s_Hovered != go)
+            {
+                for (var t = go.transform; t != null; t = t.parent)
+                {
+                    if (s_Hovered != null && s_Hovered.transform.IsChildOf(t)) break;
+                    ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerEnterHandler);
+                    data.hovered.Add(t.gameObject);
+                }
+                s_Hovered = go;
+            }
+        }
+        /// <summary>What dragging a Slider's handle to that value does: the pointer goes onto it, selects it and moves the
+        /// value there. Returns false if the object has no active, interactable Slider.</summary>
+        public static bool Slide(GameObject go, float value)
+        {
+            var slider = go != null && go.IsLive ? go.GetComponent<UI.Slider>() : null;
+            if (slider == null || !slider.IsActive() || !slider.IsInteractable()) return false;
+            Hover(go);
+            slider.Select();
+            slider.value = value;
+            return true;
         }
         /// <summary>Click on the active object at that path or with that name.</summary>
         public static bool Click(string pathOrName) => Click(FindActive(pathOrName));
