@@ -1,4 +1,5 @@
 using System;
+using FreeMode.Localization;
 using FreeMode.UI;
 using InputSystem;
 using InputSystem.UI;
@@ -65,6 +66,13 @@ namespace Player
             menu.SecretImage.enabled = false;
             menu.SecretImage2 = Image("SecretImage2", root);
             menu.SecretImage2.enabled = false;
+            SecretAdmin secret = Go("SecretAdmin").AddComponent<SecretAdmin>();
+            secret.secretTexts = new[] { menu.SecretText };
+            secret.secretPhrase = new LocalizedPhrase
+            {
+                english = "This copy of the game is not licensed.",
+                russian = "Эта копия игры не лицензирована."
+            };
 
             // Right side of the start page.
             menu.startMenu = UI("startMenu", root);
@@ -273,9 +281,8 @@ namespace Player
             options.MenuButtons = menuButtons;
             Transform w = window.transform;
             for (int i = 1; i <= 29; i++)
-                if (i != 3 && i != 17)
+                if (i != 2 && i != 3 && i != 17)
                     Set(english, "OptionText" + i, Label("OptionText" + i, w, ""));
-            english.SetDefaultText = Label("SetDefaultText", w, "");
 
             GameObject[] panels = { UI("General", w), UI("Video", w), UI("Audio", w), UI("Control", w) };
             string[] tabs = { "TabGeneral", "TabVideo", "TabAudio", "TabControl" };
@@ -290,7 +297,9 @@ namespace Player
                 }).GetComponentInChildren<Text>().gameObject.name = tabs[i];
             }
             Set(options, "Panels", panels);
-            Button("Btn_Apply", w, "APPLY", options.SaveOptions);
+            Text apply = Button("Btn_Apply", w, "APPLY", options.SaveOptions).GetComponentInChildren<Text>();
+            apply.gameObject.name = "OptionText2";
+            english.OptionText2 = apply;
             Button("Btn_Cancel", w, "CANCEL", onCancel).GetComponentInChildren<Text>().gameObject.name = "CancelButton";
 
             options.FpsCounter = Label("FpsCounter", parent.parent, "FPS").gameObject;
@@ -312,7 +321,9 @@ namespace Player
             options.antiAliasDropdown = Dropdown("AntiAliasDropdown", video, _ => options.ChangeAntialiasing());
             options.texturQualityDropdown = Dropdown("TextureQualityDropdown", video, _ => options.ChangeTextureQuality());
             options.vsyncDropdown = Dropdown("VSyncDropdown", video, _ => options.ChangeVsunc());
+            Button("AnisotropicLeft", video, "<", () => options.AntiStropic(false));
             options.AnisotropicText = Label("AnisotropicText", video, "");
+            Button("AnisotropicRight", video, ">", () => options.AntiStropic(true));
             options.fullScreenToggle = Toggle("FullScreenToggle", video, "", true, null);
             options.GrassCountSlider = Slider("GrassCountSlider", video, 0f, 1f, options.GrassCount);
             options.GrassCountText = Label("GrassCountText", video, "");
@@ -350,7 +361,8 @@ namespace Player
             Set(presetDropdown, "selfDropdown", presets);
             presets.onValueChanged.AddListener(_ => presetDropdown.OnValueChanged());
             manager.presetDropdown = presets;
-            Button("Btn_SetDefault", p, "", manager.ResetSettings);
+            english.SetDefaultText = Button("Btn_SetDefault", p, "", manager.ResetSettings).GetComponentInChildren<Text>();
+            english.SetDefaultText.gameObject.name = "SetDefaultText";
 
             options.degreesDropdown = Dropdown("DegreesDropdown", p, _ => options.ChangeDegress());
             manager.degreesDropdown = options.degreesDropdown;
