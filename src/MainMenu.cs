@@ -451,7 +451,7 @@ public class MainMenu : MonoBehaviour
 			if (i > kelnProgress)
 			{
 				scenariesInfoKeln[i].button.interactable = false;
-				scenariesInfoKeln[i].button.GetComponent<EventTrigger>().triggers.Clear();
+				scenariesInfoKeln[i].button.GetComponent<EventTrigger>().enabled = false;
 				scenariesInfoKeln[i].text.color = colorDisableBut;
 			}
 			else if (scenariesInfoKeln[i].button.interactable == false)
@@ -1916,8 +1916,8 @@ public class MainMenu : MonoBehaviour
 			TextTotranslate[5].GetComponent<Text>().text = "Rota matutina";
 			TextTotranslate[6].GetComponent<Text>().text = "Estação Ferroviária - Estação de ônibus";
 			TextTotranslate[7].GetComponent<Text>().text = "Quarteirões Residenciais";
-			TextTotranslate[8].GetComponent<Text>().text = "Ao longo da Rua Sovetskaya";
-			TextTotranslate[9].GetComponent<Text>().text = "Ao longo das ruas centrais";
+			TextTotranslate[8].GetComponent<Text>().text = "Ao longo das ruas centrais";
+			TextTotranslate[9].GetComponent<Text>().text = "Ao longo da Rua Sovetskaya";
 			TextTotranslate[10].GetComponent<Text>().text = "Rua anel";
 			TextTotranslate[11].GetComponent<Text>().text = "AUTORES";
 			TextTotranslate[14].GetComponent<Text>().text = "Manual de trasmissão";
@@ -1979,8 +1979,8 @@ public class MainMenu : MonoBehaviour
 			TextTotranslate[5].GetComponent<Text>().text = "Die Morgenroute";
 			TextTotranslate[6].GetComponent<Text>().text = "Bahnhof – Busbahnhof";
 			TextTotranslate[7].GetComponent<Text>().text = "Wohnviertel";
-			TextTotranslate[8].GetComponent<Text>().text = "An der Sovetskayastraße entlang";
-			TextTotranslate[9].GetComponent<Text>().text = "An den zentalen Staßen entlang";
+			TextTotranslate[8].GetComponent<Text>().text = "An den zentalen Staßen entlang";
+			TextTotranslate[9].GetComponent<Text>().text = "An der Sovetskayastraße entlang";
 			TextTotranslate[10].GetComponent<Text>().text = "Umgehungsstraße";
 			TextTotranslate[11].GetComponent<Text>().text = "MITWIRKENDE";
 			TextTotranslate[14].GetComponent<Text>().text = "Schaltgetriebe";
@@ -2166,9 +2166,9 @@ public class MainMenu : MonoBehaviour
 			TextTotranslate[1].GetComponent<Text>().text = "세르푸코프";
 			TextTotranslate[2].GetComponent<Text>().text = "훈련";
 			TextTotranslate[3].GetComponent<Text>().text = "보로실로프 거리를 따라";
-			TextTotranslate[4].GetComponent<Text>().text = "기차역 - 버스 정류장”";
+			TextTotranslate[4].GetComponent<Text>().text = "버스 정류장 - 기차역";
 			TextTotranslate[5].GetComponent<Text>().text = "출근길";
-			TextTotranslate[6].GetComponent<Text>().text = "버스 정류장 - 기차역";
+			TextTotranslate[6].GetComponent<Text>().text = "기차역 - 버스 정류장";
 			TextTotranslate[7].GetComponent<Text>().text = "주택 지구";
 			TextTotranslate[8].GetComponent<Text>().text = "중앙로를 따라";
 			TextTotranslate[9].GetComponent<Text>().text = "소베츠카야 거리를 따라";
@@ -2565,7 +2565,7 @@ public class MainMenu : MonoBehaviour
 			TextTotranslate[15].GetComponent<Text>().text = "Spotkanie nauczycieli";
 			TextTotranslate[16].GetComponent<Text>().text = "KARIERA";
 			TextTotranslate[17].GetComponent<Text>().text = "Wybierz miasto:";
-			TextTotranslate[18].GetComponent<Text>().text = "W trybie kariery masz dostępne całe miasto, możesz je\u009Fdzić czym i gdzie chcesz. Zarabiaj pienišdze, przewożšc pasażerów, kupuj nowe autobusy i ulepszenia. Wybierz godzinę odjazdu - liczba pasażerów i samochodów na drodze zależy od pory dnia. Nie zapomnij zatankować autobusu na stacjach benzynowych po okazyjnej cenie lub w garażu, ale pamiętaj że będzie to droższe.";
+			TextTotranslate[18].GetComponent<Text>().text = "W trybie kariery masz dostępne całe miasto, możesz jeździć czym i gdzie chcesz. Zarabiaj pieniądze, przewożąc pasażerów, kupuj nowe autobusy i ulepszenia. Wybierz godzinę odjazdu - liczba pasażerów i samochodów na drodze zależy od pory dnia. Nie zapomnij zatankować autobusu na stacjach benzynowych po okazyjnej cenie lub w garażu, ale pamiętaj że będzie to droższe.";
 			TextTotranslate[19].GetComponent<Text>().text = "Serpukhov, Rosja";
 			TextTotranslate[20].GetComponent<Text>().text = "Serpukhov to miasto w obwodzie Moskiewskim w Rosji. Serpukhov został założony w 1339 roku. Jego populacja wynosi 125817 ludzi. W Serpukhovie jest wiele zabytków. 108 zabytków, w tym 57 ortodoksyjnych zabytków kultury.";
 			TextTotranslate[21].GetComponent<Text>().text = "COFNIJ";
