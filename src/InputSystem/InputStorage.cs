@@ -104,13 +104,15 @@ namespace InputSystem
         }
 
         /// <summary>
-        /// Loads the bindings saved in PlayerPrefs "Controls" over the live ones; does nothing when
-        /// none are saved.
+        /// Loads the bindings saved in PlayerPrefs "Controls" over the live ones; when none are
+        /// saved, applies the default preset, as a first start has it.
         /// </summary>
         public static void LoadFromPlayerPrefs()
         {
             if (PlayerPrefs.HasKey(PlayerPrefsKey))
                 Singleton.Overlay(FromJson(PlayerPrefs.GetString(PlayerPrefsKey)));
+            else
+                Singleton.ApplyPreset(Singleton.presets[Singleton.presets.Length - 1]);
         }
 
         /// <summary>

@@ -164,10 +164,10 @@ namespace InputSystem.UI
 					SetName("Horizontal");
 					break;
 				case "CameraMoveUpDown":
-					SetName("Caméra horizontale");
+					SetName("Caméra verticale");
 					break;
 				case "CameraMoveLeftRight":
-					SetName("Caméra verticale");
+					SetName("Caméra horizontale");
 					break;
 				case "HorizontalGamepad":
 					SetName("Horizontal (manette)");
