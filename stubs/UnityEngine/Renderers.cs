@@ -1,6 +1,7 @@
 // Stands in for Unity's renderers (Renderer, MeshRenderer), Light, Terrain and the rest of
 // Material's API. Nothing is drawn: they hold values and return them. As in Unity, Renderer.material(s) makes this
-// renderer its own instance of each shared material on first use, and materials returns a new array each time.
+// renderer its own instance of each shared material on first use, and materials returns a new array each time; a
+// material assigned through materials is not this renderer's own, so the next read makes an instance of it.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Rendering;
@@ -55,12 +56,7 @@ namespace UnityEngine
         public Material[] materials
         {
             get { for (int i = 0; i < m_Materials.Length; i++) Own(i); return (Material[])m_Materials.Clone(); }
-            set
-            {
-                sharedMaterials = value;
-                if (m_Instances == null) m_Instances = new HashSet<Material>();
-                foreach (var m in m_Materials) if (m != null) m_Instances.Add(m);
-            }
+            set => sharedMaterials = value;
         }
     }
 

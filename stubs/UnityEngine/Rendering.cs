@@ -69,5 +69,6 @@ namespace UnityEngine
         public Texture GetTexture(string name) => Get<Texture>(Shader.PropertyToID(name), null);
         public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
+        public bool IsKeywordEnabled(string keyword) => m_Keywords.Contains(keyword);
     }
 }
