@@ -28,7 +28,7 @@ namespace Player
         /// <summary>In GarageStorage order, so the index is the bus id.</summary>
         public static readonly Model[] Models =
         {
-            new Model { Name = "LAZ695", Doors = 2, Gears = 4, Wheels = 4, DriveForce = 9000, Mass = 6900, TopSpeed = 20.8f, Length = 9.2f },
+            new Model { Name = "LAZ695", Doors = 2, Gears = 4, Wheels = 4, DriveForce = 9000, Mass = 6900, TopSpeed = 20.8f, Length = 9.2f, SecondWiper = true },
             new Model { Name = "PAZ672", Doors = 2, Gears = 4, Wheels = 4, DriveForce = 8000, Mass = 4500, TopSpeed = 22.2f, Length = 7.2f },
             new Model { Name = "PAZ3205", Doors = 2, Gears = 5, Wheels = 4, DriveForce = 9000, Mass = 5300, TopSpeed = 25f, Length = 7f, SecondWiper = true },
             new Model { Name = "Icarus260", Doors = 3, Gears = 5, Wheels = 4, DriveForce = 14000, Mass = 10000, TopSpeed = 22.2f, Length = 11f, SecondWiper = true },
@@ -80,6 +80,7 @@ namespace Player
             bus.AddComponent<VehicleStandardInput>().ruchnik = false;
             VehicleAudio audio = bus.AddComponent<VehicleAudio>();
             audio.enabled = false;
+            BusCabs.Add(bus, model);
 
             BusControl bc = bus.AddComponent<BusControl>();
             bc.busAudio = audio;
