@@ -241,7 +241,7 @@ public class CitaroK : MonoBehaviour
             dashboardMain[i].GetComponent<Renderer>().materials = tempMaterial;
           }
           dashboardStart = false;
-          // Cleared here, unlike the coach, so the lamps stop updating once the engine is off.
+          // Cleared here, so the lamps stop updating once the engine is off.
           electronicStarted = false;
           if (GabaritnySvet)
           {

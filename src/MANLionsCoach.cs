@@ -185,8 +185,7 @@ public class MANLionsCoach : MonoBehaviour
       }
 
       // Each press toggles on the engine state: off starts the self-test, on turns the dashboard
-      // and marker lights off. electronicStarted is not cleared here, so lamps keep updating after
-      // switch-off.
+      // and marker lights off.
       if (InputSystem.InputController.GetKeyAction("StartEngine").IsDown())
         {
           if (!GetComponent<BusControl>().zaveden)
@@ -221,6 +220,7 @@ public class MANLionsCoach : MonoBehaviour
               dashboardMain[i].GetComponent<Renderer>().materials = tempMaterial;
             }
             dashboardStart = false;
+            electronicStarted = false;
             if (GabaritnySvet)
             {
             	GabaritnySvet.SetActive(false);

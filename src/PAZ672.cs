@@ -66,10 +66,12 @@ public class PAZ672 : MonoBehaviour {
 				// This only shows or hides GabaritnySvet; no power-up countdown runs in this
 				// class.
 				if(!electronicStarted || !GetComponent<BusControl>().zaveden){
+				  electronicStarted = true;
 				  if(GabaritnySvet){
 				    GabaritnySvet.SetActive(true);
 				  }
 				} else {
+                    electronicStarted = false;
                     if (GabaritnySvet)
                     {
                         GabaritnySvet.SetActive(false);
