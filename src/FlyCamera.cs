@@ -79,7 +79,7 @@ public class FlyCamera : MonoBehaviour {
 		// Holding the left button, or a sensitivity of 0, stops both looking and moving.
 		if (!Input.GetMouseButton (0) && mouseSensitivity != 0.0f) {
 			if (gameObject.GetComponentInParent<VehicleStandardInput>().control == "Key" || gameObject.GetComponentInParent<VehicleStandardInput>().control == "Rul") {
-				if (InputController.GetAxisActionValue("Horizontal") != 0 || Input.GetAxis("Vertical") != 0) {
+				if (InputController.GetAxisActionValue("Horizontal") != 0 || InputController.GetAxisActionValue("Vertical") != 0) {
 					rotationX += ( InputController.GetAxisActionValue("Horizontal") ) * mouseSensitivity;
 					rotationY += ( InputController.GetAxisActionValue("Vertical")) * mouseSensitivity;
 				}
@@ -93,7 +93,7 @@ public class FlyCamera : MonoBehaviour {
 			}
 			if (gameObject.GetComponentInParent<VehicleStandardInput>().control == "Mouse") {
 				if (Input.GetMouseButton(1)) {
-					if (InputController.GetAxisActionValue("Horizontal") != 0 || Input.GetAxis("Vertical") != 0) {
+					if (InputController.GetAxisActionValue("Horizontal") != 0 || InputController.GetAxisActionValue("Vertical") != 0) {
 						rotationX += InputController.GetAxisActionValue("Horizontal") * mouseSensitivity * 3;
 						rotationY += InputController.GetAxisActionValue("Vertical") * mouseSensitivity * 3;
 					}

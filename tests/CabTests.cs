@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Tests.Drive;
 
 namespace Tests
 {
@@ -200,11 +201,11 @@ namespace Tests
             Tap(KeyCode.K);
             Tap(KeyCode.I);
             Tap(KeyCode.Space);
-            Assert.All(new[] { "Door1Button", "DASHBOARD_button_4_lights_driver", "Knopka1" }, name => Assert.Equal(cab.dashboardOn, Slot(Find(cab.gameObject, name), 1)));
-            Assert.Equal(cab.dashboardOff, Slot(Find(cab.gameObject, "Door2Button"), 1));
+            Assert.All(new[] { "Door1Button", "DASHBOARD_button_4_lights_driver", "Knopka1" }, name => Assert.Equal(cab.dashboardOn, Slot(GameObject.Find(name), 1)));
+            Assert.Equal(cab.dashboardOff, Slot(GameObject.Find("Door2Button"), 1));
             Assert.Equal(cab.dashboardOn, Slot(cab.dashboardMain[3]));
             Tap(KeyCode.Slash);
-            Follows(() => bc.Left.activeSelf && bc.Right.activeSelf, () => Slot(Find(cab.gameObject, "Knopka3"), 1) == cab.dashboardOn && Slot(cab.dashboardMain[1]) == cab.dashboardOn);
+            Follows(() => bc.Left.activeSelf && bc.Right.activeSelf, () => Slot(GameObject.Find("Knopka3"), 1) == cab.dashboardOn && Slot(cab.dashboardMain[1]) == cab.dashboardOn);
 
             Hold(KeyCode.E, 2.5f);
             Tap(KeyCode.E);
@@ -238,39 +239,15 @@ namespace Tests
             Assert.False(cab.electronicStarted || cab.GabaritnySvet.activeSelf || cab.DashboardTexture.IsKeywordEnabled("_EMISSION"));
         }
 
-        /// <summary>
-        /// Loads a route scene in English, with the mouse looking nowhere, and returns its bus once
-        /// the doors' first animation has ended (they ignore keys until then).
-        /// </summary>
+        /// <summary>A route scene's bus once the doors' first animation has ended (they ignore keys until then).</summary>
         private static GameObject Load(string scene)
         {
-            World.Start();
-            FileBasedPrefs.SetString("language", "en");
-            FileBasedPrefs.SetFloat("MouseSens", 0f);
-            SceneManager.LoadScene(scene);
+            GameObject bus = Route(scene);
             Host.Run(1.2f);
-            return UnityEngine.Object.FindObjectOfType<BusControl>().gameObject;
-        }
-
-        private static void Tap(KeyCode key)
-        {
-            Host.PressKey(key);
-            Host.Step();
-            Host.ReleaseKey(key);
-            Host.Step();
-        }
-
-        private static void Hold(KeyCode key, float seconds)
-        {
-            Host.PressKey(key);
-            Host.Run(seconds);
-            Host.ReleaseKey(key);
-            Host.Step();
+            return bus;
         }
 
         private static Material Slot(GameObject go, int slot = 0) => go.GetComponent<Renderer>().sharedMaterials[slot];
-
-        private static GameObject Find(GameObject bus, string name) => bus.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
 
         /// <summary>For 20 frames, the lamp shows the state that the cab script read as the frame began, lit and unlit.</summary>
         private static void Follows(Func<bool> state, Func<bool> lamp)
@@ -284,16 +261,6 @@ namespace Tests
                 lit += on ? 1 : 0;
             }
             Assert.InRange(lit, 1, 19);
-        }
-
-        /// <summary>Puts the mouse on a part as camera0 sees it (fov 72, 1920x1080).</summary>
-        private static void Point(GameObject bus, string part)
-        {
-            Camera camera = bus.GetComponent<BusControl>().camera0.GetComponent<Camera>();
-            Vector3 p = Quaternion.Inverse(camera.transform.rotation) * (Find(bus, part).transform.position - camera.transform.position);
-            float tan = Mathf.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
-            Host.SetMousePosition(new Vector3((p.x / (p.z * tan * camera.aspect) + 1f) * Screen.width / 2f, (p.y / (p.z * tan) + 1f) * Screen.height / 2f, 0f));
-            Host.Step(2);
         }
 
         private static void Click()

@@ -50,7 +50,8 @@ namespace Tests
 
         /// <summary>
         /// Turns the driver's view (camera0, with the cursor locked at the centre of the screen)
-        /// onto this world point by moving the mouse, as a player does.
+        /// onto this world point by moving the mouse, as a player does, and waits while BusControl
+        /// and then the cab script see what it points at.
         /// </summary>
         public static void Aim(FlyCamera view, Vector3 point)
         {
@@ -62,7 +63,7 @@ namespace Tests
                     break;
                 Move(new Vector3(yaw, pitch, 0f) / (0.1f * view.mouseSensitivity));
             }
-            Host.Step();
+            Host.Step(2);
         }
 
         /// <summary>With the cursor shown (ShowCursor), turns camera0 onto the named dashboard part.</summary>

@@ -274,9 +274,10 @@ namespace Player
         }
 
         /// <summary>
-        /// The dashboard in front of camera0: DashboardParts in a row at eye height minus 0.3 m,
-        /// 0.06 m apart, each a 0.05 m box with its renderer (the window buttons with their
-        /// sound); the driver's window (WINDOWS_DRIVER_int/_ext) to the left; the tachometer and the steering wheel "RUL" with
+        /// The dashboard in front of camera0: DashboardParts (the door buttons only of the doors
+        /// the bus has) in a row at eye height minus 0.3 m, 0.06 m apart, each a 0.05 m box with
+        /// its renderer (the window buttons with their sound); the driver's window
+        /// (WINDOWS_DRIVER_int/_ext) to the left; the tachometer and the steering wheel "RUL" with
         /// the speedometer needle (Rotate); BusControl's hover tooltip; and the roof hatch Luk_1
         /// that OpenIt, with a tooltip of its own, lets the mouse swing open.
         /// </summary>
@@ -286,7 +287,12 @@ namespace Player
             Transform dash = Go("Dashboard", t).transform;
             dash.localPosition = Eye(model) + new Vector3(0f, -0.3f, 0.8f);
             for (int i = 0; i < DashboardParts.Length; i++)
-                Part(DashboardParts[i], dash, new Vector3((i - DashboardParts.Length / 2) * 0.06f, 0f, 0f));
+            {
+                string part = DashboardParts[i];
+                int door = part.IndexOf("Door", System.StringComparison.Ordinal);
+                if (door < 0 || part[door + 4] - '0' <= model.Doors)
+                    Part(part, dash, new Vector3((i - DashboardParts.Length / 2) * 0.06f, 0f, 0f));
+            }
 
             Sound(dash.Find("window_up").gameObject, 1f, true);
             Sound(dash.Find("window_down").gameObject, 1f, true);
