@@ -1481,7 +1481,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "es")
                 {
-                    playerText.text = "Light Luz Interior";
+                    playerText.text = "Luz Interior";
                 }
                 if (actualLanguage == "fr")
                 {
@@ -1738,7 +1738,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "ro")
                 {
-                    playerText.text = "Stergătoare";
+                    playerText.text = "Usi";
                 }
                 if (actualLanguage == "pl")
                 { 
@@ -1797,7 +1797,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "tr")
                 {
-                    playerText.text = "Korma"; 
+                    playerText.text = "Korna"; 
                 }
                 if (actualLanguage == "cn")
                 {
@@ -2031,7 +2031,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "ro")
                 {
-                    playerText.text = "Stergătoare"; 
+                    playerText.text = "Usi"; 
                 }
                 if (actualLanguage == "pl")
                 {
@@ -2110,7 +2110,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "ro")
                 {
-                    playerText.text = "Stergătoare"; 
+                    playerText.text = "Usi"; 
                 }
                 if (actualLanguage == "pl")
                 {
@@ -2189,7 +2189,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "ro")
                 {
-                    playerText.text = "Stergătoare"; 
+                    playerText.text = "Usi"; 
                 }
                 if (actualLanguage == "pl")
                 {
@@ -2271,7 +2271,7 @@ public class BusControl : MonoBehaviour
                 }
                 if (actualLanguage == "ro")
                 {
-                    playerText.text = "Stergătoare"; 
+                    playerText.text = "Usi"; 
                 }
                 if (actualLanguage == "pl")
                 {

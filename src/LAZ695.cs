@@ -547,7 +547,7 @@ public class LAZ695 : MonoBehaviour
                 }
                 if (BC.actualLanguage == "es")
                 {
-                    BC.playerText.text = "Light Luz Interior";
+                    BC.playerText.text = "Luz Interior";
                 }
                 if (BC.actualLanguage == "fr")
                 {

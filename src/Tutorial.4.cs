@@ -1036,7 +1036,7 @@ public partial class Tutorial : MonoBehaviour
                         if (FileBasedPrefs.GetString("language", "") == "ko") { playerText.text = "경적"; }
                         if (FileBasedPrefs.GetString("language", "") == "it") { playerText.text = "Clacson"; }
                         if (FileBasedPrefs.GetString("language", "") == "cz") { playerText.text = "Klakson"; }
-                        if (FileBasedPrefs.GetString("language", "") == "tr") { playerText.text = "Korma"; }
+                        if (FileBasedPrefs.GetString("language", "") == "tr") { playerText.text = "Korna"; }
                         if (FileBasedPrefs.GetString("language", "") == "cn") { playerText.text = "喇叭"; }
                         if (FileBasedPrefs.GetString("language", "") == "ro") { playerText.text = "Claxon"; }
                         if (FileBasedPrefs.GetString("language", "") == "pl") { playerText.text = "Klakson"; }
