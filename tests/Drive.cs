@@ -34,6 +34,44 @@ namespace Tests
             Host.Step();
         }
 
+        /// <summary>Drives ahead with throttle and brake keys and stops with the bus's centre near z.</summary>
+        public static void To(GameObject bus, float z)
+        {
+            EVP.VehicleController vc = bus.GetComponent<EVP.VehicleController>();
+            for (int i = 0; i < 6000 && (vc.speed > 0f || z - bus.transform.position.z > 1f); i++)
+            {
+                float left = z - bus.transform.position.z;
+                bool brake = left < vc.speed * vc.speed / 10f + 0.5f;
+                Set(KeyCode.S, brake);
+                Set(KeyCode.W, !brake && vc.speed < 10f);
+                Host.Step();
+            }
+            Set(KeyCode.S, false);
+            Set(KeyCode.W, false);
+            Host.Step();
+        }
+
+        private static void Set(KeyCode key, bool held)
+        {
+            if (held && !Host.IsHeld(key))
+                Host.PressKey(key);
+            if (!held && Host.IsHeld(key))
+                Host.ReleaseKey(key);
+        }
+
+        /// <summary>
+        /// Drives to stop n (1-based, 150 m apart), opens the first door, waits that long, closes
+        /// it and waits for the door to shut.
+        /// </summary>
+        public static void Serve(GameObject bus, int n, float seconds)
+        {
+            To(bus, 150f * n);
+            Tap(KeyCode.Z);
+            Host.Run(seconds);
+            Tap(KeyCode.Z);
+            Host.Run(1.2f);
+        }
+
         /// <summary>Holds StartEngine until the starter has run its course.</summary>
         public static void StartEngine() => Hold(KeyCode.E, 2.5f);
 

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using EVP;
 using Game;
+using PassengersSystem;
 using UnityEngine;
 using UnityEngine.UI;
 using static Player.SceneKit;
@@ -95,6 +96,7 @@ namespace Player
             Cameras(bus, bc, model);
             Dashboard(bus, bc, model);
             bus.AddComponent<ForceFeedback>();
+            Places(bus, model);
 
             BusTextureLoader loader = bus.AddComponent<BusTextureLoader>();
             Set(loader, "busId", id);
@@ -104,6 +106,45 @@ namespace Player
             Set(loader, "texturesToLoad", new[] { texture });
             BusCabs.Wire(bus, bc, model);
             return bus;
+        }
+
+        /// <summary>
+        /// PlayerBus with its places: seats four abreast in rows 1.1 m apart (the outer two by the
+        /// window), standing places in the aisle, a point in the aisle by each row, and by each
+        /// door (on the right) its outside point with the step inside as its child; and the
+        /// route's name and number signs (RouteName and RouteNumber, a Text each). The route
+        /// scene gives it its RoutesSettings and route.
+        /// </summary>
+        private static void Places(GameObject bus, Model model)
+        {
+            Transform t = bus.transform;
+            PlayerBus places = bus.AddComponent<PlayerBus>();
+            places.distCentWindCheck = 0.5f;
+            places.sitPasSeats = Go("Seats", t).transform;
+            places.stayPasSeats = Go("StandingPlaces", t).transform;
+            places.centerOfPlaces = Go("Aisle", t).transform;
+            places.busDoors = Go("Entrances", t).transform;
+            int rows = (int)((model.Length - 4f) / 1.1f);
+            for (int row = 0; row < rows; row++)
+            {
+                float z = model.Length / 2f - 3f - row * 1.1f;
+                foreach (float x in new[] { -0.9f, -0.45f, 0.45f, 0.9f })
+                    Go("Seat", places.sitPasSeats).transform.localPosition = new Vector3(x, 1.1f, z);
+                Go("Stand", places.stayPasSeats).transform.localPosition = new Vector3(0f, 0.6f, z - 0.5f);
+                Go("Point", places.centerOfPlaces).transform.localPosition = new Vector3(0f, 0.6f, z);
+            }
+            for (int i = 0; i < model.Doors; i++)
+            {
+                Transform door = Go("Entrance" + (i + 1), places.busDoors).transform;
+                door.localPosition = new Vector3(1.8f, 0f, model.Length / 2f - 1.5f - i * (model.Length - 3f) / Mathf.Max(1, model.Doors - 1));
+                Go("Step", door).transform.localPosition = new Vector3(-1f, 0.6f, 0f);
+            }
+            foreach (string sign in new[] { "RouteName", "RouteNumber" })
+            {
+                Canvas canvas = Canvas(sign);
+                canvas.transform.SetParent(t, false);
+                Label("Front", canvas.transform, "");
+            }
         }
 
         /// <summary>Front wheels steer; wheels 1, 3 and (on three axles) 4 are the kerb side that kneels.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using EVP;
+using PassengersSystem;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -23,7 +24,7 @@ namespace Player
             public int Bus;
             public string Start;
             public int[] Stops;
-            public string[] Times;
+            public string[] Times, Times2;
         }
 
         public static readonly Scenario[] Scenarios =
@@ -37,19 +38,23 @@ namespace Player
         private static Scenario Serpukhov(int number, int bus, params int[] stops) => Route("Route" + number, bus, stops);
         private static Scenario Keln(int number, int bus, params int[] stops) => Route("Route" + number + "Keln", bus, stops);
 
-        /// <summary>Every scenario starts at 08:00:00 with a stop every two minutes.</summary>
+        /// <summary>Every scenario starts at 08:00:00; the bus is due at stop N from 08:0N to 08:0N+1.</summary>
         private static Scenario Route(string scene, int bus, int[] stops)
         {
-            string[] times = new string[stops.Length];
+            string[] times = new string[stops.Length], times2 = new string[stops.Length];
             for (int i = 0; i < times.Length; i++)
-                times[i] = "08:" + (2 * (i + 1)).ToString("00", CultureInfo.InvariantCulture);
-            return new Scenario { Scene = scene, Bus = bus, Start = "08:00:00", Stops = stops, Times = times };
+            {
+                times[i] = "08:" + (i + 1).ToString("00", CultureInfo.InvariantCulture);
+                times2[i] = "08:" + (i + 2).ToString("00", CultureInfo.InvariantCulture);
+            }
+            return new Scenario { Scene = scene, Bus = bus, Start = "08:00:00", Stops = stops, Times = times, Times2 = times2 };
         }
 
         public static void RegisterAll()
         {
             foreach (Scenario scenario in Scenarios)
                 Host.RegisterScene(scenario.Scene, () => Build(scenario));
+            Host.RegisterPrefab("Passengers/Passanger", Host.BuildPrefab(Passenger));
         }
 
         private static void Build(Scenario scenario)
@@ -61,7 +66,10 @@ namespace Player
             TimeTable table = TimeCanvas(bus, scenario.Start);
             table.BusStops = scenario.Stops;
             table.Times = scenario.Times;
+            table.Times2 = scenario.Times2;
             Labels(bus);
+            RouteSystem(bus, scenario.Scene, scenario.Stops.Length);
+            Go("SteamStatsAndAchievements").AddComponent<SteamStatsAndAchievements>();
             Scenery();
             PauseMenu();
             ControlChooser();
@@ -129,6 +137,72 @@ namespace Player
             clock.minutes = Label("Minutes", c, "");
             clock.second = Label("Seconds", c, "");
             return table;
+        }
+
+        /// <summary>
+        /// "RouteSystem" (RoutesSettings) with one route of that many stops, 150 m apart on the
+        /// right of the road ahead of the bus, and the passenger prefab; the bus drives that route.
+        /// </summary>
+        public static RoutesSettings RouteSystem(GameObject bus, string routeName, int stops)
+        {
+            RoutesSettings settings = Go("RouteSystem").AddComponent<RoutesSettings>();
+            settings.PasPrefabs.Add(Resources.Load<GameObject>("Passengers/Passanger"));
+            Route route = new Route { routeName = routeName };
+            settings.RouteList.Add(route);
+            for (int i = 0; i < stops; i++)
+                route.StopsOnRoute.Add(Stop("BusStop" + (i + 1), new Vector3(0f, 0f, 150f * (i + 1)), i < stops - 1 ? route : null));
+            PlayerBus places = bus.GetComponent<PlayerBus>();
+            places.routeSettings = settings;
+            places.curRoute = route;
+            return settings;
+        }
+
+        /// <summary>
+        /// A stop on the right of the road: the CheckBusStop trigger over the lane (its quad as
+        /// child 0), the area where passengers appear and the one they walk off to, and, unless it
+        /// is the terminus (route null), two to four passengers a time for the route.
+        /// </summary>
+        public static BusStop Stop(string name, Vector3 position, Route route)
+        {
+            GameObject go = Go(name);
+            go.transform.position = position;
+            BusStop stop = go.AddComponent<BusStop>();
+            if (route != null)
+                stop.busStopPasSettings.Add(new BusStopPasSettings { curRoute = 1, pasRoute = route, countRange = new IntRange { RangeStart = 2, RangeEnd = 5 } });
+            stop.respArea = Area("RespArea", go.transform, new Vector3(6f, 0f, 0f), new Vector3(2f, 1f, 6f));
+            stop.walkOffArea = Area("WalkOffArea", go.transform, new Vector3(7f, 0f, 8f), new Vector3(2f, 1f, 2f));
+            BoxCollider lane = Area("CheckBusStop", go.transform, new Vector3(1.5f, 1.5f, 0f), new Vector3(4f, 3f, 14f));
+            lane.gameObject.layer = 0;
+            stop.checkBusStop = lane.gameObject.AddComponent<CheckBusStop>();
+            Go("Quad", lane.transform).AddComponent<MeshRenderer>();
+            return stop;
+        }
+
+        /// <summary>A trigger box that passengers' and the bus's rays pass through.</summary>
+        private static BoxCollider Area(string name, Transform parent, Vector3 position, Vector3 size)
+        {
+            GameObject go = Go(name, parent);
+            go.transform.localPosition = position;
+            go.layer = LayerMask.NameToLayer("IgnoreRayAndColl");
+            BoxCollider box = go.AddComponent<BoxCollider>();
+            box.size = size;
+            box.isTrigger = true;
+            return box;
+        }
+
+        /// <summary>A passenger ("Enemy", as Passanger tells passengers apart): a capsule, AnimatorController over its "Animation" Animator, and Passanger.</summary>
+        private static GameObject Passenger()
+        {
+            GameObject pas = Host.CreatePrefab("Passanger");
+            pas.tag = "Enemy";
+            CapsuleCollider body = pas.AddComponent<CapsuleCollider>();
+            body.radius = 0.25f;
+            body.height = 1.8f;
+            body.center = new Vector3(0f, 0.9f, 0f);
+            Go("Animation", pas.transform).AddComponent<Animator>();
+            pas.AddComponent<AnimatorController>();
+            pas.AddComponent<Passanger>();
+            return pas;
         }
 
         /// <summary>HelpSystem on the bus, over the 90 street labels (TextMesh) it names, 10 m apart along the road.</summary>

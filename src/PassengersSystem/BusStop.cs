@@ -329,7 +329,7 @@ namespace PassengersSystem
                     }
                     else
                     {
-                        bsps.pasRoute = routeSettings.RouteList[bsps.curRoute - 1];
+                        bsps.pasRoute = routeSettings.RouteList[accessRoute[bsps.curRoute - 1]];
                     }
                 }
             }

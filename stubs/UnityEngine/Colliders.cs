@@ -88,6 +88,8 @@ namespace UnityEngine
         internal float m_Radius = 0.5f, m_Height = 2f;
         internal int m_Direction = 1;
         public float radius { get => m_Radius; set => m_Radius = value; }
+        public float height { get => m_Height; set => m_Height = value; }
+        public Vector3 center { get => m_Center; set => m_Center = value; }
         internal override void LocalBox(out Vector3 c, out Vector3 e)
         {
             c = m_Center;

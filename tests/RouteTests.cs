@@ -1,0 +1,188 @@
+using System.Linq;
+using PassengersSystem;
+using Steamworks;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.Drive;
+
+namespace Tests
+{
+    /// <summary>A scenario route: passengers, timetable, fares and fines, and the route's end (R1–R5, P2).</summary>
+    public class RouteTests
+    {
+        private static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+
+        /// <summary>
+        /// R1, P2: stop by stop, passengers board and pay, ride and get off; the route ends in a
+        /// pass with its sound and achievement, raises the progress, and the result button goes
+        /// back to the menu, where scenario 2 is open.
+        /// </summary>
+        [Fact]
+        public void ARouteDrivenStopByStopCarriesItsPassengersAndEndsInAPass()
+        {
+            SteamUserStats.ResetAllStats(true);
+            GameObject bus = Route();
+            PlayerBus places = bus.GetComponent<PlayerBus>();
+            StartEngine();
+            To(bus, 150f);
+            Tap(KeyCode.Z);
+            Host.Run(3f);
+            Assert.True(places.CountEnteredHumans > 0);
+            Assert.Equal("Bus fare", Text("Message"));
+            Host.Run(20f);
+            Tap(KeyCode.Z);
+            Host.Run(1.2f);
+            GameObject[] riders = places.passengersOnBus.ToArray();
+            Assert.Equal(places.CountEnteredHumans, riders.Length);
+            Serve(bus, 2, 25f);
+            Serve(bus, 3, 25f);
+            Assert.Empty(places.passengersOnBus);
+            Assert.Equal((32 * places.CountEnteredHumans).ToString(), Text("AllMoney"));
+            Host.Run(15f);
+
+            Assert.Equal("Route completed", Text("TitleText"));
+            Assert.Equal(Color.green, GameObject.Find("DescriptionText").GetComponent<Text>().color);
+            PauseMenu pause = GameObject.Find("PauseMenu").GetComponent<PauseMenu>();
+            Assert.True(pause.routeEndAudioSource.isPlaying && pause.routeEndAudioSource.clip == pause.routeVictorySound);
+            Assert.Equal(1, FileBasedPrefs.GetInt("SerpukhovProgress", 0));
+            Assert.True(SteamUserStats.GetAchievement("First_scenario", out bool achieved) && achieved);
+            Assert.Contains(riders, rider => rider == null);
+
+            Host.Click("CompleteButton");
+            Assert.True(World.LoadsBehindTheLoadScreen("menu", 20f));
+            Host.Click("Btn_NewGame");
+            Assert.True(GameObject.Find("Scenario2").GetComponent<Button>().interactable);
+            Assert.False(GameObject.Find("Scenario3").GetComponent<Button>().interactable);
+        }
+
+        /// <summary>P2: a route that ends below the scenario's money is a fail, in red, and its button restarts it.</summary>
+        [Fact]
+        public void ARouteEndingShortOfTheMoneyFailsAndRestarts()
+        {
+            GameObject bus = Route("Route2");
+            StartEngine();
+            for (int n = 1; n <= 3; n++)
+                Serve(bus, n, 1f);
+            Host.Run(60f);
+            Assert.Equal(Color.red, GameObject.Find("DescriptionText").GetComponent<Text>().color);
+            PauseMenu pause = GameObject.Find("PauseMenu").GetComponent<PauseMenu>();
+            Assert.True(pause.defeat && pause.routeEndAudioSource.clip == pause.routeFailSound);
+            Assert.Equal(0, FileBasedPrefs.GetInt("SerpukhovProgress", 0));
+            Host.Click("CompleteButton");
+            Assert.True(World.LoadsBehindTheLoadScreen("Route2", 20f));
+        }
+
+        /// <summary>R2: the list shows the next stops with their times; leaving early costs −50, arriving late −150.</summary>
+        [Fact]
+        public void TheTimetableListsTheStopsAndFinesEarlyDepartureAndLateArrival()
+        {
+            GameObject bus = Route();
+            Assert.Equal("Railway station   08:01 - 08:02\nDriving school   08:02 - 08:03\nRed bridge   08:03 - 08:04\n", Text("list"));
+            Money money = Object.FindObjectOfType<Money>();
+            StartEngine();
+            Serve(bus, 1, 1f);
+            To(bus, 200f);
+            Assert.Equal("Early departure from the bus stop", Text("Message"));
+
+            Host.Run(250f);
+            To(bus, 300f);
+            Tap(KeyCode.Z);
+            Host.Run(2f);
+            Assert.Contains("Delayed arrival at the stop", money.waitedMessage.Append(Text("Message")));
+        }
+
+        /// <summary>
+        /// R1: a passenger rides to a later stop of the route; one whose stop is skipped costs
+        /// −50 where he gets off; a full bus sends the waiting ones back.
+        /// </summary>
+        [Fact]
+        public void PassengersRideOnwardAFullBusTakesNoneAndASkippedStopIsFined()
+        {
+            GameObject bus = Route();
+            PlayerBus places = bus.GetComponent<PlayerBus>();
+            Route route = places.curRoute;
+            StartEngine();
+            Serve(bus, 1, 20f);
+            Assert.All(places.passengersOnBus, p => Assert.True(route.StopsOnRoute.IndexOf(p.GetComponent<Passanger>().destStop) > 0));
+
+            foreach (GameObject pas in places.passengersOnBus)
+                pas.GetComponent<Passanger>().destStop = route.StopsOnRoute[1];
+            places.PasLeave(route.StopsOnRoute[2]);
+            Host.Run(7f);
+            Assert.Equal("Pass the stop", Text("Message"));
+            Assert.Empty(places.passengersOnBus);
+
+            places.placeFreeCount = 0;
+            int entered = places.CountEnteredHumans;
+            Serve(bus, 2, 15f);
+            Assert.Equal(entered, places.CountEnteredHumans);
+            Assert.NotEmpty(route.StopsOnRoute[1].PassengersOnStop);
+        }
+
+        /// <summary>R3: a change shows its pop-up, later ones queue and equal ones merge, then each goes into the balance, red below zero.</summary>
+        [Fact]
+        public void MoneyChangesQueueMergeAndGoIntoTheBalance()
+        {
+            Route();
+            Money money = Object.FindObjectOfType<Money>();
+            money.Busfare();
+            money.RedLight();
+            money.OutRoad();
+            money.RedLight();
+            money.OutRoute();
+            money.CarCrash();
+            money.PedCrash();
+            money.ObjectCrash();
+            Assert.Equal(" +32", Text("AddMoney"));
+            Assert.Equal(-200, money.waitedMoney[money.waitedMessage.IndexOf("Red-light running")]);
+            Assert.Equal(6, money.waitedMessage.Count);
+            Host.Run(6.1f);
+            Assert.Equal("32", Text("AllMoney"));
+            Assert.Equal(Color.green, GameObject.Find("AllMoney").GetComponent<Text>().color);
+            Host.Run(40f);
+            Assert.Empty(money.waitedMessage);
+            Assert.True(money.GetMoney() < 0);
+            Assert.Equal(Color.red, GameObject.Find("AllMoney").GetComponent<Text>().color);
+        }
+
+        /// <summary>R4: street labels in the chosen language, only the near ones shown; the route's scenery; the clock runs.</summary>
+        [Fact]
+        public void StreetLabelsSceneryAndClock()
+        {
+            World.Start();
+            FileBasedPrefs.SetString("language", "ru");
+            FileBasedPrefs.SetInt("Route", 1);
+            SceneManager.LoadScene("Route1");
+            Host.Run(5.5f);
+            GameObject labels = GameObject.Find("Labels");
+            Assert.Equal("площадь революции", labels.transform.GetChild(0).GetComponent<TextMesh>().text);
+            Assert.True(labels.transform.GetChild(9).gameObject.activeSelf);
+            Assert.False(labels.transform.GetChild(10).gameObject.activeSelf);
+            Assert.True(GameObject.Find("Routes/Route1"));
+            Assert.Equal(new Color32(0x50, 0x50, 0x50, 0xFF), (Color32)RenderSettings.ambientLight);
+            Assert.Equal("08:", Text("Hours"));
+            Assert.Equal("06", Text("Seconds"));
+        }
+
+        /// <summary>R5: passengers walk to the bus, sit down, stand up and walk off through their animation states; the driver is animated.</summary>
+        [Fact]
+        public void PassengersAndTheDriverAreAnimated()
+        {
+            GameObject bus = Route();
+            Assert.True(bus.transform.Find("Driver/Animation").GetComponent<Animator>().enabled);
+            var states = new System.Collections.Generic.HashSet<AnimatorController.State>();
+            Host.AddFixedStepHook(() =>
+            {
+                foreach (AnimatorController pas in Object.FindObjectsOfType<AnimatorController>())
+                    states.Add(pas.CurrentState);
+            });
+            StartEngine();
+            Serve(bus, 1, 20f);
+            Serve(bus, 2, 20f);
+            Serve(bus, 3, 10f);
+            Assert.Superset(new System.Collections.Generic.HashSet<AnimatorController.State> { AnimatorController.State.Walk, AnimatorController.State.SitDown, AnimatorController.State.StandUp }, states);
+        }
+    }
+}
