@@ -9,6 +9,7 @@ namespace Player
         {
             Host.RegisterScene("select_lang", SelectLangScene.Build);
             Host.RegisterScene("menu", MenuScene.Build);
+            Host.RegisterScene("tutorial", TutorialScene.Build);
             RouteScene.RegisterAll();
             BusPrefabs.RegisterAll();
         }

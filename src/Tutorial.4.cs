@@ -119,16 +119,16 @@ public partial class Tutorial : MonoBehaviour
             {
                 NextStep();
             }
-            // For a manual gearbox, Step 14 always advances. If the bus is already moving in a
-            // forward gear with the engine running and the clutch active, Step is first set to 21.
-            // In that case NextStep runs from 21 and the steps in between are skipped.
+            // For a manual gearbox, Step 14 waits until the bus is moving in a forward gear with
+            // the engine running and the clutch active. Step is then set to 21, and NextStep runs
+            // from 21, so the gear-change lessons come before the rest.
             if (!automatic && Step == 14)
             {
                 if (zaveden && VehicleController.speed > 0 && gear > 0 && BusInput.isClutchActive)
                 {
                     Step = 21;
+                    NextStep();
                 }
-                NextStep();
             }
 
             // From Step 12 on, the route lines are visible only while ShowPath is held. The Lines

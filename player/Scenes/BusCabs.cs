@@ -17,19 +17,23 @@ namespace Player
         /// the StartEngine key they read zaveden before BusControl stops the engine, and the
         /// Sprinter reads LightSalon before BusControl switches it.
         /// </summary>
-        public static void Add(GameObject bus, BusPrefabs.Model model)
+        public static void Add(GameObject bus, BusPrefabs.Model model, bool tutorial)
         {
-            bus.AddComponent(typeof(BusControl).Assembly.GetType(model.Name));
+            if (!tutorial)
+                bus.AddComponent(typeof(BusControl).Assembly.GetType(model.Name));
             if (model.Name == "PAZ672")
                 bus.AddComponent<VectorNext>();
             if (model.Name == "MANLionsCoach")
                 bus.AddComponent<WheelAdjustment>();
         }
 
-        public static void Wire(GameObject bus, BusControl bc, BusPrefabs.Model model)
+        /// <summary>The tutorial's bus has only VectorNext, which follows Tutorial.</summary>
+        public static void Wire(GameObject bus, BusControl bc, BusPrefabs.Model model, bool tutorial)
         {
             Transform dash = bus.transform.Find("Dashboard"), lights = bus.transform.Find("Lights");
-            switch (model.Name)
+            if (tutorial)
+                VectorNext(bus.GetComponent<VectorNext>(), dash);
+            else switch (model.Name)
             {
                 case "LAZ695": LAZ695(bus.GetComponent<LAZ695>(), dash, lights); break;
                 case "PAZ672": PAZ672(bus.GetComponent<PAZ672>(), bus.GetComponent<VectorNext>(), dash, lights); break;
@@ -93,7 +97,11 @@ namespace Player
             cab.manometerArrow = Needle("manometerArrow", dash, 300f);
             cab.TemperatureArrow = Needle("TemperatureArrow", dash, 300f);
             Button("Tuman", dash, 0);
+            VectorNext(next, dash);
+        }
 
+        private static void VectorNext(VectorNext next, Transform dash)
+        {
             next.dashboardMain = new[] { Lit("Panel", dash) };
             next.dashboardOn = BusPrefabs.Mat("dashboardOn");
             next.dashboardOn2 = BusPrefabs.Mat("dashboardOn2");

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using EVP;
 using Game;
@@ -57,9 +58,15 @@ namespace Player
                 int id = i;
                 Host.RegisterPrefab("Buses/" + model.Name, Host.BuildPrefab(() => Build(model, id)));
             }
+            Host.RegisterPrefab("Buses/Tutorial", Host.BuildPrefab(() => Build(Models[1], 1, true)));
         }
 
-        private static GameObject Build(Model model, int id)
+        /// <summary>
+        /// A bus of that model. The tutorial's bus (a PAZ672 with only VectorNext for its cab) is
+        /// driven by Tutorial in place of BusControl: Tutorial gets what BusControl's fields would
+        /// hold, under the same names.
+        /// </summary>
+        private static GameObject Build(Model model, int id, bool tutorial = false)
         {
             GameObject bus = Host.CreatePrefab(model.Name);
             bus.tag = "Player";
@@ -81,9 +88,9 @@ namespace Player
             bus.AddComponent<VehicleStandardInput>().ruchnik = false;
             VehicleAudio audio = bus.AddComponent<VehicleAudio>();
             audio.enabled = false;
-            BusCabs.Add(bus, model);
+            BusCabs.Add(bus, model, tutorial);
 
-            BusControl bc = bus.AddComponent<BusControl>();
+            BusControl bc = (tutorial ? Host.CreatePrefab("BusControl") : bus).AddComponent<BusControl>();
             bc.busAudio = audio;
             bc.maxDriveForce = model.DriveForce;
             bc.knopkiRotation = 0;
@@ -104,7 +111,17 @@ namespace Player
             texture.meshRenderers = new Renderer[] { skin };
             texture.textureName = "body.png";
             Set(loader, "texturesToLoad", new[] { texture });
-            BusCabs.Wire(bus, bc, model);
+            BusCabs.Wire(bus, bc, model, tutorial);
+            if (tutorial)
+            {
+                Tutorial driver = bus.AddComponent<Tutorial>();
+                foreach (FieldInfo field in typeof(Tutorial).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    FieldInfo same = typeof(BusControl).GetField(field.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                    if (same != null && same.FieldType == field.FieldType)
+                        field.SetValue(driver, same.GetValue(bc));
+                }
+            }
             return bus;
         }
 
