@@ -121,22 +121,23 @@ namespace Player
 
         /// <summary>
         /// Prints the active scene, the text of every active UI Text, then the value of every
-        /// active Slider and Toggle (only those under the object at path, if one is given). A text
-        /// on a control that can't be used is marked "(off)". When there is a player bus, its
-        /// position in metres and speed in km/h follow.
+        /// active Slider and Toggle (only those under the object at path, if one is given), leaving
+        /// out those that a CanvasGroup fades out. A text on a control that can't be used is marked
+        /// "(off)". When there is a player bus, its position in metres and speed in km/h follow;
+        /// then the radio's station and whether it plays.
         /// </summary>
         private static void Show(string path)
         {
             Console.WriteLine("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             GameObject root = path == "" ? null : Active(path);
             Text[] texts = root == null ? UnityEngine.Object.FindObjectsOfType<Text>() : root.GetComponentsInChildren<Text>();
-            foreach (Text text in texts.Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
+            foreach (Text text in texts.Where(t => t.enabled && !string.IsNullOrEmpty(t.text) && Seen(t)))
             {
                 Selectable control = text.GetComponentInParent<Selectable>();
                 Console.WriteLine(text.gameObject.name + ": " + text.text + (control != null && !(control.enabled && control.IsInteractable()) ? " (off)" : ""));
             }
             Selectable[] controls = root == null ? UnityEngine.Object.FindObjectsOfType<Selectable>() : root.GetComponentsInChildren<Selectable>();
-            foreach (Selectable control in controls)
+            foreach (Selectable control in controls.Where(Seen))
             {
                 if (control is Slider slider)
                     Console.WriteLine(slider.gameObject.name + " = " + slider.value.ToString(CultureInfo.InvariantCulture));
@@ -150,6 +151,21 @@ namespace Player
                 float speed = bus.GetComponent<EVP.VehicleController>().speed * 3.6f;
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Player: {0:F1} {1:F1} {2:F1} {3:F1}", p.x, p.y, p.z, speed));
             }
+            Radio.Radio radio = UnityEngine.Object.FindObjectOfType<Radio.Radio>();
+            if (radio != null)
+                Console.WriteLine("Radio: station " + (radio.currentStation + 1) + " of " + radio.totalStations + (radio.IsPlay ? ", on" : ", off"));
+        }
+
+        /// <summary>Whether no CanvasGroup above the component hides it (alpha 0).</summary>
+        private static bool Seen(Component c)
+        {
+            for (Transform t = c.transform; t != null; t = t.parent)
+            {
+                CanvasGroup group = t.GetComponent<CanvasGroup>();
+                if (group != null && group.enabled && group.alpha <= 0f)
+                    return false;
+            }
+            return true;
         }
     }
 }

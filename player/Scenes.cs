@@ -10,6 +10,7 @@ namespace Player
             Host.RegisterScene("select_lang", SelectLangScene.Build);
             Host.RegisterScene("menu", MenuScene.Build);
             RouteScene.RegisterAll();
+            RadioScene.RegisterAll();
             BusPrefabs.RegisterAll();
         }
     }

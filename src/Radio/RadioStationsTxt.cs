@@ -19,7 +19,7 @@ namespace Radio
         /// </summary>
         private static List<string> stations;
 
-        private readonly string path = Application.streamingAssetsPath + "\\Stations.txt";
+        private readonly string path = Application.streamingAssetsPath + "/Stations.txt";
 
         public static int Length
         {

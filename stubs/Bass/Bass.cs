@@ -108,6 +108,18 @@ namespace Un4seen.Bass
             }
         }
 
+        /// <summary>Stand-in only, for tests: the URL and volume of each stream now playing.</summary>
+        public static List<KeyValuePair<string, float>> Playing()
+        {
+            lock (s_lock)
+            {
+                List<KeyValuePair<string, float>> playing = new List<KeyValuePair<string, float>>();
+                foreach (Stream stream in s_streams.Values)
+                    if (stream.playing) playing.Add(new KeyValuePair<string, float>(stream.url, stream.attributes[BASSAttribute.BASS_ATTRIB_VOL]));
+                return playing;
+            }
+        }
+
         public static bool BASS_ChannelPlay(int handle, bool restart)
         {
             lock (s_lock)
