@@ -124,7 +124,7 @@ namespace Player
         /// active Slider and Toggle (only those under the object at path, if one is given), leaving
         /// out those that a CanvasGroup fades out. A text on a control that can't be used is marked
         /// "(off)". When there is a player bus, its position in metres and speed in km/h follow;
-        /// then the radio's station and whether it plays.
+        /// then the radio's station and whether it plays, and whether VR is on.
         /// </summary>
         private static void Show(string path)
         {
@@ -154,6 +154,8 @@ namespace Player
             Radio.Radio radio = UnityEngine.Object.FindObjectOfType<Radio.Radio>();
             if (radio != null)
                 Console.WriteLine("Radio: station " + (radio.currentStation + 1) + " of " + radio.totalStations + (radio.IsPlay ? ", on" : ", off"));
+            if (UnityEngine.Object.FindObjectOfType<VRCameraScript>() != null)
+                Console.WriteLine("VR: " + (UnityEngine.XR.XRSettings.enabled ? "on" : "off"));
         }
 
         /// <summary>Whether no CanvasGroup above the component hides it (alpha 0).</summary>

@@ -68,7 +68,7 @@ public class SteamScript : MonoBehaviour {
     void Update () {
 
 
-        if (Input.GetKeyDown(KeyCode.G) == true)
+        if (Input.GetKeyDown(KeyCode.G) == true && SteamManager.Initialized)
         {
             // The count arrives later through OnNumberOfCurrentPlayers; binding this handle is
             // what routes it there.

@@ -320,7 +320,7 @@ public class VRCameraScript : MonoBehaviour
     /// </summary>
     public void ChangeState()
     {
-        if (Application.loadedLevelName != "menu" || Application.loadedLevelName != "select_lang")
+        if (Application.loadedLevelName != "menu" && Application.loadedLevelName != "select_lang")
         {
             if (XRSettings.enabled)
             {

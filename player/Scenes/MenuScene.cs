@@ -124,6 +124,7 @@ namespace Player
                 texts[37 + i] = Find<Text>(panel, optionTexts[i]);
             texts[51] = Find<Text>(panel, "SteeringWheelTitle");
             menu.presetDropDown = Find<PresetDropdown>(panel, "PresetDropdown");
+            VRScene.Menu(canvas, screen.GetComponent<Canvas>());
         }
 
         /// <summary>The scenario panel: route tabs, the Serpukhov and Cologne lists, the chosen scenario and the skins.</summary>

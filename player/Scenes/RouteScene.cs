@@ -65,7 +65,7 @@ namespace Player
             Scenery();
             PauseMenu();
             ControlChooser();
-            RadioScene.Radio();
+            VRScene.Route(bus, RadioScene.Radio());
         }
 
         /// <summary>The load screen, hidden: a scenario scene opens with its overlay off.</summary>

@@ -80,6 +80,12 @@ namespace UnityEngine
         public static void DefineAxis(string name, KeyCode[] positive = null, KeyCode[] negative = null) { World.Current.input.Def(name, positive, negative); }
         /// <summary>Moves the mouse; the move shows on the next frame (Mouse X/Y give 0.1 per pixel for that frame).</summary>
         public static void SetMousePosition(Vector3 position) { World.Current.input.hostMouse = position; }
+        /// <summary>Puts the headset's head at this pose in the tracking space (XR's InputTracking reports it).</summary>
+        public static void SetHead(Vector3 position, Quaternion rotation)
+        {
+            XR.XRSettings.s.Value.head = position;
+            XR.XRSettings.s.Value.headRotation = rotation;
+        }
         public static void SetMouseButton(int button, bool down)
         {
             if (down) PressKey(KeyCode.Mouse0 + button); else ReleaseKey(KeyCode.Mouse0 + button);

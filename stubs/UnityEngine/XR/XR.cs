@@ -1,5 +1,6 @@
 // Stands in for Unity's UnityEngine.XR: no headset is ever present. XRSettings holds what is set, so XR can be
-// "enabled", but InputTracking reports no movement.
+// "enabled"; the head stays where the host puts it (Host.SetHead), and InputTracking reports it from the origin that
+// the last Recenter set.
 using System.Collections.Generic;
 
 namespace UnityEngine.XR
@@ -11,7 +12,8 @@ namespace UnityEngine.XR
         internal sealed class State
         {
             public bool enabled;
-            public int recenters;
+            public Vector3 head, origin;
+            public Quaternion headRotation = Quaternion.identity, originRotation = Quaternion.identity;
         }
         internal static readonly PerWorld<State> s = new PerWorld<State>();
         public static bool enabled { get => s.Value.enabled; set => s.Value.enabled = value; }
@@ -19,9 +21,14 @@ namespace UnityEngine.XR
 
     public static class InputTracking
     {
-        /// <summary>Counts the recenters (there is no head to move).</summary>
-        public static void Recenter() { XRSettings.s.Value.recenters++; }
-        public static Vector3 GetLocalPosition(XRNode node) => Vector3.zero;
-        public static Quaternion GetLocalRotation(XRNode node) => Quaternion.identity;
+        /// <summary>Makes the head's present pose the tracking origin.</summary>
+        public static void Recenter()
+        {
+            var s = XRSettings.s.Value;
+            s.origin = s.head;
+            s.originRotation = s.headRotation;
+        }
+        public static Vector3 GetLocalPosition(XRNode node) => Quaternion.Inverse(XRSettings.s.Value.originRotation) * (XRSettings.s.Value.head - XRSettings.s.Value.origin);
+        public static Quaternion GetLocalRotation(XRNode node) => Quaternion.Inverse(XRSettings.s.Value.originRotation) * XRSettings.s.Value.headRotation;
     }
 }
