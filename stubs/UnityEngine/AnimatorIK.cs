@@ -30,6 +30,8 @@ namespace UnityEngine
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { G(goal).posW = Mathf.Clamp01(value); }
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { G(goal).rot = goalRotation; }
         public void SetIKRotationWeight(AvatarIKGoal goal, float value) { G(goal).rotW = Mathf.Clamp01(value); }
+        public Vector3 GetIKPosition(AvatarIKGoal goal) => G(goal).pos;
+        public float GetIKPositionWeight(AvatarIKGoal goal) => G(goal).posW;
 
         /// <summary>The stand-in's humanoid rig: the descendant named as the bone (e.g. "LeftFoot"), or null as for a generic rig.</summary>
         public Transform GetBoneTransform(HumanBodyBones humanBoneId) => FindDeep(transform, humanBoneId.ToString());

@@ -65,6 +65,7 @@ namespace UnityEngine
         public Color GetColor(string name) => Get(Shader.PropertyToID(name), name == "_Color" ? Color.white : Color.clear);
         public void SetFloat(string name, float value) { m_Props[Shader.PropertyToID(name)] = value; }
         public void SetFloat(int nameID, float value) { m_Props[nameID] = value; }
+        public float GetFloat(string name) => Get(Shader.PropertyToID(name), 0f);
         public void SetTexture(string name, Texture value) { m_Props[Shader.PropertyToID(name)] = value; }
         public Texture GetTexture(string name) => Get<Texture>(Shader.PropertyToID(name), null);
         public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
