@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Steamworks;
 using UnityEngine;
@@ -61,10 +62,11 @@ namespace Tests
             Assert.All(vr.VRcanvas, c => Assert.Equal(RenderMode.ScreenSpaceOverlay, c.renderMode));
         }
 
-        /// <summary>A route scene started with VR on, as the menu's V leaves it.</summary>
+        /// <summary>A route scene started with VR on, as the menu's V leaves it (and a local station, as R turns the radio on).</summary>
         private static VRCameraScript VRRoute()
         {
             World.Start();
+            File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "Stations.txt"), "http://127.0.0.1:8000/s1.mp3");
             XRSettings.enabled = true;
             FileBasedPrefs.SetString("language", "en");
             SceneManager.LoadScene("Route1");
