@@ -11,6 +11,7 @@ namespace Player
             Host.RegisterScene("menu", MenuScene.Build);
             Host.RegisterScene("tutorial", TutorialScene.Build);
             RouteScene.RegisterAll();
+            RadioScene.RegisterAll();
             BusPrefabs.RegisterAll();
         }
     }

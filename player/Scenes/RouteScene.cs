@@ -73,6 +73,7 @@ namespace Player
             Scenery();
             PauseMenu();
             ControlChooser();
+            VRScene.Route(bus, RadioScene.Radio());
         }
 
         /// <summary>The load screen, hidden: a scenario scene opens with its overlay off.</summary>
