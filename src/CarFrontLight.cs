@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets all child lights on or off from CarsControl.FrontLightOn as it stands when Start runs.
+/// Sets all child lights on or off from CarsControl.FrontLightOn as it stands when the object is
+/// enabled (a pooled car coming back too) and when Start runs.
 /// </summary>
 public class CarFrontLight : MonoBehaviour
 {
@@ -16,7 +17,7 @@ public class CarFrontLight : MonoBehaviour
         Init();
     }
 
-    void Enable()
+    void OnEnable()
     {
         Start();
     }

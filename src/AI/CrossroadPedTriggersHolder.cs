@@ -19,9 +19,9 @@ namespace AI
             SetActiveCrossroads(false);
         }
 
-        private void Start()
+        private void Awake()
         {
-            // Collected in Start, so calls before Start find the array null.
+            // Collected in Awake, so a crossroad that opens with its pedestrian light finds them.
             crossroadPedTriggers = GetComponentsInChildren<CrossroadPedTrigger>();
         }
 

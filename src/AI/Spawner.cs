@@ -220,9 +220,9 @@ namespace AI
                 return distance >= minRadius && distance <= maxRadius;
             }
 
-            // With the player gone this starts a second spawn loop that first waits for the player
-            // again.
-            StartCoroutine(SpawnerCoroutine());
+            // With the player gone this looks for a new one, so a replaced player bus is followed;
+            // until one exists no waypoint is in range.
+            FindPlayer();
             return false;
         }
     }

@@ -56,15 +56,15 @@ namespace AI.Cars
 			SmoothLookAt ();
 			float rot = GetRotation ();
 
-			// Local yaw is in [0, 360), so angles from 90 upward are moved below zero to steer
-			// left: 350 becomes -10. The zero set here is then replaced by the clamped call below.
+			// Local yaw is in [0, 360), so angles above 180 are moved below zero to steer left:
+			// 350 becomes -10. The zero set here is then replaced by the clamped call below.
 			if (Mathf.Abs (rot) <= 2f) {
 				SetSteerAngle (0f);
-			} else if (Mathf.Abs (rot - 270f) <= 180f) {
+			} else if (rot > 180f) {
 				rot -= 360f;
 			}
 
-			// With the default 30, a wrapped 100 (-260) steers at -30.
+			// With the default 30, 100 steers at 30 and 260 (-100) at -30.
 			rot = Mathf.Clamp (rot, -maxSteerAngle, maxSteerAngle);
 	
 			SetSteerAngle (rot);
