@@ -123,7 +123,8 @@ namespace Player
         /// Prints the active scene, the text of every active UI Text, then the value of every
         /// active Slider and Toggle (only those under the object at path, if one is given). A text
         /// on a control that can't be used is marked "(off)". When there is a player bus, its
-        /// position in metres and speed in km/h follow.
+        /// position in metres and speed in km/h follow, and in a scene with traffic the active AI
+        /// cars and pedestrians.
         /// </summary>
         private static void Show(string path)
         {
@@ -149,6 +150,11 @@ namespace Player
                 Vector3 p = bus.transform.position;
                 float speed = bus.GetComponent<EVP.VehicleController>().speed * 3.6f;
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Player: {0:F1} {1:F1} {2:F1} {3:F1}", p.x, p.y, p.z, speed));
+            }
+            if (UnityEngine.Object.FindObjectOfType<CarsControl>() != null)
+            {
+                Transform[] objects = UnityEngine.Object.FindObjectsOfType<Transform>();
+                Console.WriteLine("Traffic: " + objects.Count(t => t.CompareTag("Car")) + " cars, " + objects.Count(t => t.CompareTag("Ped")) + " pedestrians");
             }
         }
     }

@@ -63,6 +63,7 @@ namespace Player
             table.Times = scenario.Times;
             Labels(bus);
             Scenery();
+            TrafficScene.Build(scenario.Scene.EndsWith("Keln"));
             PauseMenu();
             ControlChooser();
         }
