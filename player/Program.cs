@@ -124,7 +124,8 @@ namespace Player
         /// active Slider and Toggle (only those under the object at path, if one is given), leaving
         /// out those that a CanvasGroup fades out. A text on a control that can't be used is marked
         /// "(off)". When there is a player bus, its position in metres and speed in km/h follow;
-        /// then the radio's station and whether it plays, and whether VR is on.
+        /// then, in a scene with traffic, the active AI cars and pedestrians, the radio's station
+        /// and whether it plays, and whether VR is on.
         /// </summary>
         private static void Show(string path)
         {
@@ -150,6 +151,11 @@ namespace Player
                 Vector3 p = bus.transform.position;
                 float speed = bus.GetComponent<EVP.VehicleController>().speed * 3.6f;
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Player: {0:F1} {1:F1} {2:F1} {3:F1}", p.x, p.y, p.z, speed));
+            }
+            if (UnityEngine.Object.FindObjectOfType<CarsControl>() != null)
+            {
+                Transform[] objects = UnityEngine.Object.FindObjectsOfType<Transform>();
+                Console.WriteLine("Traffic: " + objects.Count(t => t.CompareTag("Car")) + " cars, " + objects.Count(t => t.CompareTag("Ped")) + " pedestrians");
             }
             Radio.Radio radio = UnityEngine.Object.FindObjectOfType<Radio.Radio>();
             if (radio != null)

@@ -13,6 +13,7 @@ namespace Player
             RouteScene.RegisterAll();
             RadioScene.RegisterAll();
             BusPrefabs.RegisterAll();
+            TrafficPrefabs.RegisterAll();
         }
     }
 }

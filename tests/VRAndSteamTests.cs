@@ -16,8 +16,8 @@ namespace Tests
         [Fact]
         public void FaresCountPassengersAndUnlockTheAchievementAtItsThreshold()
         {
-            Route();
             SteamUserStats.ResetAllStats(true);
+            Route();
             if (Object.FindObjectOfType<SteamStatsAndAchievements>() == null)
                 new GameObject("SteamStatsAndAchievements").AddComponent<SteamStatsAndAchievements>();
             Money money = Object.FindObjectOfType<Money>();

@@ -68,9 +68,10 @@ namespace Player
             table.Times = scenario.Times;
             table.Times2 = scenario.Times2;
             Labels(bus);
-            RouteSystem(bus, scenario.Scene, scenario.Stops.Length);
+            RoutesSettings routes = RouteSystem(bus, scenario.Scene, scenario.Stops.Length);
             Go("SteamStatsAndAchievements").AddComponent<SteamStatsAndAchievements>();
             Scenery();
+            TrafficScene.Build(scenario.Scene.EndsWith("Keln"), routes.RouteList[0].StopsOnRoute[0].checkBusStop);
             PauseMenu();
             ControlChooser();
             VRScene.Route(bus, RadioScene.Radio());
