@@ -11,6 +11,7 @@ namespace Player
             Host.RegisterScene("menu", MenuScene.Build);
             RouteScene.RegisterAll();
             BusPrefabs.RegisterAll();
+            CareerScene.RegisterAll();
         }
     }
 }

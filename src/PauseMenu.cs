@@ -175,7 +175,7 @@ public class PauseMenu : MonoBehaviour
 	public void FreeTown()
     {
 		Time.timeScale = 1f;
-		Loading("freeworld");
+		Loading("FreeModeRoutes");
     }
 
 	/// <summary>

@@ -10,8 +10,8 @@ namespace FreeMode
         private static SteamStatsAndAchievements _statsAndAchievements;
 
         /// <summary>
-        /// Looked up once, on first use of the class. If no stats object exists then, every later
-        /// call returns early.
+        /// Looked up on first use of the class, and again once that object is gone (a new scene
+        /// has its own). With no stats object in the scene the call returns early.
         /// </summary>
         static AchievementsHandler()
         {
@@ -20,6 +20,8 @@ namespace FreeMode
         
         public static void AddAchievement(SteamStatsAndAchievements.Achievement achievement, bool isAddProgress = false)
         {
+            if (!_statsAndAchievements)
+                _statsAndAchievements = Object.FindObjectOfType<SteamStatsAndAchievements>();
             if (!_statsAndAchievements)
                 return;
             

@@ -176,11 +176,10 @@ namespace FreeMode
 
 				UpdateActionText();
 
-				// Fuel is applied to the bus and money saved only here, on exit, from the totals
-				// gasCount and spendmoney.
+				// Fuel is applied to the bus only here, on exit, from the total gasCount; the money,
+				// already taken frame by frame, is saved with it.
 				gasHandler.AddGas(gasCount);
 				PlayerData.GetCurrentData().SetCurrentBusFuel(gasHandler.currentGasValue);
-				PlayerData.GetCurrentData().SpendMoney(spendmoney);
 				PlayerData.SaveCurrentData();
 				gasCount = 0;
 				spendmoney = 0;

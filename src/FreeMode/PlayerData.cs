@@ -61,8 +61,8 @@ namespace FreeMode
         public int money = 0;
 
         /// <summary>
-        /// Appends without clearing, so it must run once per loaded instance; LoadData calls it
-        /// right after overwriting the defaults.
+        /// Appends without clearing, so it must run once per loaded instance; LoadData and
+        /// ResetData call it right after the data is in place.
         /// </summary>
         public void Initialize()
         {
@@ -316,6 +316,7 @@ namespace FreeMode
         public static void ResetData()
         {
             LoadDefaultData();
+            currentPlayerData.Initialize();
             SaveCurrentData();
         }
 

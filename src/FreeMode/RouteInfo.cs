@@ -27,9 +27,8 @@ namespace FreeMode
         {
             if (waitTimesInMinutes.Count == 0)
             {
-                // The capacity argument only reserves space; the new list is still empty, so its
-                // Count stays 0.
-                waitTimesInMinutes = new List<int>(intervalsInMinutes.Count);
+                // No waits: one zero wait per interval.
+                waitTimesInMinutes = new List<int>(new int[intervalsInMinutes.Count]);
             }
         }
 

@@ -33,6 +33,11 @@ namespace UnityEngine
         {
             World.Current.prefabs[(resourcesPath ?? "").Replace('\\', '/').Trim('/')] = prefab;
         }
+        /// <summary>An asset the host made (a clip, a texture), loaded by Resources.Load at that path.</summary>
+        public static void RegisterAsset(string resourcesPath, Object asset)
+        {
+            World.Current.assetCache[(resourcesPath ?? "").Replace('\\', '/').Trim('/')] = asset;
+        }
         /// <summary>A new empty prefab root (a GameObject in no scene).</summary>
         public static GameObject CreatePrefab(string name)
         {

@@ -74,6 +74,8 @@ namespace FreeMode.Garage
             bool dlcIs = true;
             if (PlayerData.GetCurrentData().IsHaveAnyBus())
             {
+                if (PlayerData.GetCurrentData().selectedBus == -1)
+                    PlayerData.GetCurrentData().selectedBus = 0;
                 BusData data = PlayerData.GetCurrentData().boughtBuses[PlayerData.GetCurrentData().selectedBus];
 
                 if (data.isDlcNeeded)
@@ -85,9 +87,6 @@ namespace FreeMode.Garage
             
             if (PlayerData.GetCurrentData().IsHaveAnyBus() && dlcIs)
             {
-                if (PlayerData.GetCurrentData().selectedBus == -1)
-                    PlayerData.GetCurrentData().selectedBus = 0;
-
                 SelectBus(PlayerData.GetCurrentData().boughtBuses[PlayerData.GetCurrentData().selectedBus]);
             }
 
@@ -330,8 +329,10 @@ namespace FreeMode.Garage
                 controlInput.VehInput = vehicleInput;
                 controlInput.BusControlScript = busScript;
                 controlInput.rotate = rotate;
-                vehicleInput.setControl((int)controlInput.control + 1);
-                rotate.setControl((int)controlInput.control + 1);
+                // setControl takes 1 Key, 2 Mouse, 3 Gamepad, 4 Rul, not the enum's order.
+                int controlCode = new[] { 1, 3, 2, 4 }[(int)controlInput.control];
+                vehicleInput.setControl(controlCode);
+                rotate.setControl(controlCode);
                 controlInput.UpdateSettingsForBus();
 
 				if(Input.GetJoystickNames().Length != 0)
