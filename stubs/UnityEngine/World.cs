@@ -137,6 +137,10 @@ namespace UnityEngine
 
         void KillEverything()
         {
+            // The old world ends as a quitting player does: every scene goes, with OnDisable and
+            // OnDestroy (scene singletons and their static flags are cleared that way).
+            foreach (var sd in scenes.ToArray()) UnloadNow(sd);
+            if (ddolScene != null) foreach (var t in ddolScene.roots.ToArray()) DestroyNow(t.m_GameObject);
             foreach (var go in gameObjects) { go.m_Destroyed = true; foreach (var c in go.m_Components) c.m_Destroyed = true; }
             foreach (var so in scriptableObjects) so.m_Destroyed = true;
             foreach (var o in otherObjects) o.m_Destroyed = true;
