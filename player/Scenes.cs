@@ -14,6 +14,7 @@ namespace Player
             RadioScene.RegisterAll();
             BusPrefabs.RegisterAll();
             TrafficPrefabs.RegisterAll();
+            CareerScene.RegisterAll();
         }
     }
 }
