@@ -86,7 +86,9 @@ namespace Tests
             To(bus, 200f);
             Assert.Equal("Early departure from the bus stop", Text("Message"));
 
-            Host.Run(250f);
+            Time.timeScale = 10f;
+            Host.Run(30f);
+            Time.timeScale = 1f;
             To(bus, 300f);
             Tap(KeyCode.Z);
             Host.Run(2f);
