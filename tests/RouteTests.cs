@@ -15,7 +15,7 @@ namespace Tests
         private static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
         /// <summary>
-        /// R1, P2: stop by stop, passengers board and pay, ride and get off; the route ends in a
+        /// R1, P2: stop by stop, passengers board and pay, ride and get off at a stop; the route ends in a
         /// pass with its sound and achievement, raises the progress, and the result button goes
         /// back to the menu, where scenario 2 is open.
         /// </summary>
@@ -48,7 +48,7 @@ namespace Tests
             Assert.True(pause.routeEndAudioSource.isPlaying && pause.routeEndAudioSource.clip == pause.routeVictorySound);
             Assert.Equal(1, FileBasedPrefs.GetInt("SerpukhovProgress", 0));
             Assert.True(SteamUserStats.GetAchievement("First_scenario", out bool achieved) && achieved);
-            Assert.Contains(riders, rider => rider == null);
+            Assert.All(riders, rider => Assert.True(rider == null || rider.transform.parent.GetComponent<BusStop>()));
 
             Host.Click("CompleteButton");
             Assert.True(World.LoadsBehindTheLoadScreen("menu", 20f));
