@@ -177,14 +177,7 @@ namespace Player
             Set(ui, "timeSpeedButton", Button("TimeSpeed", hud, ">>", null));
             Set(hud.gameObject.AddComponent<TimeDrawer>(), "timeText", Label("Clock", hud, ""));
 
-            GameObject map = Go("Minimap", hud);
-            Minimap minimap = map.AddComponent<Minimap>();
-            RectTransform panel = UI("MapPanel", map.transform).GetComponent<RectTransform>();
-            panel.sizeDelta = new Vector2(200f, 200f);
-            RectTransform image = Image("MapImage", panel).rectTransform;
-            image.sizeDelta = new Vector2(1000f, 1000f);
-            Set(minimap, "mapImage", image);
-            Set(minimap, "busIcon", Image("BusIcon", image).rectTransform);
+            RouteScene.Minimap(hud);
             Set(UI("Navigator", hud).AddComponent<Navigator>(), "arrow", Image("Arrow", hud.Find("Navigator")).rectTransform);
 
             RadioScene.Radio();

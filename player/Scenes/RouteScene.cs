@@ -207,6 +207,19 @@ namespace Player
             return pas;
         }
 
+        /// <summary>The minimap: its panel (child 0, 200 px square), the 1000 px map image in it and the bus's mark.</summary>
+        public static FreeMode.Minimap.Minimap Minimap(Transform parent)
+        {
+            FreeMode.Minimap.Minimap minimap = UI("Minimap", parent).AddComponent<FreeMode.Minimap.Minimap>();
+            RectTransform panel = UI("MapPanel", minimap.transform).GetComponent<RectTransform>();
+            panel.sizeDelta = new Vector2(200f, 200f);
+            RectTransform image = Image("MapImage", panel).rectTransform;
+            image.sizeDelta = new Vector2(1000f, 1000f);
+            Set(minimap, "mapImage", image);
+            Set(minimap, "busIcon", Image("BusIcon", image).rectTransform);
+            return minimap;
+        }
+
         /// <summary>HelpSystem on the bus, over the 90 street labels (TextMesh) it names, 10 m apart along the road.</summary>
         public static void Labels(GameObject bus)
         {

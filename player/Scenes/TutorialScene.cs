@@ -1,4 +1,3 @@
-using FreeMode.Minimap;
 using PassengersSystem;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -41,12 +40,7 @@ namespace Player
             tutorial.TutorialText = Label("TutorialText", panel.transform, "");
             tutorial.TutorialButton = Button("TutorialButton", canvas.transform, "Continue", tutorial.NextStep).gameObject;
 
-            Canvas map = Canvas("Minimap");
-            Minimap minimap = map.gameObject.AddComponent<Minimap>();
-            GameObject mapPanel = UI("MapPanel", map.transform);
-            RectTransform mapImage = Image("MapImage", mapPanel.transform).rectTransform;
-            Set(minimap, "mapImage", mapImage);
-            Set(minimap, "busIcon", Image("BusIcon", mapImage).rectTransform);
+            RouteScene.Minimap(Canvas("MinimapCanvas").transform);
 
             RouteScene.PauseMenu();
             RouteScene.ControlChooser();
