@@ -9,16 +9,23 @@ namespace Player
 {
     /// <summary>
     /// The start: does the engine player's part. It registers the scene builders, loads scene 0
-    /// and runs the frames that the typed commands ask for, one command a line.
+    /// (or the scene named as its one argument, as the editor plays the scene that is open) and
+    /// runs the frames that the typed commands ask for, one command a line.
     /// </summary>
     public static class Program
     {
         public static int Main(string[] args)
         {
-            string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "bus-player");
+            string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "bus-player");
             Host.Reset(data);
             Scenes.RegisterAll();
-            Host.LoadFirstScene();
+            if (args.Length > 0)
+            {
+                UnityEngine.SceneManagement.SceneManager.LoadScene(args[0]);
+                Host.Step();
+            }
+            else
+                Host.LoadFirstScene();
             string line;
             while ((line = Console.ReadLine()) != null && !Host.QuitRequested)
             {
