@@ -68,7 +68,7 @@ public class SteamScript : MonoBehaviour {
     void Update () {
 
 
-        if (Input.GetKeyDown(KeyCode.G) == true && SteamManager.Initialized)
+        if (Input.GetKeyDown(KeyCode.G) == true)
         {
             // The count arrives later through OnNumberOfCurrentPlayers; binding this handle is
             // what routes it there.
