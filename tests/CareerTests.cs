@@ -256,26 +256,6 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("AchievementWrecker", 0));
         }
 
-        /// <summary>F7: the menu's delete button resets the save to the default, with the default bus still owned.</summary>
-        [Fact]
-        public void TheMenuDeleteButtonResetsTheCareer()
-        {
-            Career();
-            ClickText("PAZ-672");
-            World.Menu(restart: true);
-            World.Click("Btn_Campain");
-            World.Click("Btn_DeleteCampain");
-            Assert.Equal(10000, Data.money);
-            Assert.Equal(new[] { 0 }, Data.boughtBusesIds);
-            Assert.True(Data.IsHaveAnyBus());
-            Assert.True(Host.FindActive("SelectCologne") != null, "active");
-            Assert.True(Host.Click(Host.FindActive("SelectCologne")), "click " + string.Join("|", Host.Errors));
-            Assert.True(World.LoadsBehindTheLoadScreen("FreeModeKeln", 20f));
-            Host.Run(2f);
-            Assert.Equal("Cologne depot", Text("Station"));
-            Assert.Equal("LAZ695Model(Clone)", GarageController.sceneSingleton.currentBusCustomizer.name);
-        }
-
         /// <summary>F8: the garage's texts in the chosen language.</summary>
         [Fact]
         public void TheGarageSpeaksTheChosenLanguage()

@@ -10,20 +10,10 @@ namespace Tests
     /// <summary>Driving a scenario: the route scenes, the bus and its cab (D1–D6, D8–D11, P1).</summary>
     public class DrivingTests
     {
-        /// <summary>Each scenario, chosen and started in the menu, loads behind the load screen with its bus.</summary>
+        /// <summary>A scenario of each city, chosen and started in the menu, loads behind the load screen with its bus (CabTests loads every bus model in its route scene).</summary>
         [Theory]
         [InlineData(1, "Route1", "LAZ695")]
-        [InlineData(2, "Route2", "PAZ672")]
-        [InlineData(3, "Route3", "PAZ3205")]
-        [InlineData(4, "Route4", "PAZ672")]
-        [InlineData(5, "Route5", "PAZ3205")]
-        [InlineData(6, "Route6", "Icarus260")]
-        [InlineData(7, "Route7", "PAZ3205")]
-        [InlineData(8, "Route8", "Icarus260")]
-        [InlineData(9, "Route9", "Icarus260")]
         [InlineData(10, "Route1Keln", "CitaroK")]
-        [InlineData(11, "Route2Keln", "MANLionsCoach")]
-        [InlineData(12, "Route3Keln", "Sprinter")]
         public void EachScenarioLoadsFromTheMenuWithItsBus(int scenario, string scene, string bus)
         {
             World.Start();

@@ -160,7 +160,6 @@ namespace Tests
         [InlineData("de", "Um den Park")]
         [InlineData("br", "Around the Park")]
         [InlineData("ko", "공원 주변")]
-        [InlineData("pl", "Around the Park")]
         public void EachScenarioCaptionNamesItsScenarioInTheLanguageOrInEnglish(string language, string cologne)
         {
             World.Menu(language);

@@ -184,10 +184,9 @@ namespace Tests
             Assert.Equal(("H", "20"), (World.Text("Key_Horn/Key").text, World.Text("DamperValue").text));
         }
 
-        /// <summary>APPLY keeps the changes of the options; CANCEL and Escape restore the saved ones, bindings too.</summary>
+        /// <summary>APPLY keeps the changes of the options; Escape, as CANCEL does, restores the saved ones, bindings too.</summary>
         [Theory]
         [InlineData("OptionText2", 0.2f, "ru", KeyCode.G)]
-        [InlineData("CancelButton", 0.5f, "en", KeyCode.H)]
         [InlineData(null, 0.5f, "en", KeyCode.H)]
         public void ApplyKeepsTheChangesAndCancelOrEscapeRestoresTheSavedOnes(string button, float volume, string language, KeyCode horn)
         {

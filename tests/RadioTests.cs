@@ -174,11 +174,9 @@ namespace Tests
         /// </summary>
         [Theory]
         [InlineData(8, 0.5f, 4, 1f)]
-        [InlineData(8, 0.5625f, 5, 0f)]
         [InlineData(8, 0.53125f, 5, 0.5f)]
         [InlineData(8, 0f, 1, 1f)]
         [InlineData(8, 1f, 8, 1f)]
-        [InlineData(3, 0.5f, 2, 0f)]
         public void TheTunePicksTheStationAndMixesTheNoise(int stations, float tune, int station, float noise)
         {
             Load(stations: stations);

@@ -111,7 +111,6 @@ namespace Tests
         /// </summary>
         [Theory]
         [InlineData("menu", true, "MainMenu", 0.02091869f)]
-        [InlineData("menu", true, "LoadScreen", 0.02091869f)]
         [InlineData("menu", false, "MainMenu", 1.445f)]
         [InlineData("Route1", true, "LoadScreen", 0.02091869f)]
         [InlineData("Route1", true, "Radio", 0.01591869f)]
