@@ -286,7 +286,7 @@ namespace Tests
             Assert.StartsWith("День 1", Text("Clock"));
         }
 
-        /// <summary>F9: street lights, the stops' passengers and the city sound follow the hour.</summary>
+        /// <summary>F9: street lights, the stops' passengers, the city sound and the traffic caps of the area entered follow the hour.</summary>
         [Fact]
         public void LightsPassengersAndCitySoundFollowTheHour()
         {
@@ -299,8 +299,13 @@ namespace Tests
             Assert.StartsWith("CityDay", city.clip.name);
             Assert.True(city.isPlaying);
             Assert.False(light.activeSelf);
+            AI.Spawner cars = Object.FindObjectOfType<AI.Cars.CarsSpawner>(), peds = Object.FindObjectOfType<AI.Peds.PedsSpawner>();
+            Assert.Equal((12, 14), (TrafficTests.Cap(cars), TrafficTests.Cap(peds)));
             FreeModeController.sceneSingleton.sceneGameTime.timeKeeper.SetTime(18, 59, 59);
             Host.Run(2f);
+            bus.transform.position = new Vector3(0f, 0f, 500f);
+            Host.Step(2);
+            Assert.Equal((3, 4), (TrafficTests.Cap(cars), TrafficTests.Cap(peds)));
             Assert.Equal("CityNight", city.clip.name);
             Assert.Equal(2, stop.busStopPasSettings[0].countRange.RangeStart);
             Assert.True(light.activeSelf);

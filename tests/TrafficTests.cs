@@ -17,7 +17,7 @@ namespace Tests
     {
         private static int Count(string tag) => Object.FindObjectsOfType<Transform>().Count(t => t.CompareTag(tag));
 
-        private static int Cap(Spawner spawner) => (int)typeof(Spawner).GetField("maxObjectsCount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spawner);
+        internal static int Cap(Spawner spawner) => (int)typeof(Spawner).GetField("maxObjectsCount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spawner);
 
         private static float Kmh(Car car) => car.GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
 

@@ -42,7 +42,6 @@ namespace Player
             Crossroad(main.transform, road.transform, cologne);
             Zones(Optimized("Zones", main.transform, "bigObject").transform);
             Detour(main.transform, road.transform.Find("Stop/01").gameObject, stopArea);
-            Areas(main.transform);
             ParkedCars();
 
             CarsSpawner cars = traffic.AddComponent<CarsSpawner>();
@@ -51,6 +50,7 @@ namespace Player
             PedsSpawner peds = traffic.AddComponent<PedsSpawner>();
             Spawner(peds, sidewalks, 8, 15f, 120f, new Range(1f, 2f), Area("PopulousArea", 4, 10, 14), Area("SilentArea", 2, 4, 6));
             Set(peds, "peds", new[] { Probability(TrafficPrefabs.PedPath) });
+            Areas(main.transform, cars, peds);
             return main;
         }
 
@@ -400,15 +400,15 @@ namespace Player
             detourScript.DetourPath = detour;
         }
 
-        /// <summary>The area triggers: populous up to z 400, silent beyond.</summary>
-        private static void Areas(Transform main)
+        /// <summary>The area triggers, populous up to z 400, silent beyond, each holding CarsControl and the spawners (Traffic is off in the career when they wake).</summary>
+        private static void Areas(Transform main, CarsSpawner cars, PedsSpawner peds)
         {
             Transform areas = Go("Areas", main).transform;
-            AreaTrigger("PopulousArea", areas, new Vector3(-2.25f, 5f, -100f), 1000f);
-            AreaTrigger("SilentArea", areas, new Vector3(-2.25f, 5f, 1010f), 1220f);
+            AreaTrigger("PopulousArea", areas, new Vector3(-2.25f, 5f, -100f), 1000f, cars, peds);
+            AreaTrigger("SilentArea", areas, new Vector3(-2.25f, 5f, 1010f), 1220f, cars, peds);
         }
 
-        private static void AreaTrigger(string name, Transform areas, Vector3 centre, float length)
+        private static void AreaTrigger(string name, Transform areas, Vector3 centre, float length, CarsSpawner cars, PedsSpawner peds)
         {
             GameObject area = Go(name, areas);
             area.layer = IgnoreRaycast;
@@ -416,7 +416,10 @@ namespace Player
             BoxCollider box = area.AddComponent<BoxCollider>();
             box.isTrigger = true;
             box.size = new Vector3(700f, 10f, length);
-            area.AddComponent<CarsAmountTrigger>();
+            CarsAmountTrigger trigger = area.AddComponent<CarsAmountTrigger>();
+            Set(trigger, "carsControl", areas.parent.GetComponent<CarsControl>());
+            Set(trigger, "carsSpawner", cars);
+            Set(trigger, "pedsSpawner", peds);
         }
 
         /// <summary>Parked cars along the oncoming side (x -8.5), each recoloured when shown; their renderers come on 2 s after the start.</summary>
