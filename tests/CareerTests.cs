@@ -244,7 +244,7 @@ namespace Tests
             World.Click("WreckerCall");
             Assert.True(GarageController.sceneSingleton.IsGarageOpened);
             Assert.Equal("Bus station", Text("Station"));
-            Assert.Equal(9500, Data.money);
+            Assert.Equal("9500 ₽", Text("Money"));
             Assert.Equal(1f, Time.timeScale);
             Assert.True(SteamUserStats.GetAchievement("Wrecker", out bool done) && done);
             World.Click("DriveButton");
@@ -276,11 +276,13 @@ namespace Tests
             Assert.Equal("LAZ695Model(Clone)", GarageController.sceneSingleton.currentBusCustomizer.name);
         }
 
-        /// <summary>F8: the garage's texts in the chosen language.</summary>
+        /// <summary>F8: the garage's texts in the chosen language, which the options apply before the garage wakes.</summary>
         [Fact]
         public void TheGarageSpeaksTheChosenLanguage()
         {
             Career(language: "ru");
+            Assert.DoesNotContain(Host.Errors, e => e.Contains("Exception"));
+            Assert.Equal("Площадь Ленина", Text("Station"));
             Assert.Equal("АВТОБУСЫ", World.Text("BusesTab").text);
             Assert.Equal("ПОЕХАЛИ", World.Text("DriveButton").text);
             Assert.StartsWith("День 1", Text("Clock"));

@@ -44,6 +44,15 @@ namespace FreeMode.Garage
             driveButton.onClick.AddListener(OnDriveClick);
         }
 
+        /// <summary>
+        /// The header follows the money and fuel while it is shown, also when they change after
+        /// the garage opened (a tow is charged after it).
+        /// </summary>
+        private void Update()
+        {
+            DrawHeader();
+        }
+
         public GameObject[] GetScreens()
         {
             return screens;
@@ -94,11 +103,12 @@ namespace FreeMode.Garage
 
         /// <summary>
         /// Re-applies translated texts after a language change. It may run while the interface is
-        /// hidden by the pause menu, so it does not change what is shown.
+        /// hidden by the pause menu, so it does not change what is shown, and before the garage
+        /// has woken (the options apply the saved language first); the header redraws itself in
+        /// Update.
         /// </summary>
         public void Translate()
         {
-            DrawHeader();
             RedrawScreens();
         }
 
