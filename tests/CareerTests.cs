@@ -355,14 +355,14 @@ namespace Tests
             Assert.Equal(0, Data.money);
             Data.AddMoney(-5);
             Assert.Equal(0, Data.money);
-            Data.SetCurrentBusFuel(75f);
+            Data.SetCurrentBusFuel(175f);
             Object.FindObjectOfType<ControlInput>().control = ControlInput.Control.Mouse;
             World.Click("RoutesTab");
             ClickText("Маршрут 2");
             World.Click("DriveButton");
             GameObject bus = GameObject.FindGameObjectWithTag("Player");
             Assert.Equal("Mouse", bus.GetComponent<EVP.VehicleStandardInput>().control);
-            Assert.Equal(60f, bus.GetComponent<BusGasHandler>().currentGasValue);
+            Assert.Equal(150f, bus.GetComponent<BusGasHandler>().currentGasValue);
             Assert.False(bus.GetComponent<BusGasHandler>().AddGas(5f));
             Assert.Equal(new[] { "", "", "" }, bus.GetComponentInChildren<TimeTable>().Times2);
 

@@ -64,8 +64,11 @@ namespace Player
             {
                 BusPrefabs.Model model = BusPrefabs.Models[i];
                 int id = i;
-                Host.RegisterPrefab("Buses/Career/" + model.Name, Host.BuildPrefab(() => CareerBus(model, id)));
+                GameObject bus = Host.BuildPrefab(() => CareerBus(model, id));
+                Host.RegisterPrefab("Buses/Career/" + model.Name, bus);
                 Host.RegisterPrefab("Buses/Career/" + model.Name + "Model", Host.BuildPrefab(() => StandModel(model, id)));
+                // The tank its data gives ("150 l"), read once the data's two prefabs are in.
+                Set(bus.GetComponent<BusGasHandler>(), "maxGasValue", float.Parse(Resources.Load<BusData>("Data/Buses/" + model.Name).gas.Split(' ')[0]));
             }
             Templates();
             Host.RegisterAsset("Audio/CityDay1", Host.Clip("CityDay1", 60f));
@@ -453,7 +456,8 @@ namespace Player
 
         /// <summary>
         /// The career variant of a bus: the bus prefab with its "TimeCanvas" (the timetable reads
-        /// the bus from its parent), the fuel tank and gauge (BusGasHandler) and the upgrade parts.
+        /// the bus from its parent), the fuel tank and gauge (BusGasHandler; RegisterAll sets the
+        /// tank's size) and the upgrade parts.
         /// </summary>
         private static GameObject CareerBus(BusPrefabs.Model model, int id)
         {
