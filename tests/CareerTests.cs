@@ -244,7 +244,7 @@ namespace Tests
             World.Click("WreckerCall");
             Assert.True(GarageController.sceneSingleton.IsGarageOpened);
             Assert.Equal("Bus station", Text("Station"));
-            Assert.Equal(9500, Data.money);
+            Assert.Equal("9500 ₽", Text("Money"));
             Assert.Equal(1f, Time.timeScale);
             Assert.True(SteamUserStats.GetAchievement("Wrecker", out bool done) && done);
             World.Click("DriveButton");
@@ -256,17 +256,19 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("AchievementWrecker", 0));
         }
 
-        /// <summary>F8: the garage's texts in the chosen language.</summary>
+        /// <summary>F8: the garage's texts in the chosen language, which the options apply before the garage wakes.</summary>
         [Fact]
         public void TheGarageSpeaksTheChosenLanguage()
         {
             Career(language: "ru");
+            Assert.DoesNotContain(Host.Errors, e => e.Contains("Exception"));
+            Assert.Equal("Площадь Ленина", Text("Station"));
             Assert.Equal("АВТОБУСЫ", World.Text("BusesTab").text);
             Assert.Equal("ПОЕХАЛИ", World.Text("DriveButton").text);
             Assert.StartsWith("День 1", Text("Clock"));
         }
 
-        /// <summary>F9: street lights, the stops' passengers and the city sound follow the hour.</summary>
+        /// <summary>F9: street lights, the stops' passengers, the city sound and the traffic caps of the area entered follow the hour.</summary>
         [Fact]
         public void LightsPassengersAndCitySoundFollowTheHour()
         {
@@ -279,8 +281,13 @@ namespace Tests
             Assert.StartsWith("CityDay", city.clip.name);
             Assert.True(city.isPlaying);
             Assert.False(light.activeSelf);
+            AI.Spawner cars = Object.FindObjectOfType<AI.Cars.CarsSpawner>(), peds = Object.FindObjectOfType<AI.Peds.PedsSpawner>();
+            Assert.Equal((12, 14), (TrafficTests.Cap(cars), TrafficTests.Cap(peds)));
             FreeModeController.sceneSingleton.sceneGameTime.timeKeeper.SetTime(18, 59, 59);
             Host.Run(2f);
+            bus.transform.position = new Vector3(0f, 0f, 500f);
+            Host.Step(2);
+            Assert.Equal((3, 4), (TrafficTests.Cap(cars), TrafficTests.Cap(peds)));
             Assert.Equal("CityNight", city.clip.name);
             Assert.Equal(2, stop.busStopPasSettings[0].countRange.RangeStart);
             Assert.True(light.activeSelf);
@@ -328,14 +335,14 @@ namespace Tests
             Assert.Equal(0, Data.money);
             Data.AddMoney(-5);
             Assert.Equal(0, Data.money);
-            Data.SetCurrentBusFuel(75f);
+            Data.SetCurrentBusFuel(175f);
             Object.FindObjectOfType<ControlInput>().control = ControlInput.Control.Mouse;
             World.Click("RoutesTab");
             ClickText("Маршрут 2");
             World.Click("DriveButton");
             GameObject bus = GameObject.FindGameObjectWithTag("Player");
             Assert.Equal("Mouse", bus.GetComponent<EVP.VehicleStandardInput>().control);
-            Assert.Equal(60f, bus.GetComponent<BusGasHandler>().currentGasValue);
+            Assert.Equal(150f, bus.GetComponent<BusGasHandler>().currentGasValue);
             Assert.False(bus.GetComponent<BusGasHandler>().AddGas(5f));
             Assert.Equal(new[] { "", "", "" }, bus.GetComponentInChildren<TimeTable>().Times2);
 
