@@ -152,6 +152,10 @@ namespace Player
                 float speed = bus.GetComponent<EVP.VehicleController>().speed * 3.6f;
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Player: {0:F1} {1:F1} {2:F1} {3:F1}", p.x, p.y, p.z, speed));
             }
+            foreach (FreeMode.Garage.UI.MapMover map in UnityEngine.Object.FindObjectsOfType<FreeMode.Garage.UI.MapMover>())
+                Console.WriteLine(map.name + ": zoom " + map.transform.localScale.x.ToString("0.##", CultureInfo.InvariantCulture));
+            if (FreeMode.Garage.GarageController.sceneSingleton != null && FreeMode.Garage.GarageController.sceneSingleton.IsGarageOpened)
+                Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Garage camera: turned {0:0.#}°, zoom {1:0.##}", GameObject.Find("Turntable").transform.eulerAngles.y, GameObject.Find("CameraCenter").transform.localScale.x));
             if (UnityEngine.Object.FindObjectOfType<CarsControl>() != null)
             {
                 Transform[] objects = UnityEngine.Object.FindObjectsOfType<Transform>();

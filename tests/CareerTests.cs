@@ -87,7 +87,7 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("AchievementDay14", 0));
         }
 
-        /// <summary>F2: the bus list and the specs, 20 l of fuel, buying and selecting a bus, the turntable and zoom; a DLC bus is refused.</summary>
+        /// <summary>F2: the bus list and the specs, 20 l of fuel, buying and selecting a bus, the turntable and zoom with the pointer off the UI; a DLC bus is refused.</summary>
         [Fact]
         public void TheGarageSellsFuelAndBusesAndShowsThemOnTheStand()
         {
@@ -113,6 +113,9 @@ namespace Tests
 
             Transform turntable = GameObject.Find("Turntable").transform;
             Host.SetMouseButton(0, true);
+            Move(new Vector3(100f, 0f, 0f));
+            Assert.Equal(0f, turntable.eulerAngles.y);
+            Host.Hover(turntable.gameObject);
             Move(new Vector3(100f, 0f, 0f));
             Host.SetMouseButton(0, false);
             Assert.NotEqual(0f, turntable.eulerAngles.y);
@@ -155,7 +158,7 @@ namespace Tests
             Assert.Equal(12000, bus.GetComponent<BusControl>().maxDriveForce);
         }
 
-        /// <summary>F4, F10: the route on the map with its times; leaving puts the bus at the spot with the timetable; served, it pays into the save; the navigator points, the map shows the station.</summary>
+        /// <summary>F4, F10: the route on the map with its times, the wheel over the map zooming it (up to ZoomValue's 3), not the garage view; leaving puts the bus at the spot with the timetable; served, it pays into the save; the navigator points, the map shows the station.</summary>
         [Fact]
         public void ARouteChosenInTheGarageIsDrivenAndPaysIntoTheSave()
         {
@@ -163,7 +166,17 @@ namespace Tests
             World.Click("RoutesTab");
             ClickText("Маршрут 1");
             Assert.Equal("Railway station  8:02 - 8:03\nDriving school  8:05 - 8:06\nRed bridge  8:08", Text("Intervals"));
-            Assert.Equal(5, GameObject.Find("RouteMap").transform.childCount);
+            Transform map = GameObject.Find("RouteMap").transform, centre = GameObject.Find("CameraCenter").transform;
+            Assert.Equal(5, map.childCount);
+            Vector3 view = centre.localScale;
+            Host.Hover(map.gameObject);
+            Host.SetAxis("Mouse ScrollWheel", -0.5f);
+            Host.Step();
+            Host.SetAxis("Mouse ScrollWheel", 5f);
+            Host.Step();
+            Host.SetAxis("Mouse ScrollWheel", 0f);
+            Host.Run(0.5f);
+            Assert.Equal((new Vector3(3f, 3f, 1f), view), (map.localScale, centre.localScale));
             GameObject bus = Leave();
             Assert.Equal(Vector3.zero, bus.transform.position);
             TimeTable table = bus.GetComponentInChildren<TimeTable>();

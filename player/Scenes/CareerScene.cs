@@ -331,12 +331,22 @@ namespace Player
             return dropdown;
         }
 
-        /// <summary>RouteSelectController: the route list, the map with its line and stop templates, and the intervals window.</summary>
+        /// <summary>
+        /// RouteSelectController: the route list, the map (as big as the editor's, in its viewport,
+        /// where MapMover zooms it up to ZoomValue's 3 and pans it) with its line and stop
+        /// templates, and the intervals window.
+        /// </summary>
         private static void RouteSelect(GameObject screen)
         {
             RouteSelectController select = screen.AddComponent<RouteSelectController>();
             Set(select, "routesContentArea", UI("RouteList", screen.transform).transform);
-            Set(select, "mapImage", Image("RouteMap", screen.transform).rectTransform);
+            RectTransform viewport = (RectTransform)UI("MapViewport", screen.transform).transform;
+            viewport.sizeDelta = new Vector2(800f, 600f);
+            Image map = Image("RouteMap", viewport);
+            map.rectTransform.sizeDelta = viewport.sizeDelta;
+            map.gameObject.AddComponent<MapMover>();
+            map.gameObject.AddComponent<ZoomValue>().zoomValue = 3f;
+            Set(select, "mapImage", map.rectTransform);
             Set(select, "mapLineTemplate", Resources.Load<GameObject>("UI/MapLineTemplate"));
             Set(select, "busStopIconTemplate", Resources.Load<GameObject>("UI/BusStopIconTemplate"));
             GameObject window = UI("IntervalsWindow", screen.transform);

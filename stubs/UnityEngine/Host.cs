@@ -167,7 +167,7 @@ namespace UnityEngine
         }
         /// <summary>Click on the active object at that path or with that name.</summary>
         public static bool Click(string pathOrName) => Click(FindActive(pathOrName));
-        static GameObject s_Hovered;
+        internal static GameObject s_Hovered;
 
         /// <summary>The active GameObject at a path like "Canvas/Panel/Button" (or with that name) in the loaded scenes.</summary>
         public static GameObject FindActive(string pathOrName) => World.Current.FindGameObject(pathOrName);

@@ -1,4 +1,4 @@
-// Stands in for Unity's UnityEngine.EventSystems: EventSystem (selection), event data, handler interfaces and ExecuteEvents.
+// Stands in for Unity's UnityEngine.EventSystems: EventSystem (selection, whether the pointer is on the UI), event data, handler interfaces and ExecuteEvents.
 using System;
 using System.Collections.Generic;
 
@@ -101,7 +101,12 @@ namespace UnityEngine.EventSystems
             }
             finally { m_SelectionGuard = false; }
         }
-        public bool IsPointerOverGameObject() => false;
+        /// <summary>Whether the pointer (where the host last hovered or clicked) is on an active object of a canvas.</summary>
+        public bool IsPointerOverGameObject()
+        {
+            GameObject go = Host.s_Hovered;
+            return go != null && go.activeInHierarchy && go.GetComponentInParent<Canvas>() != null;
+        }
         internal void OnObjectDestroyed(GameObject go)
         {
             if (m_CurrentSelected != null && m_CurrentSelected.transform.IsChildOf(go.transform)) m_CurrentSelected = null;
