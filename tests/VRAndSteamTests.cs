@@ -62,14 +62,14 @@ namespace Tests
             Assert.All(vr.VRcanvas, c => Assert.Equal(RenderMode.ScreenSpaceOverlay, c.renderMode));
         }
 
-        /// <summary>A route scene started with VR on, as the menu's V leaves it (and a local station, as R turns the radio on).</summary>
-        private static VRCameraScript VRRoute()
+        /// <summary>A route (or the career) scene started with VR on, as the menu's V leaves it (and a local station, as R turns the radio on).</summary>
+        private static VRCameraScript VRRoute(string scene = "Route1")
         {
             World.Start();
             File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "Stations.txt"), "http://127.0.0.1:8000/s1.mp3");
             XRSettings.enabled = true;
             FileBasedPrefs.SetString("language", "en");
-            SceneManager.LoadScene("Route1");
+            SceneManager.LoadScene(scene);
             Host.Step(2);
             return Object.FindObjectOfType<VRCameraScript>();
         }
@@ -102,6 +102,19 @@ namespace Tests
             Tap(KeyCode.Return);
             Assert.Equal(1f, Time.timeScale);
             Assert.False(vr.Point.activeSelf);
+        }
+
+        /// <summary>X3: in the career's garage in VR, Submit on the TIME screen's hour dropdown under the gaze fills it with the hours from the clock's on (ChangeTimeForVR) and opens it.</summary>
+        [Fact]
+        public void InTheGarageTheGazeOpensTheHourDropdownWithTheHours()
+        {
+            VRRoute("FreeModeRoutes");
+            Host.Run(2f);
+            World.Click("TimeTab");
+            Tap(KeyCode.Return);
+            Transform list = Host.FindActive("HourDropdown/Dropdown List").transform;
+            Assert.Equal(24, list.childCount);
+            Assert.Equal("Item 0: 8", list.GetChild(0).name);
         }
 
         /// <summary>

@@ -117,6 +117,7 @@ namespace Player
             Set(garage, "carsControl", main.GetComponent<CarsControl>());
             Set(garage, "pedsSpawner", main.GetComponentInChildren<AI.Peds.PedsSpawner>(true));
             Set(garage, "carsSpawner", main.GetComponentInChildren<AI.Cars.CarsSpawner>(true));
+            VRScene.Career(garage.GetGarageUI.transform.parent.GetComponent<Canvas>());
         }
 
         /// <summary>The Time of Day sky with its sun, and its cloud animation.</summary>
@@ -310,7 +311,7 @@ namespace Player
             return drawer;
         }
 
-        /// <summary>SetupTime's hour and minute dropdowns, each opened by its button.</summary>
+        /// <summary>SetupTime's hour and minute dropdowns, each opened by its button or, in VR, by the gaze.</summary>
         private static void TimeScreen(Transform screen)
         {
             SetupTime setup = screen.gameObject.AddComponent<SetupTime>();
@@ -318,10 +319,32 @@ namespace Player
             for (int h = 0; h < 24; h++)
                 setup.hours[h] = h;
             setup.minutes = new[] { 0, 10, 20, 30, 40, 50 };
-            setup.dropdownHours = Dropdown("HourDropdown", screen);
-            setup.dropdownMinutes = Dropdown("MinuteDropdown", screen);
+            setup.dropdownHours = TimeDropdown("HourDropdown", screen, setup, false);
+            setup.dropdownMinutes = TimeDropdown("MinuteDropdown", screen, setup, true);
             Button("HourButton", screen, "HH", setup.SetDropdownHourOpt);
             Button("MinuteButton", screen, "MM", setup.SetDropdownMinuteOpt);
+        }
+
+        /// <summary>
+        /// A TIME dropdown with Unity's Label, Arrow and Template (so the shown list is child 3, as
+        /// VRCameraScript reads it), ChangeTimeForVR, which fills it before the gaze opens it, and a
+        /// BoxCollider on the UI layer for the gaze: the hour one at the canvas's centre, which VR
+        /// puts straight ahead, the minute one below.
+        /// </summary>
+        private static Dropdown TimeDropdown(string name, Transform screen, SetupTime setup, bool minutes)
+        {
+            Dropdown dropdown = Dropdown(name, screen);
+            Image("Arrow", dropdown.transform);
+            UI("Template", dropdown.transform).SetActive(false);
+            ChangeTimeForVR vr = dropdown.gameObject.AddComponent<ChangeTimeForVR>();
+            vr.setupTime = setup;
+            vr.isMinutesDropdown = minutes;
+            RectTransform rect = (RectTransform)dropdown.transform;
+            rect.sizeDelta = new Vector2(160f, 40f);
+            rect.anchoredPosition = new Vector2(0f, minutes ? -50f : 0f);
+            dropdown.gameObject.layer = 5;
+            dropdown.gameObject.AddComponent<BoxCollider>().size = new Vector3(160f, 40f, 1f);
+            return dropdown;
         }
 
         private static Dropdown Dropdown(string name, Transform parent)

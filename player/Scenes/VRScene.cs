@@ -5,9 +5,9 @@ using static Player.SceneKit;
 namespace Player
 {
     /// <summary>
-    /// The VR parts of the menu and the route scenes: VRCameraScript with its rigs, the gaze
-    /// point and the canvases it turns to world space. In VR it puts them at (300.3, 25.46,
-    /// 189.95), so the rigs stand 4.95 m before that point, looking along +z.
+    /// The VR parts of the menu, the route and the career scenes: VRCameraScript with its rigs,
+    /// the gaze point and the canvases it turns to world space. In VR it puts them at (300.3,
+    /// 25.46, 189.95), so the rigs stand 4.95 m before that point, looking along +z.
     /// </summary>
     public static class VRScene
     {
@@ -48,6 +48,19 @@ namespace Player
                 button.gameObject.layer = 5;
                 button.gameObject.AddComponent<BoxCollider>().size = new Vector3(160f, 40f, 1f);
             }
+        }
+
+        /// <summary>
+        /// The career: the rig as in a route scene, its canvases (the load screen, the garage's,
+        /// the control chooser and the radio), and the map canvas, off, that VR clones for the drive.
+        /// </summary>
+        public static void Career(Canvas garage)
+        {
+            Canvas chooser = GameObject.Find("ControlInput").transform.Find("InputCanvas").GetComponent<Canvas>();
+            VRCameraScript vr = Script(GameObject.Find("LoadScreen").GetComponent<Canvas>(), garage, chooser, GameObject.Find("Radio").GetComponent<Canvas>());
+            vr.Point.transform.SetParent(vr.VRCamera.transform, false);
+            vr.didntUsedMap = Canvas("VRMap");
+            vr.didntUsedMap.gameObject.SetActive(false);
         }
 
         private static VRCameraScript Script(params Canvas[] canvases)
