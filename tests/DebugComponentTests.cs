@@ -1,8 +1,12 @@
 using System.IO;
 using System.Linq;
+using AI.Road;
 using InputSystem.UI;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityEngine.XR;
 using Xunit;
 using static Player.SceneKit;
 using static Tests.Drive;
@@ -283,6 +287,112 @@ namespace Tests
             Assert.True(animator.GetIKPosition(AvatarIKGoal.RightFoot) == new Vector3(0.2f, 0.26f, 0f));
             Assert.Equal((1f, 0.5f), (animator.GetIKPositionWeight(AvatarIKGoal.LeftFoot), animator.GetIKPositionWeight(AvatarIKGoal.RightFoot)));
             Assert.True(alone == null);
+        }
+
+        /// <summary>NextScene: ] loads the scene after this one in build order, [ the one before.</summary>
+        [Fact]
+        public void NextSceneStepsTheSceneByBuildIndex()
+        {
+            World.Start();
+            Go("Next").AddComponent<NextScene>();
+            Tap(KeyCode.RightBracket);
+            Assert.Equal("menu", SceneManager.GetActiveScene().name);
+            Go("Next").AddComponent<NextScene>();
+            Tap(KeyCode.LeftBracket);
+            Assert.Equal("select_lang", SceneManager.GetActiveScene().name);
+        }
+
+        /// <summary>RunningLine drops the first countWords words of a text too wide for its rect every timePause seconds, then brings the whole text back.</summary>
+        [Fact]
+        public void RunningLineRunsATooWideTextAndBringsItBack()
+        {
+            World.Start();
+            Text text = Label("Line", Canvas("Canvas").transform, "one two three four");
+            text.gameObject.SetActive(false);
+            text.rectTransform.sizeDelta = new Vector2(60f, 20f);
+            RunningLine line = text.gameObject.AddComponent<RunningLine>();
+            (line.text, line.timePause, line.countWords) = (text, 1f, 2);
+            text.gameObject.SetActive(true);
+            Host.Run(1.1f);
+            Assert.Equal("three four", text.text);
+            Host.Run(1f);
+            Assert.Equal("four", text.text);
+            Host.Run(1f);
+            Assert.Equal("one two three four", text.text);
+        }
+
+        /// <summary>SelectButtonEffect: its panel turned on gives the button the select sprite, marks the first inner button and is selected; turned off, the deselect sprite.</summary>
+        [Fact]
+        public void SelectButtonEffectMarksTheButtonOfItsPanel()
+        {
+            World.Start();
+            Transform canvas = Canvas("Canvas").transform;
+            GameObject panel = UI("Panel", canvas);
+            panel.SetActive(false);
+            SelectButtonEffect effect = panel.AddComponent<SelectButtonEffect>();
+            (effect.selectSprite, effect.deselectSprite) = (Host.Sprite("On"), Host.Sprite("Off"));
+            effect.selectedButton = Image("Tab", canvas);
+            effect.selectButtonInside = true;
+            effect.buttonsInside = new[] { Image("First", panel.transform), Image("Second", panel.transform) };
+            panel.SetActive(true);
+            Assert.Equal(new[] { "On", "On", "Off" }, new[] { effect.selectedButton, effect.buttonsInside[0], effect.buttonsInside[1] }.Select(i => i.sprite.name));
+            Assert.Equal(panel, EventSystem.current.currentSelectedGameObject);
+            panel.SetActive(false);
+            Assert.Equal("Off", effect.selectedButton.sprite.name);
+        }
+
+        /// <summary>IgnoreRedLightWallTrigger under the crossroad's main light: while a LightSignalCol collider stays in it, the red walls stay passable past 15 s; 15 s after it leaves they are back.</summary>
+        [Fact]
+        public void ASignalInTheTriggerKeepsTheRedWallsPassable()
+        {
+            Route();
+            Transform light = GameObject.Find("MainLight").transform;
+            GameObject trigger = Go("IgnoreRedWalls", light);
+            trigger.AddComponent<IgnoreRedLightWallTrigger>().GetComponent<BoxCollider>().isTrigger = true;
+            GameObject signal = At("Signal", light.position);
+            signal.tag = "LightSignalCol";
+            signal.AddComponent<BoxCollider>();
+            signal.AddComponent<Rigidbody>().isKinematic = true;
+            Host.Run(16f);
+            Assert.Equal(LayerMask.NameToLayer("IgnoreRayAndColl"), light.Find("WallNorth").gameObject.layer);
+            signal.transform.position += new Vector3(0f, 0f, 100f);
+            Host.Run(15.5f);
+            Assert.Equal(LayerMask.NameToLayer("Ignore Raycast"), light.Find("WallNorth").gameObject.layer);
+        }
+
+        /// <summary>UpgradeMoveNew, in VR: a list button half below the view is cut to its upper half, one under the view loses its collider.</summary>
+        [Fact]
+        public void UpgradeMoveNewClipsTheListToTheViewInVR()
+        {
+            World.Start();
+            XRSettings.enabled = true;
+            RectTransform view = (RectTransform)UI("View", Canvas("Canvas").transform).transform;
+            (view.sizeDelta, view.pivot) = (new Vector2(200f, 300f), new Vector2(0.5f, 1f));
+            Transform list = UI("List", view).transform;
+            BoxCollider Button(float y)
+            {
+                RectTransform button = (RectTransform)UI("Button", list).transform;
+                (button.sizeDelta, button.anchoredPosition) = (new Vector2(200f, 100f), new Vector2(0f, y));
+                BoxCollider box = button.gameObject.AddComponent<BoxCollider>();
+                box.size = new Vector3(200f, 100f, 1f);
+                return box;
+            }
+            BoxCollider inside = Button(-150f), half = Button(-300f), under = Button(-450f);
+            list.gameObject.AddComponent<UpgradeMoveNew>();
+            Host.Step(3);
+            Assert.Equal((100f, true), (inside.size.y, inside.enabled));
+            Assert.Equal((50f, 25f), (half.size.y, half.center.y));
+            Assert.False(under.enabled);
+        }
+
+        /// <summary>AutoOff turns its object off at Awake.</summary>
+        [Fact]
+        public void AutoOffTurnsItsObjectOff()
+        {
+            World.Start();
+            GameObject go = Go("Dependency");
+            go.AddComponent<AutoOff>();
+            Assert.False(go.activeSelf);
         }
     }
 }
