@@ -867,48 +867,48 @@ public class LoadScreen : MonoBehaviour
 				switch (Random.Range(0, 14))
 				{
 				case 0:
-					TipText.text = "Liczba pasażerów i natężenie ruchu zależš od pory dnia. Miej to na uwadze, gdy zamierzasz rozpoczšć trasę.";
+					TipText.text = "Liczba pasażerów i natężenie ruchu zależą od pory dnia. Miej to na uwadze, gdy zamierzasz rozpocząć trasę.";
 					break;
 				case 1:
-					TipText.text = "Prowadzšc masywny autobus, staraj się trzymać bliżej centrum skrzyżowania. Zostaw miejsce na manewr po stronie,na którš zamierzasz skręcić.";
+					TipText.text = "Prowadząc masywny autobus, staraj się trzymać bliżej centrum skrzyżowania. Zostaw miejsce na manewr po stronie,na którą zamierzasz skręcić.";
 					break;
 				case 2:
-					TipText.text = "Możesz przesuwać wolnš kamerę i obracać jš pod dowolnym kštem. Domy\u009Clnie pokazuje centralnš pozycję w salonie.";
+					TipText.text = "Możesz przesuwać wolną kamerę i obracać ją pod dowolnym kątem. Domyślnie pokazuje centralną pozycję w salonie.";
 					break;
 				case 3:
-					TipText.text = "Możesz aktywować większo\u009Cć funkcji, takich jak otwieranie i zamykanie drzwi, włšczanie / wyłšczanie reflektorów, awaryjne, wycieraczki, znajdujšc prawy przycisk na desce rozdzielczej. Możesz to zrobić tylko wtedy, gdy kursor myszy jest włšczony.";
+					TipText.text = "Możesz aktywować większość funkcji, takich jak otwieranie i zamykanie drzwi, włączanie / wyłączanie reflektorów, awaryjne, wycieraczki, znajdując prawy przycisk na desce rozdzielczej. Możesz to zrobić tylko wtedy, gdy kursor myszy jest włączony.";
 					break;
 				case 4:
-					TipText.text = "Je\u009Cli chcesz wybrać innš metodę sterowania - kierownica, gamepad lub myszka, nie zapomnij użyć panelu, który można otworzyć naciskajšc F1.";
+					TipText.text = "Jeśli chcesz wybrać inną metodę sterowania - kierownica, gamepad lub myszka, nie zapomnij użyć panelu, który można otworzyć naciskając F1.";
 					break;
 				case 5:
-					TipText.text = "Możesz sterować za pomocš myszy, wybierajšc sterowanie myszkš w panelu, które można otworzyć, naciskajšc klawisz F1. W tym trybie można obracać kamerę, przytrzymujšc przycisk PPM (prawy przycisk myszy). Możesz sterować płynniej za pomocš myszy.";
+					TipText.text = "Możesz sterować za pomocą myszy, wybierając sterowanie myszką w panelu, które można otworzyć, naciskając klawisz F1. W tym trybie można obracać kamerę, przytrzymując przycisk PPM (prawy przycisk myszy). Możesz sterować płynniej za pomocą myszy.";
 					break;
 				case 6:
-					TipText.text = "Nie zapomnij zatankować swojego autobusu. Miej oko na wska\u009Fnik poziomu paliwa w autobusach i garażu. Taniej jest tankować na stacjach benzynowych, ale możesz to zrobić w garażu na wypadek awarii.";
+					TipText.text = "Nie zapomnij zatankować swojego autobusu. Miej oko na wskaźnik poziomu paliwa w autobusach i garażu. Taniej jest tankować na stacjach benzynowych, ale możesz to zrobić w garażu na wypadek awarii.";
 					break;
 				case 7:
-					TipText.text = "Pamiętaj: różne autobusy majš różne pojemno\u009Cci i zużycie paliwa. Je\u009Cli zamierzasz rozpoczšć krótkš trasę z niewielkš liczbš pasażerów, lepszym pomysłem będzie wzišć mały autobus.";
+					TipText.text = "Pamiętaj: różne autobusy mają różne pojemności i zużycie paliwa. Jeśli zamierzasz rozpocząć krótką trasę z niewielką liczbą pasażerów, lepszym pomysłem będzie wziąć mały autobus.";
 					break;
 				case 8:
 					// This tip also reads the bound key at display time. It is built without a
 					// closing period, unlike the other tips that insert a key name.
-					TipText.text = "Za każdym razem, gdy co\u009C się stanie, możesz wezwać serwis, która zabierze Cię do garażu. Wciśnij " + InputController.GetKeyAction("CallWrecker").KeyName;
+					TipText.text = "Za każdym razem, gdy coś się stanie, możesz wezwać serwis, która zabierze Cię do garażu. Wciśnij " + InputController.GetKeyAction("CallWrecker").KeyName;
 					break;
 				case 9:
-					TipText.text = "Możesz otrzymać karę nie tylko za spó\u009Fnienie na przystanek, ale także za przybycie przed czasem.";
+					TipText.text = "Możesz otrzymać karę nie tylko za spóźnienie na przystanek, ale także za przybycie przed czasem.";
 					break;
 				case 10:
-					TipText.text = "Twórcš autobusu jest Richard Trevithick. Dzięki niemu w 1801 roku pierwszy autobus pojawił się na ulicach brytyjskiego Camborne. Był napędzany silnikiem parowym i mógł przewozić tylko 8 pasażerów. Kierowca wrzucał węgiel do pieca.";
+					TipText.text = "Twórcą autobusu jest Richard Trevithick. Dzięki niemu w 1801 roku pierwszy autobus pojawił się na ulicach brytyjskiego Camborne. Był napędzany silnikiem parowym i mógł przewozić tylko 8 pasażerów. Kierowca wrzucał węgiel do pieca.";
 					break;
 				case 11:
-					TipText.text = "Najdłuższa trasa międzymiastowa znajduje się w Australii. Jej długo\u009Cć wynosi 5455 km (3389 mil) i łšczy Brisbane i Perth.";
+					TipText.text = "Najdłuższa trasa międzymiastowa znajduje się w Australii. Jej długość wynosi 5455 km (3389 mil) i łączy Brisbane i Perth.";
 					break;
 				case 12:
-					TipText.text = "W niektórych autobusach można otworzyć luki, drzwi, okna, drzwi kierowcy i inne ruchome czę\u009Cci, włšczajšc kursor myszy, przytrzymujšc LPM (lewy przycisk myszy) i przecišgajšc mysz. ";
+					TipText.text = "W niektórych autobusach można otworzyć luki, drzwi, okna, drzwi kierowcy i inne ruchome części, włączając kursor myszy, przytrzymując LPM (lewy przycisk myszy) i przeciągając mysz. ";
 					break;
 				case 13:
-					TipText.text = "Możesz przesunšć czas w garażu. Chcesz rozpoczšć nocnš trasę? Po prostu przesuń czas do nocy.";
+					TipText.text = "Możesz przesunąć czas w garażu. Chcesz rozpocząć nocną trasę? Po prostu przesuń czas do nocy.";
 					break;
 				default:
 					TipText.text = "";
