@@ -249,7 +249,7 @@ namespace Tests
             Assert.True(skins.GetChild(0).GetComponent<Button>().interactable);
         }
 
-        /// <summary>M8: with the secret flag set (by this test only) SCENARIOS and CAREER are locked and the notice shows.</summary>
+        /// <summary>M8: with the secret flag set (by this test only) SCENARIOS, CAREER and START are locked and the notice shows.</summary>
         [Fact]
         public void TheSecretFlagLocksTheMenuAndShowsTheNotice()
         {
@@ -262,6 +262,8 @@ namespace Tests
             Assert.False(menu.Btn_NewGame.interactable || menu.Btn_Campain.interactable);
             Assert.True(menu.SecretText.enabled);
             Assert.Equal("This copy of the game is not licensed.", menu.SecretText.text);
+            Host.Click("Btn_NewGame");
+            Assert.False(Host.Click("Btn_Start"));
         }
     }
 }

@@ -45,8 +45,6 @@ namespace Player
 
             // Left column: logo, VR hint and the main buttons. It stays up while the right side
             // switches between MainButtons, the scenarios, the credits and the options.
-            // MainMenu.Translate reaches the buttons' Texts with GetComponentInChildren, which finds
-            // nothing under an inactive object, so every Btn_* it names sits in an active column.
             menu.leftPanel = UI("leftPanel", root);
             Transform left = menu.leftPanel.transform;
             menu.logoObject = Image("logoObject", left).gameObject;
@@ -81,13 +79,6 @@ namespace Player
             Button("Twitter", menu.MainButtons.transform, "Twitter", menu.Twitter);
             Button("Facebook", menu.MainButtons.transform, "Facebook", menu.Facebook);
             Button("Telegram", menu.MainButtons.transform, "Telegram", menu.Telegram);
-
-            // Start and back of the scenarios and back of the credits, in a bar that stays active
-            // (see above).
-            Transform bar = UI("bottomBar", root).transform;
-            menu.Btn_Start = Button("Btn_Start", bar, "START", menu.StartScenario);
-            menu.Btn_Back = Button("Btn_Back", bar, "BACK", menu.Back);
-            menu.Btn_Back2 = Button("Btn_Back2", bar, "BACK", menu.Back);
 
             // An older page of the menu, shown again by Escape from the career panel.
             menu.playMenu = UI("playMenu", root);
@@ -174,6 +165,8 @@ namespace Player
             menu.ToggleIsAutomatic = true;
             texts[14] = Toggle("ManualToggle", panel, "Manual transmission", false, _ => menu.Toogle()).GetComponentInChildren<Text>();
             Button("Btn_Skins", panel, "SKINS", menu.ShowPanelScins);
+            menu.Btn_Start = TextButton("Btn_Start", panel, "START", menu.StartScenario);
+            menu.Btn_Back = TextButton("Btn_Back", panel, "BACK", menu.Back);
 
             // Skins of the chosen scenario's bus, shown with the scenario (Btn_Skins toggles them).
             // It is active so that the skin buttons cloned by SelectScenario find their Text.
@@ -264,6 +257,7 @@ namespace Player
                 Set(menu, role, Label(role, panel, ""));
                 Set(menu, role + "Names", Label(role + "Names", panel, ""));
             }
+            menu.Btn_Back2 = TextButton("Btn_Back2", panel, "BACK", menu.Back);
             menu.autorsPanel.SetActive(false);
         }
 
@@ -420,6 +414,17 @@ namespace Player
                 entry.InvertText = invert.GetComponentInChildren<Text>();
                 manager.axis[i] = new ControllAxisParametre { name = axisActions[i].Name, axisEntry = entry, index = i };
             }
+        }
+
+        /// <summary>
+        /// A button that is its own Text: MainMenu.Translate reaches it with GetComponentInChildren,
+        /// which searches the object it is called on even while its panel is hidden, but no child.
+        /// </summary>
+        private static Button TextButton(string name, Transform parent, string text, UnityAction onClick)
+        {
+            Button button = Label(name, parent, text).gameObject.AddComponent<Button>();
+            button.onClick.AddListener(onClick);
+            return button;
         }
 
         private static KeyButton KeyField(string name, Transform parent, bool alternative)

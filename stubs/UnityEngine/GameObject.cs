@@ -72,14 +72,14 @@ namespace UnityEngine
         }
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        /// <summary>The object it is called on is always searched; its children only while active, unless includeInactive.</summary>
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
-            if (!includeInactive && !activeInHierarchy) return null;
             var c = GetComponent(type);
             if (c != null) return c;
             foreach (var child in m_Transform.m_Children)
             {
-                var r = child.m_GameObject.GetComponentInChildren(type, includeInactive);
+                var r = includeInactive || child.m_GameObject.activeInHierarchy ? child.m_GameObject.GetComponentInChildren(type, includeInactive) : null;
                 if (r != null) return r;
             }
             return null;
