@@ -1,3 +1,4 @@
+using System.Linq;
 using EVP;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -348,7 +349,7 @@ namespace Tests
             Assert.Equal(16, skin.width);
         }
 
-        /// <summary>P1: Escape pauses; Continue, Options with Cancel, Restart and Exit do their part.</summary>
+        /// <summary>P1: Escape pauses; Continue (with its hover and click sounds), Options with Cancel, Restart and Exit do their part.</summary>
         [Fact]
         public void EscapePausesAndThePauseButtonsWork()
         {
@@ -360,6 +361,7 @@ namespace Tests
             Host.Step();
             Assert.Equal(1f, Time.timeScale);
             Assert.False(GameObject.Find("Btn_Continue"));
+            Assert.Equal(new[] { "hover", "click" }, Host.OneShots(GameObject.Find("PauseMenu").GetComponent<AudioSource>()).Select(c => c.name));
 
             Tap(KeyCode.Escape);
             Host.Click("Btn_Options");

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,7 @@ namespace Tests
             Host.Step();
 
             Assert.Equal(code, FileBasedPrefs.GetString("language", ""));
+            Assert.Equal(new[] { "hover", "click" }, Host.OneShots(GameObject.Find("SelectLang").GetComponent<AudioSource>()).Select(c => c.name));
             Assert.NotNull(Host.FindActive(shown));
             Assert.Null(Host.FindActive(hidden));
             Assert.Null(Host.FindActive("EnglishBtn"));

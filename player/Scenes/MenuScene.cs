@@ -434,12 +434,14 @@ namespace Player
             return key;
         }
 
-        /// <summary>The hover and click sounds of a menu button (EventTrigger entries, as the scene's).</summary>
-        private static void Sounds(GameObject go, MainMenu menu)
+        private static void Sounds(GameObject go, MainMenu menu) => Sounds(go, menu.OnPointerEnter, menu.OnPointerDown);
+
+        /// <summary>The hover and click sounds of a button (EventTrigger entries, as the scene's).</summary>
+        public static void Sounds(GameObject go, UnityAction enter, UnityAction down)
         {
             EventTrigger trigger = go.AddComponent<EventTrigger>();
-            On(trigger, EventTriggerType.PointerEnter, menu.OnPointerEnter);
-            On(trigger, EventTriggerType.PointerDown, menu.OnPointerDown);
+            On(trigger, EventTriggerType.PointerEnter, enter);
+            On(trigger, EventTriggerType.PointerDown, down);
         }
 
         private static void On(EventTrigger trigger, EventTriggerType type, UnityAction action)

@@ -272,6 +272,8 @@ namespace Player
             pause.Btn_Restart = Button("Btn_Restart", root, "RESTART", pause.Restart).gameObject;
             pause.Btn_Options = Button("Btn_Options", root, "OPTIONS", pause.Options).gameObject;
             pause.Btn_Exit = Button("Btn_Exit", root, "EXIT", pause.Exit).gameObject;
+            foreach (GameObject button in new[] { pause.Btn_Continue, pause.Btn_Restart, pause.Btn_Options, pause.Btn_Exit })
+                MenuScene.Sounds(button, pause.OnPointerEnter, pause.OnPointerDown);
 
             pause.OptionsGO = UI("Options", root);
             pause.bl_AllOptions = MenuScene.OptionsWindow(pause.OptionsGO.transform, pause.startMenu, () =>

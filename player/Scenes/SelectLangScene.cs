@@ -23,6 +23,8 @@ namespace Player
             select.ClickAudio = Host.Clip("click", 0.2f);
             select.EnglishBtn = Button("EnglishBtn", canvas.transform, "English", select.English).gameObject;
             select.RussianBtn = Button("RussianBtn", canvas.transform, "Русский", select.Russian).gameObject;
+            MenuScene.Sounds(select.EnglishBtn, select.OnPointerEnter, select.OnPointerDown);
+            MenuScene.Sounds(select.RussianBtn, select.OnPointerEnter, select.OnPointerDown);
             select.EnglishAttention = Label("EnglishAttention", canvas.transform, "Only English will be supported in the game.").gameObject;
             select.RussianAttention = Label("RussianAttention", canvas.transform, "В игре будет поддерживаться только русский язык.").gameObject;
         }
