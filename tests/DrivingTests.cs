@@ -132,12 +132,13 @@ namespace Tests
             Assert.True(bc.doorClose[0].activeSelf);
         }
 
-        /// <summary>D4: lights, signals, brake lights, horn, wipers and the route path.</summary>
+        /// <summary>D4: the bus is silent at load; lights, signals with their tick, brake lights, horn, wipers and the route path.</summary>
         [Fact]
         public void LightsSignalsHornWipersAndPathFollowTheirKeys()
         {
             GameObject bus = Route();
             BusControl bc = bus.GetComponent<BusControl>();
+            Assert.DoesNotContain(bus.GetComponentsInChildren<AudioSource>(), sound => sound.isPlaying);
             Tap(KeyCode.L);
             Tap(KeyCode.I);
             Tap(KeyCode.K);
@@ -150,6 +151,7 @@ namespace Tests
             for (int i = 0; i < 50; i++, Host.Step())
                 if (bc.Right.activeSelf != was) { blinks++; was = !was; }
             Assert.InRange(blinks, 6, 8);
+            Assert.True(bc.povorotnikiSound.GetComponent<AudioSource>().isPlaying);
             Assert.False(bc.Left.activeSelf);
             Tap(KeyCode.Slash);
             Host.Run(0.3f);

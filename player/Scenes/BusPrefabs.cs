@@ -219,18 +219,20 @@ namespace Player
             return go;
         }
 
-        public static AudioSource Sound(GameObject go, float seconds, bool loop)
+        /// <summary>A sound the game starts with Play(); only one it starts by enabling its object plays on awake.</summary>
+        public static AudioSource Sound(GameObject go, float seconds, bool loop, bool onAwake = false)
         {
             AudioSource source = go.AddComponent<AudioSource>();
             source.clip = Host.Clip(go.name, seconds);
             source.loop = loop;
+            source.playOnAwake = onAwake;
             return source;
         }
 
-        private static GameObject Sound(string name, Transform parent, float seconds, bool loop = false)
+        private static GameObject Sound(string name, Transform parent, float seconds, bool loop = false, bool onAwake = false)
         {
             GameObject go = Go(name, parent);
-            Sound(go, seconds, loop);
+            Sound(go, seconds, loop, onAwake);
             return go;
         }
 
@@ -245,7 +247,7 @@ namespace Player
             bc.povorotnikiSound = Sound("povorotnikiSound", parent, 0.5f, true);
             bc.peredachaSound = Sound("peredachaSound", parent, 0.3f);
             bc.SuspensionSound = Sound("SuspensionSound", parent, 2f);
-            bc.ZvukKogdaAvtobusStoit = Sound("ZvukKogdaAvtobusStoit", parent, 3f, true);
+            bc.ZvukKogdaAvtobusStoit = Sound("ZvukKogdaAvtobusStoit", parent, 3f, true, true);
             bc.ZvukKogdaAvtobusStoit.SetActive(false);
         }
 

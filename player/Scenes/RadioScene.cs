@@ -40,7 +40,7 @@ namespace Player
             root.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
             canvas.gameObject.AddComponent<CanvasGroup>().alpha = 0f;
             canvas.gameObject.AddComponent<R.RadioStationsTxt>();
-            AudioSource noise = BusPrefabs.Sound(canvas.gameObject, 3f, true);
+            AudioSource noise = BusPrefabs.Sound(canvas.gameObject, 3f, true, true);
             R.Radio radio = canvas.gameObject.AddComponent<R.Radio>();
             canvas.gameObject.AddComponent<R.RadioController>();
             Label("RadioTitle", root, "RADIO").rectTransform.anchoredPosition = new Vector2(700f, -320f);
