@@ -92,6 +92,11 @@ namespace Player
                     Host.SetMousePosition(new Vector3(Number(xy[0]), Number(xy[1]), 0f));
                     Host.Step();
                     break;
+                case "head":
+                    xy = arg.Split(' ');
+                    Host.SetHead(Vector3.zero, Quaternion.Euler(Number(xy[0]), Number(xy[1]), 0f));
+                    Host.Step();
+                    break;
                 case "wait":
                     Host.Run(Number(arg));
                     break;

@@ -90,11 +90,21 @@ namespace Tests
             Assert.True(Quaternion.identity == rig.rotation);
         }
 
-        /// <summary>X3: paused in VR, the gaze point shows green on the button it looks at, and Submit (Return) clicks it.</summary>
-        [Fact]
-        public void PausedInVRTheGazeClicksTheButtonWithSubmit()
+        /// <summary>X3: paused in VR (on a route, or driving in the career), the gaze point shows green on the button it looks at, and Submit (Return) clicks it.</summary>
+        [Theory]
+        [InlineData("Route1")]
+        [InlineData("FreeModeRoutes")]
+        public void PausedInVRTheGazeClicksTheButtonWithSubmit(string scene)
         {
-            VRCameraScript vr = VRRoute();
+            VRCameraScript vr = VRRoute(scene);
+            if (scene == "FreeModeRoutes")
+            {
+                Host.Run(2f);
+                World.Click("DriveButton");
+                Host.Step(2);
+                Tap(KeyCode.F1);
+                World.Click("keyButton");
+            }
             Tap(KeyCode.Escape);
             Assert.Equal(0f, Time.timeScale);
             Assert.True(vr.Point.activeSelf);

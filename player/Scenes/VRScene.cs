@@ -38,6 +38,27 @@ namespace Player
             Canvas chooser = GameObject.Find("ControlInput").transform.Find("InputCanvas").GetComponent<Canvas>();
             VRCameraScript vr = Script(GameObject.Find("LoadScreen").GetComponent<Canvas>(), bus.transform.Find("TimeCanvas").GetComponent<Canvas>(), chooser, radio);
             vr.Point.transform.SetParent(vr.VRCamera.transform, false);
+            PauseButtons();
+        }
+
+        /// <summary>
+        /// The career: the rig as in a route scene, its canvases (the load screen, the garage's,
+        /// the control chooser and the radio), the map canvas, off, that VR clones for the drive, and
+        /// the pause buttons' colliders as in a route scene.
+        /// </summary>
+        public static void Career(Canvas garage)
+        {
+            Canvas chooser = GameObject.Find("ControlInput").transform.Find("InputCanvas").GetComponent<Canvas>();
+            VRCameraScript vr = Script(GameObject.Find("LoadScreen").GetComponent<Canvas>(), garage, chooser, GameObject.Find("Radio").GetComponent<Canvas>());
+            vr.Point.transform.SetParent(vr.VRCamera.transform, false);
+            vr.didntUsedMap = Canvas("VRMap");
+            vr.didntUsedMap.gameObject.SetActive(false);
+            PauseButtons();
+        }
+
+        /// <summary>The pause buttons in a column before the rig, each with a BoxCollider on the UI layer for the gaze.</summary>
+        private static void PauseButtons()
+        {
             Transform pause = GameObject.Find("PauseMenu").transform;
             string[] buttons = { "Btn_Continue", "Btn_Restart", "Btn_Options", "Btn_Exit" };
             for (int i = 0; i < buttons.Length; i++)
@@ -48,19 +69,6 @@ namespace Player
                 button.gameObject.layer = 5;
                 button.gameObject.AddComponent<BoxCollider>().size = new Vector3(160f, 40f, 1f);
             }
-        }
-
-        /// <summary>
-        /// The career: the rig as in a route scene, its canvases (the load screen, the garage's,
-        /// the control chooser and the radio), and the map canvas, off, that VR clones for the drive.
-        /// </summary>
-        public static void Career(Canvas garage)
-        {
-            Canvas chooser = GameObject.Find("ControlInput").transform.Find("InputCanvas").GetComponent<Canvas>();
-            VRCameraScript vr = Script(GameObject.Find("LoadScreen").GetComponent<Canvas>(), garage, chooser, GameObject.Find("Radio").GetComponent<Canvas>());
-            vr.Point.transform.SetParent(vr.VRCamera.transform, false);
-            vr.didntUsedMap = Canvas("VRMap");
-            vr.didntUsedMap.gameObject.SetActive(false);
         }
 
         private static VRCameraScript Script(params Canvas[] canvases)

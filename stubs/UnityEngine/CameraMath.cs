@@ -1,5 +1,6 @@
 // Stands in for Unity's Camera projection (rays and point conversions from the camera's pose, fieldOfView and Screen size)
-// and RenderTexture, which only holds its size. Nothing is ever drawn.
+// and RenderTexture, which only holds its size. Nothing is ever drawn. With XR on, the camera's pose takes the tracked
+// head's local pose, as a headset's camera does.
 using System;
 
 namespace UnityEngine
@@ -34,13 +35,14 @@ namespace UnityEngine
             float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
             return new Vector3(nx * tan * aspect * z, ny * tan * z, z);
         }
-        Vector3 LocalToWorld(Vector3 local) => transform.position + transform.rotation * local;
+        Quaternion Rotation => XR.XRSettings.enabled ? transform.rotation * XR.InputTracking.GetLocalRotation(XR.XRNode.CenterEye) : transform.rotation;
+        Vector3 LocalToWorld(Vector3 local) => transform.position + (XR.XRSettings.enabled ? transform.rotation * XR.InputTracking.GetLocalPosition(XR.XRNode.CenterEye) : Vector3.zero) + Rotation * local;
 
         public Ray ViewportPointToRay(Vector3 pos)
         {
             Vector3 near = ViewportToLocal(pos.x, pos.y, nearClipPlane);
             Vector3 origin = LocalToWorld(near);
-            Vector3 dir = orthographic ? transform.forward : transform.rotation * near;
+            Vector3 dir = Rotation * (orthographic ? Vector3.forward : near);
             return new Ray(origin, dir);
         }
         public Ray ScreenPointToRay(Vector3 pos) => ViewportPointToRay(ScreenToViewportPoint(pos));
