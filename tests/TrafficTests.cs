@@ -58,8 +58,11 @@ namespace Tests
                 Host.Run(1f);
                 Vector3 at = bus.transform.position;
                 counts.Add((Count("Car"), Count("Ped")));
-                Assert.All(Object.FindObjectsOfType<Car>(), car => Assert.InRange(Vector3.Distance(car.transform.position, at), 0f, 270f));
-                Assert.All(Object.FindObjectsOfType<Ped>(), ped => Assert.InRange(Vector3.Distance(ped.transform.position, at), 0f, 140f));
+                // The spawners let go of what is past 270 m (cars) and 140 m (pedestrians) in their
+                // Update. Till the next one, a car just put at the end of its 50 m group (whose centre
+                // is within 250 m) may be 25 m further, and a pedestrian a step further.
+                Assert.All(Object.FindObjectsOfType<Car>(), car => Assert.InRange(Vector3.Distance(car.transform.position, at), 0f, 275f));
+                Assert.All(Object.FindObjectsOfType<Ped>(), ped => Assert.InRange(Vector3.Distance(ped.transform.position, at), 0f, 140.1f));
                 Assert.InRange(Count("Car"), 0, 12);
             }
             Host.ReleaseKey(KeyCode.W);
@@ -71,8 +74,12 @@ namespace Tests
             Host.Step();
             Assert.Equal((0, 0), (Count("Car"), Count("Ped")));
             CarsControl.Instance.CarsActive(true);
-            Host.Run(10f);
-            Assert.True(Count("Car") > 0 && Count("Ped") > 0);
+            // A car or pedestrian that spawns far behind the coasting bus is gone again within a
+            // second or two, so each must be seen once in the 10 s, not at its end.
+            bool car = false, ped = false;
+            for (float end = Time.time + 10f; Time.time < end && !(car && ped); Host.Step())
+                (car, ped) = (car || Object.FindObjectOfType<Car>() != null, ped || Object.FindObjectOfType<Ped>() != null);
+            Assert.True(car && ped);
             Assert.Empty(Host.Errors);
         }
 
