@@ -56,13 +56,17 @@ namespace Tests
             for (int second = 0; second < 60; second++)
             {
                 Host.Run(1f);
+                Car[] carsBefore = Object.FindObjectsOfType<Car>();
+                Ped[] pedsBefore = Object.FindObjectsOfType<Ped>();
+                Host.Step();
                 Vector3 at = bus.transform.position;
                 counts.Add((Count("Car"), Count("Ped")));
                 // The spawners let go of what is past 270 m (cars) and 140 m (pedestrians) in their
-                // Update. Till the next one, a car just put at the end of its 50 m group (whose centre
-                // is within 250 m) may be 25 m further, and a pedestrian a step further.
-                Assert.All(Object.FindObjectsOfType<Car>(), car => Assert.InRange(Vector3.Distance(car.transform.position, at), 0f, 275f));
-                Assert.All(Object.FindObjectsOfType<Ped>(), ped => Assert.InRange(Vector3.Distance(ped.transform.position, at), 0f, 140.1f));
+                // Update. A car just put at the start of its line can stand further (its group's
+                // centre is what lies within 250 m), so only those that have met an Update are
+                // checked, allowing the step a pedestrian takes after it.
+                Assert.All(Object.FindObjectsOfType<Car>().Intersect(carsBefore), car => Assert.InRange(Vector3.Distance(car.transform.position, at), 0f, 270.1f));
+                Assert.All(Object.FindObjectsOfType<Ped>().Intersect(pedsBefore), ped => Assert.InRange(Vector3.Distance(ped.transform.position, at), 0f, 140.1f));
                 Assert.InRange(Count("Car"), 0, 12);
             }
             Host.ReleaseKey(KeyCode.W);
