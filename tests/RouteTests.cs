@@ -28,10 +28,13 @@ namespace Tests
             StartEngine();
             To(bus, 150f);
             Tap(KeyCode.Z);
-            Host.Run(3f);
+            // The riders walk from wherever they stand at the stop, so the first may take a while.
+            float doorsOpen = Time.time;
+            while ((places.CountEnteredHumans == 0 || Text("Message") != "Bus fare") && Time.time < doorsOpen + 20f)
+                Host.Step();
             Assert.True(places.CountEnteredHumans > 0);
             Assert.Equal("Bus fare", Text("Message"));
-            Host.Run(20f);
+            Host.Run(doorsOpen + 23f - Time.time);
             Tap(KeyCode.Z);
             Host.Run(1.2f);
             GameObject[] riders = places.passengersOnBus.ToArray();

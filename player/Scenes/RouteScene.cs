@@ -171,7 +171,7 @@ namespace Player
             BusStop stop = go.AddComponent<BusStop>();
             if (route != null)
                 stop.busStopPasSettings.Add(new BusStopPasSettings { curRoute = 1, pasRoute = route, countRange = new IntRange { RangeStart = 2, RangeEnd = 5 } });
-            stop.respArea = Area("RespArea", go.transform, new Vector3(6f, 0f, 0f), new Vector3(4f, 1f, 12f));
+            stop.respArea = Area("RespArea", go.transform, new Vector3(6f, 0f, 0f), new Vector3(2f, 1f, 12f));
             stop.walkOffArea = Area("WalkOffArea", go.transform, new Vector3(7f, 0f, 8f), new Vector3(2f, 1f, 2f));
             BoxCollider lane = Area("CheckBusStop", go.transform, new Vector3(1.5f, 1.5f, 0f), new Vector3(4f, 3f, 14f));
             lane.gameObject.layer = 0;
