@@ -981,7 +981,7 @@ public class BusControl : MonoBehaviour
                         gear--;
                     }
                 }
-                else if (VehicleController.speed < 0.3f)
+                else if (VehicleController.speed < 0.3f && VehicleController.throttleInput <= 0)
                 {
                     gear = 0;
                 }
@@ -1023,9 +1023,8 @@ public class BusControl : MonoBehaviour
             {
                 if (gear > 0 && gear <= gears.Length)
                 {
-                    // The loop index is never used, so the same check runs gears.Length times.
-                    // Each WrongGear over-speed call divides maxSpeedForward again, so the cut
-                    // grows with the number of gears.
+                    // The loop index is never used, and the loop ends after its first pass, so
+                    // the check runs once per frame.
                     for (int i = 1; i <= gears.Length; i++)
                     {
                         if (VehicleController.speed > gears[gear - 1].maxSpeed)
@@ -1036,6 +1035,7 @@ public class BusControl : MonoBehaviour
                         {
                             WrongGear(gears[gear - 1].minSpeed, false);
                         }
+                        break;
                     }
                 }
 
