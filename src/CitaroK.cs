@@ -59,66 +59,66 @@ public class CitaroK : MonoBehaviour
         // Unlike the coach, one blinker is enough to light this lamp.
         if (BC.Right.active || BC.Left.active)
         {
-          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().materials;
+          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           EmergencyLight.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().materials;
+          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           EmergencyLight.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (GetComponent<VehicleStandardInput>().ruchnik)
         {
-          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           Ruchnik.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           Ruchnik.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (BC.LightFary.active)
         {
-          tempMaterial = HighBeam.GetComponent<MeshRenderer>().materials;
+          tempMaterial = HighBeam.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           HighBeam.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = HighBeam.GetComponent<MeshRenderer>().materials;
+          tempMaterial = HighBeam.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           HighBeam.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         // The material is compared with dashboardOn first, so the renderer is only reassigned when
-        // the state changes. Comparing against the instance from .materials may never match the
-        // shared asset, in which case it is rewritten each frame.
-        if (!BC.door[0] && Btn_Door1.GetComponent<MeshRenderer>().materials[0] != dashboardOn)
+        // the state changes. The compare reads sharedMaterials, which holds the assigned asset
+        // itself rather than a new instance of it.
+        if (!BC.door[0] && Btn_Door1.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn)
         {
           tempMaterial = Btn_Door1.GetComponent<MeshRenderer>().materials;
           tempMaterial[0] = dashboardOn;
           Btn_Door1.GetComponent<Renderer>().materials = tempMaterial;
         }
-        else if (Btn_Door1.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+        else if (BC.door[0] && Btn_Door1.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
         {
           tempMaterial = Btn_Door1.GetComponent<MeshRenderer>().materials;
           tempMaterial[0] = dashboardOff;
           Btn_Door1.GetComponent<Renderer>().materials = tempMaterial;
         }
 
-        if (!BC.door[1] && Btn_Door2.GetComponent<MeshRenderer>().materials[0] != dashboardOn )
+        if (!BC.door[1] && Btn_Door2.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn )
         {
           tempMaterial = Btn_Door2.GetComponent<MeshRenderer>().materials;
           tempMaterial[0] = dashboardOn;
           Btn_Door2.GetComponent<Renderer>().materials = tempMaterial;
         }
-        else if (Btn_Door2.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+        else if (BC.door[1] && Btn_Door2.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
         {
           tempMaterial = Btn_Door2.GetComponent<MeshRenderer>().materials;
           tempMaterial[0] = dashboardOff;
@@ -128,13 +128,13 @@ public class CitaroK : MonoBehaviour
         // The third door button is optional for two-door variants; door[2] is only read when it is
         // assigned.
         if (Btn_Door3) {
-          if (!BC.door[2] && Btn_Door3.GetComponent<MeshRenderer>().materials[0] != dashboardOn)
+          if (!BC.door[2] && Btn_Door3.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn)
           {
             tempMaterial = Btn_Door3.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOn;
             Btn_Door3.GetComponent<Renderer>().materials = tempMaterial;
           }
-          else if (Btn_Door3.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+          else if (BC.door[2] && Btn_Door3.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
           {
             tempMaterial = Btn_Door3.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOff;
@@ -146,61 +146,61 @@ public class CitaroK : MonoBehaviour
         // gear forward. In automatic, only the reverse flag counts and neutral is left untouched.
         if (!BC.automatic)
         {
-          if (BC.gear == -1 && Btn_Back.GetComponent<MeshRenderer>().materials[0] != dashboardOn) {
+          if (BC.gear == -1 && Btn_Back.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn) {
             tempMaterial = Btn_Back.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOn;
             Btn_Back.GetComponent<Renderer>().materials = tempMaterial;
           }
-          else if (Btn_Back.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+          else if (BC.gear != -1 && Btn_Back.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
           {
             tempMaterial = Btn_Back.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOff;
             Btn_Back.GetComponent<Renderer>().materials = tempMaterial;
           }
 
-          if (BC.gear == 0 && Btn_Neutral.GetComponent<MeshRenderer>().materials[0] != dashboardOn) {
+          if (BC.gear == 0 && Btn_Neutral.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn) {
             tempMaterial = Btn_Neutral.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOn;
             Btn_Neutral.GetComponent<Renderer>().materials = tempMaterial;
           }
-          else if (Btn_Neutral.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+          else if (BC.gear != 0 && Btn_Neutral.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
           {
             tempMaterial = Btn_Neutral.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOff;
             Btn_Neutral.GetComponent<Renderer>().materials = tempMaterial;
           }
 
-          if (BC.gear > 0 && Btn_Forward.GetComponent<MeshRenderer>().materials[0] != dashboardOn) {
+          if (BC.gear > 0 && Btn_Forward.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn) {
             tempMaterial = Btn_Forward.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOn;
             Btn_Forward.GetComponent<Renderer>().materials = tempMaterial;
           }
-          else if (Btn_Forward.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+          else if (BC.gear <= 0 && Btn_Forward.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
           {
             tempMaterial = Btn_Forward.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOff;
             Btn_Forward.GetComponent<Renderer>().materials = tempMaterial;
           }
         } else {
-          if (VSI.reverse && Btn_Back.GetComponent<MeshRenderer>().materials[0] != dashboardOn) {
+          if (VSI.reverse && Btn_Back.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn) {
             tempMaterial = Btn_Back.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOn;
             Btn_Back.GetComponent<Renderer>().materials = tempMaterial;
           }
-          else if (Btn_Back.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+          else if (!VSI.reverse && Btn_Back.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
           {
             tempMaterial = Btn_Back.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOff;
             Btn_Back.GetComponent<Renderer>().materials = tempMaterial;
           }
 
-          if (!VSI.reverse && Btn_Forward.GetComponent<MeshRenderer>().materials[0] != dashboardOn)
+          if (!VSI.reverse && Btn_Forward.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOn)
           {
             tempMaterial = Btn_Forward.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOn;
             Btn_Forward.GetComponent<Renderer>().materials = tempMaterial;
           }
-          else if (Btn_Forward.GetComponent<MeshRenderer>().materials[0] != dashboardOff)
+          else if (VSI.reverse && Btn_Forward.GetComponent<MeshRenderer>().sharedMaterials[0] != dashboardOff)
           {
             tempMaterial = Btn_Forward.GetComponent<MeshRenderer>().materials;
             tempMaterial[0] = dashboardOff;
