@@ -27,10 +27,10 @@ public class DriverAnimator : MonoBehaviour {
         RandAnimTimePlay = UnityEngine.Random.Range(7f, 9f);
     }
 
-    void Start () {
+    void OnEnable () {
         // Enable the Animator...
         animator.enabled = true;
-
+        StartCoroutine(CoroutineUpdate());
     }
 
     /// <summary>
