@@ -87,7 +87,8 @@ namespace Game
                         }
                     }
     
-                    error = www.error;
+                    if (string.IsNullOrEmpty(error))
+                        error = www.error;
                     textureFromResources = www.texture;
     
                     // Images 8 px wide or less are rejected, which excludes the small placeholder
@@ -195,11 +196,17 @@ namespace Game
             lastLoadedSkin = textureFolderName;
             
             // Stock skin: restore defaults. On the first load the materials already show them, so
-            // nothing is done.
+            // they are only captured.
             if (textureFolderName == bus.shortName)
             {
                 if (isFirstLoad)
+                {
+                    for (int i = 0; i < texturesToLoad.Length; ++i)
+                    {
+                        texturesToLoad[i].SetupDefaultTextures();
+                    }
                     return;
+                }
                 
                 for (int i = 0; i < texturesToLoad.Length; ++i)
                 {
@@ -266,7 +273,7 @@ namespace Game
         /// </summary>
         public static Texture2D ConvertTextureToNormal(Texture2D inputTexture)
         {
-            Texture2D convertedTexture = new Texture2D(inputTexture.width, inputTexture.height, TextureFormat.RGB24, false);
+            Texture2D convertedTexture = new Texture2D(inputTexture.width, inputTexture.height, TextureFormat.RGBA32, false);
             var initialColors = inputTexture.GetPixels32();
     
             for (int i = 0; i < initialColors.Length; ++i)
@@ -331,8 +338,8 @@ namespace Game
         }
 
         /// <summary>
-        /// Defaults come from each renderer's first material (Renderer.material), whatever
-        /// materialId is.
+        /// Defaults come from each renderer's material at materialId, clamped to its last
+        /// material.
         /// </summary>
         public void SetupDefaultTextures()
         {
@@ -349,10 +356,12 @@ namespace Game
                 // A null renderer leaves null defaults at its index.
                 if (meshRenderers[i] != null)
                 {
-                    defaultTextures[i] = meshRenderers[i].material.mainTexture;
-                    defaultNormalTextures[i] = meshRenderers[i].material.GetTexture(normalTextureName);
-                    defaultMetalnessTextures[i] = meshRenderers[i].material.GetTexture(metalnessTextureName);
-                    defaultOcclusionTextures[i] = meshRenderers[i].material.GetTexture(occlusionTextureName);
+                    Material[] rendererMaterials = meshRenderers[i].materials;
+                    Material defaultMaterial = rendererMaterials[Mathf.Clamp(materialId, 0, rendererMaterials.Length - 1)];
+                    defaultTextures[i] = defaultMaterial.mainTexture;
+                    defaultNormalTextures[i] = defaultMaterial.GetTexture(normalTextureName);
+                    defaultMetalnessTextures[i] = defaultMaterial.GetTexture(metalnessTextureName);
+                    defaultOcclusionTextures[i] = defaultMaterial.GetTexture(occlusionTextureName);
                 }
             }
             
