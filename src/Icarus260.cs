@@ -44,54 +44,54 @@ public class Icarus260 : MonoBehaviour
         // A false door entry lights its lamp with doorsOn, so false is the state shown as lit.
         if (GetComponent<BusControl>().door[0] == false)
         {
-            // Renderer.materials returns a copy, so slot 0 is edited on that copy and the whole
+            // Renderer.sharedMaterials returns a copy, so slot 0 is edited on that copy and the whole
             // array is assigned back for the change to show.
-            this.tempMaterial = this.Door1Button.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.Door1Button.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOn;
-            this.Door1Button.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.Door1Button.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         else
         {
-            this.tempMaterial = this.Door1Button.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.Door1Button.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOff;
-            this.Door1Button.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.Door1Button.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         if (GetComponent<BusControl>().door[1] == false)
         {
-            this.tempMaterial = this.Door2Button.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.Door2Button.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOn;
-            this.Door2Button.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.Door2Button.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         else
         {
-            this.tempMaterial = this.Door2Button.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.Door2Button.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOff;
-            this.Door2Button.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.Door2Button.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         if (GetComponent<BusControl>().door[2] == false)
         {
-            this.tempMaterial = this.Door3Button.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.Door3Button.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOn;
-            this.Door3Button.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.Door3Button.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         else
         {
-            this.tempMaterial = this.Door3Button.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.Door3Button.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOff;
-            this.Door3Button.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.Door3Button.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         // Lit only when both indicator objects are active at once, which is the hazard case.
         if ((GetComponent<BusControl>().Right.active == true) && (GetComponent<BusControl>().Left.active == true))
         {
-            this.tempMaterial = this.EmergencyLight.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.EmergencyLight.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOn;
-            this.EmergencyLight.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.EmergencyLight.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
         else
         {
-            this.tempMaterial = this.EmergencyLight.GetComponent<MeshRenderer>().materials;
+            this.tempMaterial = this.EmergencyLight.GetComponent<MeshRenderer>().sharedMaterials;
             this.tempMaterial[0] = this.doorsOff;
-            this.EmergencyLight.GetComponent<Renderer>().materials = this.tempMaterial;
+            this.EmergencyLight.GetComponent<Renderer>().sharedMaterials = this.tempMaterial;
         }
 
 
