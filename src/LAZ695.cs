@@ -64,28 +64,28 @@ public class LAZ695 : MonoBehaviour
         {
             return;
         }
-        // The material check compares against instances returned by materials, which are copies,
-        // so it usually fails to match and the lamp is rewritten every frame.
-        if ((BC.Left.activeInHierarchy == true || BC.Right.activeInHierarchy == true) && this.emergencyLight.GetComponent<MeshRenderer>().materials[0] != this.Tormoz_ON)
+        // The material check compares against sharedMaterials, so the lamp is rewritten only when
+        // its state changes.
+        if ((BC.Left.activeInHierarchy == true || BC.Right.activeInHierarchy == true) && this.emergencyLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_ON)
         {
             this.tempMaterial = this.emergencyLight.GetComponent<MeshRenderer>().materials;
             this.tempMaterial[0] = this.Tormoz_ON;
             this.emergencyLight.GetComponent<Renderer>().materials = this.tempMaterial;
         }
-        else
+        else if (!(BC.Left.activeInHierarchy == true || BC.Right.activeInHierarchy == true) && this.emergencyLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_OFF)
         {
             this.tempMaterial = this.emergencyLight.GetComponent<MeshRenderer>().materials;
             this.tempMaterial[0] = this.Tormoz_OFF;
             this.emergencyLight.GetComponent<Renderer>().materials = this.tempMaterial;
         }
         // Lit while either of the first two doors reads false.
-        if ((BC.door[0] == false || BC.door[1] == false) && this.DoorLight.GetComponent<MeshRenderer>().materials[0] != this.Tormoz_ON)
+        if ((BC.door[0] == false || BC.door[1] == false) && this.DoorLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_ON)
         {
             this.tempMaterial = this.DoorLight.GetComponent<MeshRenderer>().materials;
             this.tempMaterial[0] = this.Tormoz_ON;
             this.DoorLight.GetComponent<Renderer>().materials = this.tempMaterial;
         }
-        else
+        else if (!(BC.door[0] == false || BC.door[1] == false) && this.DoorLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_OFF)
         {
             this.tempMaterial = this.DoorLight.GetComponent<MeshRenderer>().materials;
             this.tempMaterial[0] = this.Tormoz_OFF;
@@ -126,7 +126,7 @@ public class LAZ695 : MonoBehaviour
             // Target for the brake needle: brakeInput 0 gives -72, and 1 gives the main needle's
             // current z; 0.5 with a z of 100 gives 14.
             float a = Mathf.Lerp(-72f, this.manometerArrow.localEulerAngles.z, this.VC.brakeInput);
-            if (this.VC.brakeInput > 0f && this.tormozLight.GetComponent<MeshRenderer>().materials[0] != this.Tormoz_ON)
+            if (this.VC.brakeInput > 0f && this.tormozLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_ON)
             {
                 this.tempMaterial = this.tormozLight.GetComponent<MeshRenderer>().materials;
                 this.tempMaterial[0] = this.Tormoz_ON;
@@ -138,7 +138,7 @@ public class LAZ695 : MonoBehaviour
                 this.tempMaterial[0] = this.Tormoz_ON;
                 this.tormozLight3.GetComponent<Renderer>().materials = this.tempMaterial;
             }
-            else
+            else if (!(this.VC.brakeInput > 0f) && this.tormozLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_OFF)
             {
                 this.tempMaterial = this.tormozLight.GetComponent<MeshRenderer>().materials;
                 this.tempMaterial[0] = this.Tormoz_OFF;
