@@ -62,9 +62,9 @@ public class MANLionsCoach : MonoBehaviour
       {
         if (!GetComponent<BusControl>().door[0])
         {
-          // Renderer.materials returns a copy, so the slot is edited in the copy and the array
+          // Renderer.sharedMaterials returns a copy, so the slot is edited in the copy and the array
           // assigned back; writing into the returned array alone would change nothing on screen.
-          tempMaterial = Door1Button.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Door1Button.GetComponent<MeshRenderer>().sharedMaterials;
           // Door buttons use material slot 1, the warning lamps slot 0; a swapped index lights the
           // wrong part of the mesh.
           tempMaterial[1] = dashboardOn;
@@ -72,33 +72,33 @@ public class MANLionsCoach : MonoBehaviour
         }
         else
         {
-          tempMaterial = Door1Button.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Door1Button.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOff;
           Door1Button.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (!GetComponent<BusControl>().door[1])
         {
-          tempMaterial = Door2Button.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Door2Button.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOn;
           Door2Button.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = Door2Button.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Door2Button.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOff;
           Door2Button.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (GetComponent<BusControl>().Left.active)
         {
-          tempMaterial = Left.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Left.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           Left.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = Left.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Left.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           Left.GetComponent<Renderer>().materials = tempMaterial;
         }
@@ -106,52 +106,52 @@ public class MANLionsCoach : MonoBehaviour
 
         if (GetComponent<BusControl>().Right.active)
         {
-          tempMaterial = Right.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Right.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           Right.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = Right.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Right.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           Right.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (GetComponent<VehicleStandardInput>().ruchnik)
         {
-          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           Ruchnik.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().materials;
+          tempMaterial = Ruchnik.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           Ruchnik.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (GetComponent<BusControl>().LightFary.active)
         {
-          tempMaterial = HighBeam.GetComponent<MeshRenderer>().materials;
+          tempMaterial = HighBeam.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOn;
           HighBeam.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = HighBeam.GetComponent<MeshRenderer>().materials;
+          tempMaterial = HighBeam.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[0] = dashboardOff;
           HighBeam.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (GetComponent<BusControl>().LightSpeedometer.active)
         {
-          tempMaterial = LightDriverSeat.GetComponent<MeshRenderer>().materials;
+          tempMaterial = LightDriverSeat.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOn;
           LightDriverSeat.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = LightDriverSeat.GetComponent<MeshRenderer>().materials;
+          tempMaterial = LightDriverSeat.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOff;
           LightDriverSeat.GetComponent<Renderer>().materials = tempMaterial;
         }
@@ -159,26 +159,26 @@ public class MANLionsCoach : MonoBehaviour
         // The hazard button lights only when both blinkers are active at once.
         if (GetComponent<BusControl>().Right.active && GetComponent<BusControl>().Left.active)
         {
-          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().materials;
+          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOn;
           EmergencyLight.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().materials;
+          tempMaterial = EmergencyLight.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOff;
           EmergencyLight.GetComponent<Renderer>().materials = tempMaterial;
         }
 
         if (GetComponent<BusControl>().LightSalon.active)
         {
-          tempMaterial = InterierLight.GetComponent<MeshRenderer>().materials;
+          tempMaterial = InterierLight.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOn;
           InterierLight.GetComponent<Renderer>().materials = tempMaterial;
         }
         else
         {
-          tempMaterial = InterierLight.GetComponent<MeshRenderer>().materials;
+          tempMaterial = InterierLight.GetComponent<MeshRenderer>().sharedMaterials;
           tempMaterial[1] = dashboardOff;
           InterierLight.GetComponent<Renderer>().materials = tempMaterial;
         }
