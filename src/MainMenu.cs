@@ -284,12 +284,10 @@ public class MainMenu : MonoBehaviour
 				cityImage1.transform.localScale = new Vector3(cityImage1.transform.localScale.x * 0.99f, cityImage1.transform.localScale.y * 0.99f, cityImage1.transform.localScale.z * 0.99f);
 				cityImage1Black.transform.localScale = new Vector3(cityImage1Black.transform.localScale.x * 0.99f, cityImage1Black.transform.localScale.y * 0.99f, cityImage1Black.transform.localScale.z * 0.99f);
 			}
-			// Alpha rises by 0.01 per frame while it differs from exactly 1. The check is for
-			// inequality rather than less-than, so an alpha that steps past 1 keeps the branch
-			// running.
-			if (cityImage2.GetComponent<Image>().color.a != 1f)
+			// Alpha rises by 0.01 per frame while it is below 1, and is capped at 1.
+			if (cityImage2.GetComponent<Image>().color.a < 1f)
 			{
-				cityImage2.GetComponent<Image>().color = new Color(cityImage2.GetComponent<Image>().color.r, cityImage2.GetComponent<Image>().color.g, cityImage2.GetComponent<Image>().color.b, cityImage2.GetComponent<Image>().color.a + 0.01f);
+				cityImage2.GetComponent<Image>().color = new Color(cityImage2.GetComponent<Image>().color.r, cityImage2.GetComponent<Image>().color.g, cityImage2.GetComponent<Image>().color.b, Mathf.Min(cityImage2.GetComponent<Image>().color.a + 0.01f, 1f));
 			}
 			
 		}
@@ -300,9 +298,9 @@ public class MainMenu : MonoBehaviour
 				cityImage2.transform.localScale = new Vector3(cityImage2.transform.localScale.x * 0.99f, cityImage2.transform.localScale.y * 0.99f, cityImage2.transform.localScale.z * 0.99f);
 				cityImage2Black.transform.localScale = new Vector3(cityImage2Black.transform.localScale.x * 0.99f, cityImage2Black.transform.localScale.y * 0.99f, cityImage2Black.transform.localScale.z * 0.99f);
 			}
-			if (cityImage1.GetComponent<Image>().color.a != 1f)
+			if (cityImage1.GetComponent<Image>().color.a < 1f)
 			{
-				cityImage1.GetComponent<Image>().color = new Color(cityImage1.GetComponent<Image>().color.r, cityImage1.GetComponent<Image>().color.g, cityImage1.GetComponent<Image>().color.b, cityImage1.GetComponent<Image>().color.a + 0.01f);
+				cityImage1.GetComponent<Image>().color = new Color(cityImage1.GetComponent<Image>().color.r, cityImage1.GetComponent<Image>().color.g, cityImage1.GetComponent<Image>().color.b, Mathf.Min(cityImage1.GetComponent<Image>().color.a + 0.01f, 1f));
 			}
 
 		}
