@@ -129,7 +129,7 @@ public class Money : MonoBehaviour
                     int currentMoney = int.Parse(allMoneyText.text);
                     if (Mathf.Abs(money) > currentMoney)
                     {
-                        money = -currentMoney;
+                        money = -Mathf.Max(currentMoney, 0);
                     }
                 }
             }
