@@ -13,16 +13,16 @@ public class NextScene : MonoBehaviour
 	{
 
 
-        // GetKey is true on every frame the key is held, so holding a bracket steps one build
-        // index per frame.
-        if (Input.GetKey(KeyCode.LeftBracket))
+        // GetKeyDown is true only on the frame the key is pressed, so each press of a bracket
+        // steps one build index.
+        if (Input.GetKeyDown(KeyCode.LeftBracket) && Application.loadedLevel > 0)
         {
             print("<");
             Application.LoadLevel(Application.loadedLevel - 1);
             return;
         }
 
-        if (Input.GetKey(KeyCode.RightBracket))
+        if (Input.GetKeyDown(KeyCode.RightBracket))
         {
             print(">");
             Application.LoadLevel(Application.loadedLevel + 1);
