@@ -76,7 +76,7 @@ namespace PassengersSystem
 
         private IEnumerator Checkening(Transform BusTran)
         {
-            if (Application.loadedLevelName == "tutorial" && !busStop.bc1)
+            if (Application.loadedLevelName == "tutorial")
             {
                 busStop.isTutor = true;
                 busStop.bc1 = BusTran.gameObject.GetComponent<Tutorial>();
