@@ -812,6 +812,11 @@ namespace PassengersSystem
                                     }
                                 }
 
+                                if ((destStop.isTutor ? destStop.bc1.door : destStop.bc.door)[pathToPlace[0].GetSiblingIndex()])
+                                {
+                                    break;
+                                }
+
                                 playerBus.CheckDoorsForFree();
 
                                 goTo = pathToPlace[1];
@@ -2497,10 +2502,7 @@ namespace PassengersSystem
             playerBus.nearExitPas[0] += 1;
             nearDoorIndex = 0;
 
-            if (goToBusOrEnd)
-            {
-                pathToPlace[0] = pathToPlace[0].parent.GetChild(0);
-            }
+            pathToPlace[0] = pathToPlace[0].parent.GetChild(0);
             
             distToDoor = (pathToPlace[0].position - transform.position).sqrMagnitude;
 
