@@ -117,10 +117,12 @@ namespace PassengersSystem
             }
 
             //удаляем немодельные двери
-            foreach (Transform child in busDoors)
+            for (int d = busDoors.childCount - 1; d >= 0; d--)
             {
+                Transform child = busDoors.GetChild(d);
                 if (!child.gameObject.activeInHierarchy)
                 {
+                    child.SetParent(null);
                     Destroy(child.gameObject);
                 }
             }
