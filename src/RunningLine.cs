@@ -40,6 +40,11 @@ public class RunningLine : MonoBehaviour
         StartCor = StartCoroutine("ShiftText");
     }
 
+    private void OnDisable()
+    {
+        text.text = SelectPathFullName;
+    }
+
     //бежит строка по тексту
     private IEnumerator ShiftText()
     {
