@@ -21,6 +21,7 @@ public class TriggersOptimize : MonoBehaviour
 		private GameObject player;
 
 		private Vector3 lastPlayerPos;
+		private bool scanPending;
 		private float optDistance;
 
 		private Coroutine coroutineUpdate;
@@ -97,15 +98,15 @@ public class TriggersOptimize : MonoBehaviour
 			
 								Vector3 playerPos = player.transform.position;
 								// The scan runs only after the player has moved at least 3 units
-								// since the last scan.
-								if ((lastPlayerPos - playerPos).magnitude < 3f) {
+								// since the last scan, or while an earlier pass was cut short.
+								if (!scanPending && (lastPlayerPos - playerPos).magnitude < 3f) {
 										//выполняет проверку только при значительной смене нахождения игрока
 										yield return new WaitForSeconds (updateTime);
 								} else {
-										// Recorded before the scan, so a pass cut short by the
-										// toggle limit is not resumed until the player moves
-										// another 3 units.
+										// Recorded before the scan; a pass cut short by the
+										// toggle limit is resumed on the next tick.
 										lastPlayerPos = playerPos;
+										scanPending = false;
 
 										int iteration = 0;
 										foreach (Transform childObject in childObjects) {
@@ -125,7 +126,7 @@ public class TriggersOptimize : MonoBehaviour
 														// in one pass.
 														if ((iteration += 1) == countObjectsForIteration) {
 																//каждый проход включается или выключается N объектов, это необходимо для распределения нагрузки от установок объектов
-							
+																scanPending = true;
 																break;
 														}
 												}
