@@ -212,7 +212,7 @@ public partial class Tutorial : MonoBehaviour
 					if ((double)this.VehicleController.speed < gears[gear - 1].minSpeed - ((double)gears[gear - 2].maxSpeed - gears[gear - 1].minSpeed))
 						--gear;
 				}
-                else if ((double)this.VehicleController.speed < 0.300000011920929)
+                else if ((double)this.VehicleController.speed < 0.300000011920929 && (double)this.VehicleController.throttleInput <= 0.0)
 					this.gear = 0;
 			}
 			if (this.vehicleStandardInput.reverse)
@@ -240,14 +240,15 @@ public partial class Tutorial : MonoBehaviour
 			{
 				if (this.gear > 0 && this.gear <= this.gears.Length)
 				{
-					// The index is unused; every pass tests the same gear, so WrongGear runs up to
-					// gears.Length times per frame.
+					// The index is unused; every pass tests the same gear, so the loop stops after
+					// one pass and WrongGear runs at most once per frame.
 					for (int index = 1; index <= this.gears.Length; ++index)
 					{
 						if ((double)this.VehicleController.speed > (double)this.gears[this.gear - 1].maxSpeed)
 							this.WrongGear(this.gears[this.gear - 1].maxSpeed, true);
 						if ((double)this.VehicleController.speed < (double)this.gears[this.gear - 1].minSpeed)
 							this.WrongGear(this.gears[this.gear - 1].minSpeed, false);
+						break;
 					}
 				}
 				// Stalls when: stopped in a forward gear other than 1 or 2 style cases without
