@@ -1057,12 +1057,12 @@ public class bl_AllOptions : MonoBehaviour
     }
 
     /// <summary>
-    /// The parameter is unused; the branch taken depends only on the current shadowProjection
-    /// value, and both branches leave it true, so after the first call every later call takes the
-    /// CloseFit branch.
+    /// The parameter is unused; each call flips shadowProjection, then applies CloseFit when it is
+    /// true and StableFit when it is false.
     /// </summary>
     public void ShadowProjectionType(bool b)
     {
+        shadowProjection = !shadowProjection;
         if(shadowProjection)
         {
             shadowProjection = true;
@@ -1072,7 +1072,7 @@ public class bl_AllOptions : MonoBehaviour
         }
         else
         {
-            shadowProjection = true;
+            shadowProjection = false;
             QualitySettings.shadowProjection = ShadowProjection.StableFit;
             ShadowProjectionText.text = ShadowProjection.StableFit.ToString().ToUpper();
             FileBasedPrefs.SetInt("ShadowProjection", 1);
@@ -1294,6 +1294,7 @@ public class bl_AllOptions : MonoBehaviour
 
         VolumenSlider.value = _volumen;
         MouseSensSlider.value = _MouseSens;
+        MouseSens(MouseSensSlider.value);
         GrassCountSlider.value = GrassCountFloat;
 
         foreach(Terrain t in FindObjectsOfType<Terrain>())
