@@ -77,14 +77,18 @@ namespace Tests
             Assert.False(bc.zaveden);
         }
 
-        /// <summary>D2: the automatic gearbox goes up with speed and back to neutral when the bus stops; a manual one stalls when it stops in gear.</summary>
+        /// <summary>D2: the automatic gearbox pulls away in first with the extra force, goes up with speed and back to neutral when the bus stops; a manual one stalls when it stops in gear.</summary>
         [Fact]
         public void TheAutomaticShiftsWithSpeedAndTheManualStallsWhenStoppedInGear()
         {
             GameObject bus = Route();
             BusControl bc = bus.GetComponent<BusControl>();
             StartEngine();
-            Hold(KeyCode.W, 8f);
+            Host.PressKey(KeyCode.W);
+            Host.Step(2);
+            Assert.Equal((1, bc.maxDriveForce + 5000), (bc.gear, bus.GetComponent<VehicleController>().maxDriveForce));
+            Host.Run(8f);
+            Host.ReleaseKey(KeyCode.W);
             Assert.True(bc.gear > 1);
             Hold(KeyCode.S, 8f);
             Assert.Equal(0, bc.gear);

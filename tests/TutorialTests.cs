@@ -104,6 +104,31 @@ namespace Tests
         }
 
         /// <summary>
+        /// A bus that overshoots the last stop and backs into it again is still the tutorial's
+        /// bus there: the doors open the stop and the last lesson ends.
+        /// </summary>
+        [Fact]
+        public void BackingIntoAnOvershotStopEndsTheLastLesson()
+        {
+            GameObject bus = Route("tutorial");
+            Tutorial tutorial = bus.GetComponent<Tutorial>();
+            for (int i = 0; i < 20; i++)
+                Lessons[i](bus);
+            To(bus, 470f);
+            Tap(KeyCode.Q);
+            Host.PressKey(KeyCode.W);
+            for (int i = 0; i < 3000 && bus.transform.position.z > 452f; i++)
+                Host.Step();
+            Host.ReleaseKey(KeyCode.W);
+            Hold(KeyCode.S, 3f);
+            Tap(KeyCode.Q);
+            Tap(KeyCode.Z);
+            Host.Run(3f);
+            Assert.StartsWith("Congratulations", tutorial.TutorialText.text);
+            Assert.Empty(Host.Errors);
+        }
+
+        /// <summary>
         /// With a manual gearbox, the lesson after the parking brake waits until the bus pulls
         /// away in gear with the clutch pressed, then teaches the gear change and goes on with
         /// the timetable lesson.
