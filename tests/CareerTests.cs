@@ -57,7 +57,7 @@ namespace Tests
             World.Choose("HourDropdown", hours.options.FindIndex(o => o.text == hour.ToString()));
         }
 
-        /// <summary>F1, F9: the career opens in the garage; the clock goes on from the save; the hour dropdown skips the clock, sky, clouds and weather, and past midnight counts the day with its achievement.</summary>
+        /// <summary>The career opens in the garage; the clock goes on from the save; the hour dropdown skips the clock, sky, clouds and weather, and past midnight counts the day with its achievement.</summary>
         [Fact]
         public void TheCareerStartsInTheGarageWithTheSavedClockAndSkipsTime()
         {
@@ -87,7 +87,7 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("AchievementDay14", 0));
         }
 
-        /// <summary>F2: the bus list and the specs, 20 l of fuel, buying and selecting a bus, the turntable and zoom with the pointer off the UI; a DLC bus is refused.</summary>
+        /// <summary>The bus list and the specs, 20 l of fuel, buying and selecting a bus, the turntable and zoom with the pointer off the UI; a DLC bus is refused.</summary>
         [Fact]
         public void TheGarageSellsFuelAndBusesAndShowsThemOnTheStand()
         {
@@ -127,7 +127,7 @@ namespace Tests
             Assert.NotEqual(centre.localScale, Vector3.one);
         }
 
-        /// <summary>F3, F7: an upgrade bought in the shop, fitted on the stand and on the driven bus (bull bar, engine), kept at the next start.</summary>
+        /// <summary>An upgrade bought in the shop, fitted on the stand and on the driven bus (bull bar, engine), kept at the next start.</summary>
         [Fact]
         public void AnUpgradeIsBoughtFittedAndKept()
         {
@@ -158,7 +158,7 @@ namespace Tests
             Assert.Equal(12000, bus.GetComponent<BusControl>().maxDriveForce);
         }
 
-        /// <summary>F4, F10: the route on the map with its times, the wheel over the map zooming it (up to ZoomValue's 3), not the garage view; leaving puts the bus at the spot with the timetable; served, it pays into the save; the navigator points, the map shows the station.</summary>
+        /// <summary>The route on the map with its times, the wheel over the map zooming it (up to ZoomValue's 3), not the garage view; leaving puts the bus at the spot with the timetable; served, it pays into the save; the navigator points, the map shows the station.</summary>
         [Fact]
         public void ARouteChosenInTheGarageIsDrivenAndPaysIntoTheSave()
         {
@@ -201,7 +201,7 @@ namespace Tests
             Assert.Null(FreeModeController.sceneSingleton.selectedRouteInfo);
         }
 
-        /// <summary>F5: fuel burns while the engine runs and shows on the gauge; at empty the engine stops and only the wrecker is offered.</summary>
+        /// <summary>Fuel burns while the engine runs and shows on the gauge; at empty the engine stops and only the wrecker is offered.</summary>
         [Fact]
         public void AnEmptyTankStopsTheEngineAndCallsForTheWrecker()
         {
@@ -221,7 +221,7 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("AchievementNoFuel", 0));
         }
 
-        /// <summary>F5: at the gas station, holding Submit fills the tank and each litre is charged once; Tab leaves with the fuel saved.</summary>
+        /// <summary>At the gas station, holding Submit fills the tank and each litre is charged once; Tab leaves with the fuel saved.</summary>
         [Fact]
         public void TheGasStationChargesEachLitreOnce()
         {
@@ -243,7 +243,7 @@ namespace Tests
 
         private const float CareerGasStationZ = 60f;
 
-        /// <summary>F6, F12: F4 offers the wrecker; it tows to the nearest garage (the far one) for 500, with its achievement counted once.</summary>
+        /// <summary>F4 offers the wrecker; it tows to the nearest garage (the far one) for 500, with its achievement counted once.</summary>
         [Fact]
         public void TheWreckerTowsToTheNearestGarageForItsPrice()
         {
@@ -269,7 +269,7 @@ namespace Tests
             Assert.Equal(1, PlayerPrefs.GetInt("AchievementWrecker", 0));
         }
 
-        /// <summary>F8: the garage's texts in the chosen language, which the options apply before the garage wakes.</summary>
+        /// <summary>The garage's texts in the chosen language, which the options apply before the garage wakes.</summary>
         [Fact]
         public void TheGarageSpeaksTheChosenLanguage()
         {
@@ -281,7 +281,7 @@ namespace Tests
             Assert.StartsWith("День 1", Text("Clock"));
         }
 
-        /// <summary>F9: street lights, the stops' passengers, the city sound and the traffic caps of the area entered follow the hour.</summary>
+        /// <summary>Street lights, the stops' passengers, the city sound and the traffic caps of the area entered follow the hour.</summary>
         [Fact]
         public void LightsPassengersAndCitySoundFollowTheHour()
         {
@@ -307,7 +307,7 @@ namespace Tests
             Assert.False(GameObject.Find("StreetLight9") != null);
         }
 
-        /// <summary>F11: the route editor opens the first route, adds and drags points, saves them into the route, and switches the map.</summary>
+        /// <summary>The route editor opens the first route, adds and drags points, saves them into the route, and switches the map.</summary>
         [Fact]
         public void TheRouteEditorEditsAndSavesARoute()
         {

@@ -13,7 +13,7 @@ using static Tests.Drive;
 
 namespace Tests
 {
-    /// <summary>X4: the test and debug components that no scene holds, each put on objects as a scene would.</summary>
+    /// <summary>The test and debug components that no scene holds, each put on objects as a scene would.</summary>
     public class DebugComponentTests
     {
         private static GameObject At(string name, Vector3 position, Transform parent = null)

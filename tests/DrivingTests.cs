@@ -8,7 +8,7 @@ using static Tests.Drive;
 
 namespace Tests
 {
-    /// <summary>Driving a scenario: the route scenes, the bus and its cab (D1–D6, D8–D11, P1).</summary>
+    /// <summary>Driving a scenario: the route scenes, the bus and its cab.</summary>
     public class DrivingTests
     {
         /// <summary>A scenario of each city, chosen and started in the menu, loads behind the load screen with its bus (CabTests loads every bus model in its route scene).</summary>
@@ -34,7 +34,7 @@ namespace Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>D1: holding StartEngine through the starter starts the engine; letting go early doesn't; a press stops it.</summary>
+        /// <summary>Holding StartEngine through the starter starts the engine; letting go early doesn't; a press stops it.</summary>
         [Fact]
         public void TheEngineStartsOnlyWhenTheStarterIsHeldThroughAndStopsOnThePress()
         {
@@ -52,7 +52,7 @@ namespace Tests
             Assert.True(bc.DrigVuklSound.GetComponent<AudioSource>().isPlaying);
         }
 
-        /// <summary>D1, D2: a manual gearbox starts only in neutral or with the clutch; shifting without the clutch stalls.</summary>
+        /// <summary>A manual gearbox starts only in neutral or with the clutch; shifting without the clutch stalls.</summary>
         [Fact]
         public void TheManualGearboxNeedsTheClutchToStartAndToShift()
         {
@@ -77,7 +77,7 @@ namespace Tests
             Assert.False(bc.zaveden);
         }
 
-        /// <summary>D2: the automatic gearbox pulls away in first with the extra force, goes up with speed and back to neutral when the bus stops; a manual one stalls when it stops in gear.</summary>
+        /// <summary>The automatic gearbox pulls away in first with the extra force, goes up with speed and back to neutral when the bus stops; a manual one stalls when it stops in gear.</summary>
         [Fact]
         public void TheAutomaticShiftsWithSpeedAndTheManualStallsWhenStoppedInGear()
         {
@@ -104,7 +104,7 @@ namespace Tests
             Assert.False(bc.zaveden);
         }
 
-        /// <summary>D3: a door opens by key once its animation is done; driving with it open is fined −50 once.</summary>
+        /// <summary>A door opens by key once its animation is done; driving with it open is fined −50 once.</summary>
         [Fact]
         public void ADoorOpensByKeyAndDrivingWithItOpenIsFinedOnce()
         {
@@ -127,7 +127,7 @@ namespace Tests
             Assert.True(bc.doorClose[0].activeSelf);
         }
 
-        /// <summary>D4: the bus is silent at load; lights, signals with their tick, brake lights, horn, wipers and the route path.</summary>
+        /// <summary>The bus is silent at load; lights, signals with their tick, brake lights, horn, wipers and the route path.</summary>
         [Fact]
         public void LightsSignalsHornWipersAndPathFollowTheirKeys()
         {
@@ -171,7 +171,7 @@ namespace Tests
             Assert.True(bc.wiper.GetComponent<Animator>().enabled);
         }
 
-        /// <summary>D4: a kneeling bus lowers its kerb side to 0.2 and raises it back.</summary>
+        /// <summary>A kneeling bus lowers its kerb side to 0.2 and raises it back.</summary>
         [Fact]
         public void TheSuspensionKneelsAndRises()
         {
@@ -185,7 +185,7 @@ namespace Tests
             Assert.Equal(0.3f, vc.wheels[3].wheelCollider.suspensionDistance, 3);
         }
 
-        /// <summary>D5: C cycles follow, orbit, saloon and driver's views; the view keys pick one; right mouse zooms; mirrors render in bursts.</summary>
+        /// <summary>C cycles follow, orbit, saloon and driver's views; the view keys pick one; right mouse zooms; mirrors render in bursts.</summary>
         [Fact]
         public void CameraKeysCycleTheViewsAndTheDriversViewZoomsAndHasMirrors()
         {
@@ -220,7 +220,7 @@ namespace Tests
             Assert.True(switches > 10);
         }
 
-        /// <summary>D6: with the cursor on, a dashboard part shows its tooltip and a click works it; the window winds; the hatch swings open.</summary>
+        /// <summary>With the cursor on, a dashboard part shows its tooltip and a click works it; the window winds; the hatch swings open.</summary>
         [Fact]
         public void WithTheCursorOnTheDashboardShowsTooltipsAndTakesClicks()
         {
@@ -253,7 +253,7 @@ namespace Tests
             Assert.InRange(hinge.localEulerAngles.x, 5f, 40f);
         }
 
-        /// <summary>D8: the steering wheel turns with the keys and the needle with the speed; F1's chooser sets the control on both.</summary>
+        /// <summary>The steering wheel turns with the keys and the needle with the speed; F1's chooser sets the control on both.</summary>
         [Fact]
         public void TheSteeringWheelAndNeedleMoveAndTheChooserSetsTheControl()
         {
@@ -276,7 +276,7 @@ namespace Tests
             Assert.False(GameObject.Find("InputCanvas"));
         }
 
-        /// <summary>D9: throttle, steering, brake, parking brake and reverse move the bus.</summary>
+        /// <summary>Throttle, steering, brake, parking brake and reverse move the bus.</summary>
         [Fact]
         public void ThrottleSteeringBrakesAndReverseMoveTheBus()
         {
@@ -304,7 +304,7 @@ namespace Tests
             Assert.True(Vector3.Dot(bus.transform.position - start, bus.transform.forward) < -0.5f);
         }
 
-        /// <summary>D10: with a wheel connected, ForceFeedback plays the damper, spring, constant and bump forces with the saved settings.</summary>
+        /// <summary>With a wheel connected, ForceFeedback plays the damper, spring, constant and bump forces with the saved settings.</summary>
         [Fact]
         public void AConnectedWheelGetsTheForces()
         {
@@ -329,7 +329,7 @@ namespace Tests
             }
         }
 
-        /// <summary>D11: the skin stored for the bus is loaded from StreamingAssets onto its body.</summary>
+        /// <summary>The skin stored for the bus is loaded from StreamingAssets onto its body.</summary>
         [Fact]
         public void TheChosenSkinIsLoadedOntoTheBus()
         {
@@ -345,7 +345,7 @@ namespace Tests
             Assert.Equal(16, skin.width);
         }
 
-        /// <summary>P1: Escape pauses; Continue (with its hover and click sounds), Options with Cancel, Restart and Exit do their part.</summary>
+        /// <summary>Escape pauses; Continue (with its hover and click sounds), Options with Cancel, Restart and Exit do their part.</summary>
         [Fact]
         public void EscapePausesAndThePauseButtonsWork()
         {

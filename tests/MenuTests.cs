@@ -33,7 +33,7 @@ namespace Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>M2: each panel opens from its button and closes by its BACK (CANCEL) or Escape.</summary>
+        /// <summary>Each panel opens from its button and closes by its BACK (CANCEL) or Escape.</summary>
         [Theory]
         [InlineData("Btn_NewGame", "scenariesPanel", "Btn_Back")]
         [InlineData("Btn_Campain", "CampainPanel", "Btn_BackCareer")]
@@ -59,7 +59,7 @@ namespace Tests
             Assert.NotNull(Host.FindActive("Btn_Options"));
         }
 
-        /// <summary>M2: hover and click sounds, a social button opens its address, EXIT quits.</summary>
+        /// <summary>Hover and click sounds, a social button opens its address, EXIT quits.</summary>
         [Fact]
         public void ButtonsSoundTheSocialButtonsOpenTheirAddressAndExitQuits()
         {
@@ -76,7 +76,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// M3: choosing a scenario shows its title, description, picture and bus in the chosen
+        /// Choosing a scenario shows its title, description, picture and bus in the chosen
         /// language; a locked one can't be chosen.
         /// </summary>
         [Fact]
@@ -96,7 +96,7 @@ namespace Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>M3: hovering a career city grows its preview and fades the other; leaving it undoes both.</summary>
+        /// <summary>Hovering a career city grows its preview and fades the other; leaving it undoes both.</summary>
         [Fact]
         public void ACityPreviewGrowsOnHover()
         {
@@ -174,7 +174,7 @@ namespace Tests
             Assert.Equal(cologne, World.Text("ScenarioTitle").text);
         }
 
-        /// <summary>M4: START of a scenario or SELECT of a city stores the gearbox and the route and loads the scene.</summary>
+        /// <summary>START of a scenario or SELECT of a city stores the gearbox and the route and loads the scene.</summary>
         [Theory]
         [InlineData("Route1Keln", 1, 10, "Btn_NewGame", "CologneTab", "ManualToggle", "Btn_Start")]
         [InlineData("FreeModeRoutes", 0, -1, "Btn_Campain", "SelectSerpukhov")]
@@ -191,7 +191,7 @@ namespace Tests
             Assert.True(World.LoadsBehindTheLoadScreen(scene, 20f));
         }
 
-        /// <summary>M5: the career delete button works only while a save exists, and resets it.</summary>
+        /// <summary>The career delete button works only while a save exists, and resets it.</summary>
         [Fact]
         public void TheCareerDeleteButtonResetsTheSave()
         {
@@ -210,7 +210,7 @@ namespace Tests
             Assert.False(delete.enabled);
         }
 
-        /// <summary>M6: PrintScreen and PrintScreenFast write the double and the native size, numbered on from PlayerPrefs.</summary>
+        /// <summary>PrintScreen and PrintScreenFast write the double and the native size, numbered on from PlayerPrefs.</summary>
         [Fact]
         public void TheScreenshotKeysWriteNumberedFiles()
         {
@@ -233,7 +233,7 @@ namespace Tests
             }
         }
 
-        /// <summary>M7: the skin panel lists the skins of the scenario's bus and stores the chosen one.</summary>
+        /// <summary>The skin panel lists the skins of the scenario's bus and stores the chosen one.</summary>
         [Fact]
         public void TheSkinPanelStoresTheChosenSkin()
         {
@@ -248,7 +248,7 @@ namespace Tests
             Assert.True(skins.GetChild(0).GetComponent<Button>().interactable);
         }
 
-        /// <summary>M8: with the secret flag set (by this test only) SCENARIOS, CAREER and START are locked and the notice shows.</summary>
+        /// <summary>With the secret flag set (by this test only) SCENARIOS, CAREER and START are locked and the notice shows.</summary>
         [Fact]
         public void TheSecretFlagLocksTheMenuAndShowsTheNotice()
         {

@@ -28,7 +28,7 @@ namespace Tests
             World.Key(key);
         }
 
-        /// <summary>O1: each control changes its setting; APPLY saves them and a new start applies them.</summary>
+        /// <summary>Each control changes its setting; APPLY saves them and a new start applies them.</summary>
         [Fact]
         public void EachOptionChangesItsSettingAndANewStartAppliesTheSavedOnes()
         {
@@ -85,7 +85,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// O2: choosing a language re-translates the menu, the options and the control rows at
+        /// Choosing a language re-translates the menu, the options and the control rows at
         /// once; CANCEL goes back to the saved language; APPLY keeps it and re-translates the
         /// secret notice.
         /// </summary>
@@ -122,7 +122,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// O3: a key rebound and an axis captured and edited in the rows are saved by APPLY, and a
+        /// A key rebound and an axis captured and edited in the rows are saved by APPLY, and a
         /// new start shows them and plays with them.
         /// </summary>
         [Fact]

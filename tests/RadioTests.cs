@@ -13,7 +13,7 @@ using R = Radio;
 
 namespace Tests
 {
-    /// <summary>X1: the radio of the route scenes and the radio test scenes, with the rules it rests on.</summary>
+    /// <summary>The radio of the route scenes and the radio test scenes, with the rules it rests on.</summary>
     public class RadioTests
     {
         private static R.Radio radio;
@@ -57,7 +57,7 @@ namespace Tests
         private static float Noise => radio.GetComponent<AudioSource>().mute ? 0f : radio.GetComponent<AudioSource>().volume;
         private static float Ribbon(string scale) => GameObject.Find(scale).GetComponent<Slider>().value;
 
-        /// <summary>X1: the Radio key shows the panel and plays; it fades after 5 s, playing on; the key shows it again, and then stops it.</summary>
+        /// <summary>The Radio key shows the panel and plays; it fades after 5 s, playing on; the key shows it again, and then stops it.</summary>
         [Fact]
         public void TheRadioKeyPlaysAndShowsThePanelWhichFadesAfterFiveSeconds()
         {
@@ -86,7 +86,7 @@ namespace Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>X1: with the panel up, the arrows turn the knobs: left/right to the next station's centre, up/down the volume by 0.15; the ribbons follow.</summary>
+        /// <summary>With the panel up, the arrows turn the knobs: left/right to the next station's centre, up/down the volume by 0.15; the ribbons follow.</summary>
         [Fact]
         public void TheArrowsTuneAndTurnTheVolumeWhileThePanelIsUp()
         {
@@ -118,7 +118,7 @@ namespace Tests
             Assert.Equal(0.3125f, Ribbon("TuneScale"), 3);
         }
 
-        /// <summary>X1: a held knob turns toward the pointer (180°/s, here to -90°, power 0.83) and stops when let go (RadioTest: the cursor is free).</summary>
+        /// <summary>A held knob turns toward the pointer (180°/s, here to -90°, power 0.83) and stops when let go (RadioTest: the cursor is free).</summary>
         [Fact]
         public void ADraggedKnobTurnsTowardThePointer()
         {
@@ -139,7 +139,7 @@ namespace Tests
             Assert.Equal(0.833f, Noise, 3);
         }
 
-        /// <summary>X1: without Stations.txt the built-in list is written into StreamingAssets; with one, its lines are the stations.</summary>
+        /// <summary>Without Stations.txt the built-in list is written into StreamingAssets; with one, its lines are the stations.</summary>
         [Fact]
         public void TheStationListIsReadFromStreamingAssetsOrWrittenThere()
         {
@@ -151,7 +151,7 @@ namespace Tests
             Playing(2);
         }
 
-        /// <summary>X1: Radio.Test loads RadioTutorial with E and RadioTest with Q; each holds a working radio.</summary>
+        /// <summary>Radio.Test loads RadioTutorial with E and RadioTest with Q; each holds a working radio.</summary>
         [Fact]
         public void TheRadioTestScenesSwitchWithQAndEAndHoldTheRadio()
         {

@@ -9,13 +9,13 @@ using static Tests.Drive;
 
 namespace Tests
 {
-    /// <summary>A scenario route: passengers, timetable, fares and fines, and the route's end (R1–R5, P2).</summary>
+    /// <summary>A scenario route: passengers, timetable, fares and fines, and the route's end.</summary>
     public class RouteTests
     {
         private static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
         /// <summary>
-        /// R1, P2: stop by stop, passengers board and pay, ride and get off at a stop; the route ends in a
+        /// Stop by stop, passengers board and pay, ride and get off at a stop; the route ends in a
         /// pass with its sound and achievement, raises the progress, and the result button goes
         /// back to the menu, where scenario 2 is open.
         /// </summary>
@@ -60,7 +60,7 @@ namespace Tests
             Assert.False(GameObject.Find("Scenario3").GetComponent<Button>().interactable);
         }
 
-        /// <summary>P2: a route that ends below the scenario's money is a fail, in red, and its button restarts it.</summary>
+        /// <summary>A route that ends below the scenario's money is a fail, in red, and its button restarts it.</summary>
         [Fact]
         public void ARouteEndingShortOfTheMoneyFailsAndRestarts()
         {
@@ -77,7 +77,7 @@ namespace Tests
             Assert.True(World.LoadsBehindTheLoadScreen("Route2", 20f));
         }
 
-        /// <summary>R2: the list shows the next stops with their times; leaving early costs −50, arriving late −150.</summary>
+        /// <summary>The list shows the next stops with their times; leaving early costs −50, arriving late −150.</summary>
         [Fact]
         public void TheTimetableListsTheStopsAndFinesEarlyDepartureAndLateArrival()
         {
@@ -99,7 +99,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// R1: a passenger rides to a later stop of the route; one whose stop is skipped costs
+        /// A passenger rides to a later stop of the route; one whose stop is skipped costs
         /// −50 where he gets off; a full bus sends the waiting ones back.
         /// </summary>
         [Fact]
@@ -126,7 +126,7 @@ namespace Tests
             Assert.NotEmpty(route.StopsOnRoute[1].PassengersOnStop);
         }
 
-        /// <summary>R3: a change shows its pop-up, later ones queue and equal ones merge, then each goes into the balance, red below zero.</summary>
+        /// <summary>A change shows its pop-up, later ones queue and equal ones merge, then each goes into the balance, red below zero.</summary>
         [Fact]
         public void MoneyChangesQueueMergeAndGoIntoTheBalance()
         {
@@ -152,7 +152,7 @@ namespace Tests
             Assert.Equal(Color.red, GameObject.Find("AllMoney").GetComponent<Text>().color);
         }
 
-        /// <summary>R4: street labels in the chosen language, only the near ones shown; the route's scenery; the clock runs.</summary>
+        /// <summary>Street labels in the chosen language, only the near ones shown; the route's scenery; the clock runs.</summary>
         [Fact]
         public void StreetLabelsSceneryAndClock()
         {
@@ -171,7 +171,7 @@ namespace Tests
             Assert.Equal("06", Text("Seconds"));
         }
 
-        /// <summary>R5: passengers walk to the bus, sit down, stand up and walk off through their animation states; the driver is animated.</summary>
+        /// <summary>Passengers walk to the bus, sit down, stand up and walk off through their animation states; the driver is animated.</summary>
         [Fact]
         public void PassengersAndTheDriverAreAnimated()
         {

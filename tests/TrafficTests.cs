@@ -12,7 +12,7 @@ using static Tests.Drive;
 
 namespace Tests
 {
-    /// <summary>The AI traffic of the route scenes (A1–A4), then the rules it rests on.</summary>
+    /// <summary>The AI traffic of the route scenes, then the rules it rests on.</summary>
     public class TrafficTests
     {
         private static int Count(string tag) => Object.FindObjectsOfType<Transform>().Count(t => t.CompareTag(tag));
@@ -41,7 +41,7 @@ namespace Tests
             return car;
         }
 
-        /// <summary>A1: cars and pedestrians spawn near the bus up to the caps of its area at that hour, and go when far; driving into the silent area lowers the caps; CarsActive switches the traffic off and on.</summary>
+        /// <summary>Cars and pedestrians spawn near the bus up to the caps of its area at that hour, and go when far; driving into the silent area lowers the caps; CarsActive switches the traffic off and on.</summary>
         [Fact]
         public void TrafficSpawnsNearTheBusUpToTheCapsOfItsAreaAndHour()
         {
@@ -87,7 +87,7 @@ namespace Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>A1: when the player bus is replaced (as the garage does), one spawn loop follows the new bus at the usual pace.</summary>
+        /// <summary>When the player bus is replaced (as the garage does), one spawn loop follows the new bus at the usual pace.</summary>
         [Fact]
         public void ANewPlayerBusIsFollowedAtTheUsualPace()
         {
@@ -103,7 +103,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// A2: with a bus at the first stop, a car takes the detour round it, signalling left at
+        /// With a bus at the first stop, a car takes the detour round it, signalling left at
         /// half speed, and comes back to its lane. A car knocked round steers back the short way,
         /// keeps to 30 km/h between the signs, slows on the bump, is back to 40 after, and stops
         /// behind the standing bus.
@@ -156,7 +156,7 @@ namespace Tests
             Assert.All(lane.Cast<Transform>(), waypoint => Assert.Equal(0f, waypoint.position.x));
         }
 
-        /// <summary>A3: a car waits at the side road's red light and goes at its green; a pedestrian waits at the closed crosswalk and crosses when it opens.</summary>
+        /// <summary>A car waits at the side road's red light and goes at its green; a pedestrian waits at the closed crosswalk and crosses when it opens.</summary>
         [Fact]
         public void CarsAndPedestriansWaitForTheirLightsAtTheCrossroad()
         {
@@ -183,7 +183,7 @@ namespace Tests
             Assert.False(ped.OnCrossroad);
         }
 
-        /// <summary>A4: TriggersOptimize shows what is near the bus only; the parked cars' renderers come on after 2 s, each car in one colour; AI cars that come at night, new or back from the pool, have their headlights on.</summary>
+        /// <summary>TriggersOptimize shows what is near the bus only; the parked cars' renderers come on after 2 s, each car in one colour; AI cars that come at night, new or back from the pool, have their headlights on.</summary>
         [Fact]
         public void SceneryNearTheBusShowsAndParkedCarsGetAColourAndHeadlightsFollowTheNight()
         {

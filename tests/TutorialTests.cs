@@ -7,7 +7,7 @@ using static Tests.Drive;
 
 namespace Tests
 {
-    /// <summary>The tutorial, from the menu's TUTORIAL tab through every lesson back to the menu (T1).</summary>
+    /// <summary>The tutorial, from the menu's TUTORIAL tab through every lesson back to the menu.</summary>
     public class TutorialTests
     {
         /// <summary>What the player does for each lesson, in order, from the Continue button to the last stop.</summary>

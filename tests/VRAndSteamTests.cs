@@ -12,7 +12,7 @@ namespace Tests
     /// <summary>X2 (Steam stats, achievements and the player count) and X3 (the VR mode), with the VR canvas placement.</summary>
     public class VRAndSteamTests
     {
-        /// <summary>X2: each fare counts a passenger; the 100th unlocks Passengers_100 and the stats are stored.</summary>
+        /// <summary>Each fare counts a passenger; the 100th unlocks Passengers_100 and the stats are stored.</summary>
         [Fact]
         public void FaresCountPassengersAndUnlockTheAchievementAtItsThreshold()
         {
@@ -34,7 +34,7 @@ namespace Tests
             Assert.Contains("StoreStats - success", Host.Logs);
         }
 
-        /// <summary>X2: SteamScript's G asks Steam for the number of players and logs the answer.</summary>
+        /// <summary>SteamScript's G asks Steam for the number of players and logs the answer.</summary>
         [Fact]
         public void GLogsTheNumberOfPlayers()
         {
@@ -46,7 +46,7 @@ namespace Tests
             Assert.Contains("The number of players playing your game: 1", Host.Logs);
         }
 
-        /// <summary>X3: V in the menu turns VR on (the menu's rig, the gaze point, the canvases in world space) and off again.</summary>
+        /// <summary>V in the menu turns VR on (the menu's rig, the gaze point, the canvases in world space) and off again.</summary>
         [Fact]
         public void VInTheMenuSwitchesTheVRMode()
         {
@@ -74,7 +74,7 @@ namespace Tests
             return Object.FindObjectOfType<VRCameraScript>();
         }
 
-        /// <summary>X3: in a route scene the rig takes the inverse head pose about where it stood; R recentres it.</summary>
+        /// <summary>In a route scene the rig takes the inverse head pose about where it stood; R recentres it.</summary>
         [Fact]
         public void InARouteTheRigFollowsTheHeadAndRRecentres()
         {
@@ -90,7 +90,7 @@ namespace Tests
             Assert.True(Quaternion.identity == rig.rotation);
         }
 
-        /// <summary>X3: paused in VR (on a route, or driving in the career), the gaze point shows green on the button it looks at, and Submit (Return) clicks it.</summary>
+        /// <summary>Paused in VR (on a route, or driving in the career), the gaze point shows green on the button it looks at, and Submit (Return) clicks it.</summary>
         [Theory]
         [InlineData("Route1")]
         [InlineData("FreeModeRoutes")]
@@ -114,7 +114,7 @@ namespace Tests
             Assert.False(vr.Point.activeSelf);
         }
 
-        /// <summary>X3: in the career's garage in VR, Submit on the TIME screen's hour dropdown under the gaze fills it with the hours from the clock's on (ChangeTimeForVR) and opens it.</summary>
+        /// <summary>In the career's garage in VR, Submit on the TIME screen's hour dropdown under the gaze fills it with the hours from the clock's on (ChangeTimeForVR) and opens it.</summary>
         [Fact]
         public void InTheGarageTheGazeOpensTheHourDropdownWithTheHours()
         {
