@@ -9,7 +9,7 @@ using static Tests.Drive;
 
 namespace Tests
 {
-    /// <summary>X2 (Steam stats, achievements and the player count) and X3 (the VR mode), with the VR canvas placement.</summary>
+    /// <summary>Steam stats, achievements and the player count, and the VR mode, with the VR canvas placement.</summary>
     public class VRAndSteamTests
     {
         /// <summary>Each fare counts a passenger; the 100th unlocks Passengers_100 and the stats are stored.</summary>
