@@ -131,7 +131,7 @@ namespace Radio
         void PlayInThread(object stopO)
         {
             ForThread forThread = (ForThread)stopO;
-            int _station = ((ForThread)stopO).station;
+            int _station = forThread.station;
             // Restarting Bass here drops whatever stream was still playing.
             Bass.BASS_Free();
             Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
