@@ -727,7 +727,7 @@ namespace PassengersSystem
                         // when countRange is large.
                         if (PassengersOnStop.Count < 5 && respCooldown) //если пассажиров меньше чем 5 , можно спавнить новых
                         {
-                            Coroutine cor1 = StartCoroutine(RespPas());
+                            StartCoroutine(RespPas());
                         }
                     }
                     else

@@ -2479,7 +2479,7 @@ namespace PassengersSystem
         /// </summary>
         public void ChoseNearDoor()
         {
-            bool goToBusOrEnd = distToDoor == 0 ? true : false;
+            bool goToBusOrEnd = distToDoor == 0;
 
             if (goToBusOrEnd)
             {
@@ -3255,7 +3255,6 @@ namespace PassengersSystem
         {
 
             float sqrDist = float.PositiveInfinity;
-            Vector3 result;
             Vector3 bestPoint = Vector3.zero;
             Vector3 secondDir = Vector3.zero;
 
@@ -3496,8 +3495,7 @@ namespace PassengersSystem
                 Debug.DrawLine(bestPoint, bestPoint + Vector3.up, Color.white);
             }
 
-            result = bestPoint;
-            return result;
+            return bestPoint;
 		
         }
 
