@@ -2479,9 +2479,9 @@ namespace PassengersSystem
         /// </summary>
         public void ChoseNearDoor()
         {
-            bool goToBusOrEnd = distToDoor == 0;
+            bool isFirstCall = distToDoor == 0;
 
-            if (goToBusOrEnd)
+            if (isFirstCall)
             {
                 startRotation = transform.localRotation;
             }
@@ -2578,7 +2578,7 @@ namespace PassengersSystem
 
             }
 
-            if (!goToBusOrEnd)
+            if (!isFirstCall)
             {
                 isBypass = false;
                 checkNavPoint.x = 0;
