@@ -119,7 +119,7 @@ namespace PassengersSystem
         private int defIgnorLayer;
         private float x;
         private float y;
-        private float j;
+        private float rayAng;
         private Transform nearDoor;
         private float distToDoor;
         private float checkDistToTarget;
@@ -3306,16 +3306,16 @@ namespace PassengersSystem
                 // to both sides in turn.
                 if (i % 2 == 0)
                 {
-                    j = degAng * (float)(i / 2);
+                    rayAng = degAng * (float)(i / 2);
                 } else
                 {
-                    j = degAng * (float)(-i / 2);
+                    rayAng = degAng * (float)(-i / 2);
                 }
 
-                j += ang;
+                rayAng += ang;
 
-                x = Mathf.Sin(j);
-                y = Mathf.Cos(j);
+                x = Mathf.Sin(rayAng);
+                y = Mathf.Cos(rayAng);
 
                 dir = transform.TransformDirection(new Vector3(x, 0, y));
                 

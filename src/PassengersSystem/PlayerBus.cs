@@ -753,11 +753,11 @@ namespace PassengersSystem
                         TT.BusStops = new int[countOfStops + 1];
                         TT.Times = new string[countOfStops + 1];
                         TT.Times2 = new string[countOfStops + 1];
-                        for (int i11 = routeSettings.RouteList[indexRoute - 1].StopsOnRoute.Count - 1; i11 < busStops.Length; i11++)
+                        for (int oldIndex = routeSettings.RouteList[indexRoute - 1].StopsOnRoute.Count - 1; oldIndex < busStops.Length; oldIndex++)
                         {
-                            TT.BusStops[j] = busStops[i11];
-                            TT.Times[j] = timesStops[i11];
-                            TT.Times2[j] = timesStops2[i11];
+                            TT.BusStops[j] = busStops[oldIndex];
+                            TT.Times[j] = timesStops[oldIndex];
+                            TT.Times2[j] = timesStops2[oldIndex];
                             j++;
                         }
                         TT.currentStop = 0;
