@@ -31,7 +31,7 @@ namespace Radio
         bool wasPlay = false;
         bool f1Press = false;
         bool escPress = false;
-        bool t1 = false, t2 = false;
+        bool pauseHandled = false, unpauseHandled = false;
 
         // Use this for initialization
         void Awake()
@@ -69,11 +69,11 @@ namespace Radio
                 }
             }
 
-            // timeScale 0 counts as the game pause. t1 and t2 make each branch run once per
-            // change, not every frame.
+            // timeScale 0 counts as the game pause. pauseHandled and unpauseHandled make each
+            // branch run once per change, not every frame.
             if (Time.timeScale == 0)
             {
-                if(!t1)
+                if(!pauseHandled)
                 {
                     radio.Stop();
                     StopAllCoroutines();
@@ -88,11 +88,11 @@ namespace Radio
                         state = State.Inactive;
                     }
                     onPause = true;
-                    t1 = true;
-                    t2 = false;
+                    pauseHandled = true;
+                    unpauseHandled = false;
                 }
             }
-            else if(!t2)
+            else if(!unpauseHandled)
             {
                 if (wasPlay)
                 {
@@ -101,8 +101,8 @@ namespace Radio
                     wasPlay = false;
                 }
                 onPause = false;
-                t1 = false;
-                t2 = true;
+                pauseHandled = false;
+                unpauseHandled = true;
             }
         }
 
