@@ -49,7 +49,7 @@ namespace Game
                 return;
             }
     
-            string textureName = GetTextureNameWithPrefix(textureToLoadInfo.textureName, textureType);
+            string textureName = GetTextureNameWithSuffix(textureToLoadInfo.textureName, textureType);
             Texture2D texture = GetLoadedTexture(textureName);
             string error = "";
     
@@ -244,27 +244,27 @@ namespace Game
         /// "body_metalness.png". Only the first two dot-separated parts are kept, so "a.b.png"
         /// gives "a_metalness.b".
         /// </summary>
-        string GetTextureNameWithPrefix(string textureName, TextureType textureType)
+        string GetTextureNameWithSuffix(string textureName, TextureType textureType)
         {
             string[] splitedName = textureName.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-            string prefix = "";
+            string suffix = "";
             
             switch (textureType)
             {
                 case TextureType.Main:
                     return textureName;
                 case TextureType.Metalness:
-                    prefix = "_metalness";
+                    suffix = "_metalness";
                     break;
                 case TextureType.Normal:
-                    prefix = "_normal";
+                    suffix = "_normal";
                     break;
                 case TextureType.Occlusion:
-                    prefix = "_occlusion";
+                    suffix = "_occlusion";
                     break;
             }
 
-            return splitedName[0] + prefix + "." + splitedName[1];
+            return splitedName[0] + suffix + "." + splitedName[1];
         }
     
         /// <summary>
