@@ -30,7 +30,7 @@ namespace PassengersSystem
 
         private Quaternion seatRotation = new Quaternion(0, 0, 0, 1);
 
-        private int rays = 12;
+        private int rays = defRays;
 
         private float checkPasDist = 1f;
 
@@ -1375,7 +1375,7 @@ namespace PassengersSystem
                                         if (nearPas.speed == 0 && iter == 0 && !isWalkOff)
                                         {
                                             angToTarget = Quaternion.FromToRotation(transform.forward, targetPos - transform.position).eulerAngles.y;
-                                            angToTarget = angToTarget * (Mathf.PI / 180f);
+                                            angToTarget = angToTarget * Mathf.Deg2Rad;
 
                                             dropPoint = FindPointToTarget(transform.position, pathToPlace[0].position, newDistToTarget, distToHit, isWalkOff, doorSide);
 
@@ -2182,13 +2182,13 @@ namespace PassengersSystem
                             else
                             {
                                 ang = Quaternion.FromToRotation(transform.forward, targetPos - transform.position).eulerAngles.y;
-                                ang = ang * (Mathf.PI / 180f);
+                                ang = ang * Mathf.Deg2Rad;
                             }
                         }
                         else
                         {
                             ang = Quaternion.FromToRotation(transform.forward, targetPos - transform.position).eulerAngles.y;
-                            ang = ang * (Mathf.PI / 180f);
+                            ang = ang * Mathf.Deg2Rad;
                         }
 
 
