@@ -45,7 +45,7 @@ namespace PassengersSystem
             }
 
             //выбор слоёв 
-            ignorLayer = 1 << 2; //игнорируем рейкасты
+            ignorLayer = Physics.IgnoreRaycastLayer; //игнорируем рейкасты
             // NameToLayer returns -1 for a missing name, and 1 << -1 sets bit 31, so a missing
             // layer name hides layer 31.
             ignorLayer |= 1 << LayerMask.NameToLayer("RoadArea");

@@ -11,7 +11,7 @@ namespace AI.Cars
 		[Header("Raycast Settings")]
 		[SerializeField] float rayLength = 10;
 		// Everything but Ignore Raycast (2), where the brake trigger trails and red-light walls lie.
-		[SerializeField] LayerMask raycastLayerMask = ~(1 << 2);
+		[SerializeField] LayerMask raycastLayerMask = Physics.DefaultRaycastLayers;
 
 		float defaultRayLength;
 
