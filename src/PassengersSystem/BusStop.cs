@@ -207,7 +207,7 @@ namespace PassengersSystem
             {
                 GameObject GO = GameObject.Find("RouteSystem");
                 if (GO)
-                    routeSettings = GO.gameObject.GetComponent<RoutesSettings>();
+                    routeSettings = GO.GetComponent<RoutesSettings>();
                 if (!routeSettings)
                 {
                     GO = GameObject.FindGameObjectWithTag("Player");

@@ -90,12 +90,12 @@ namespace PassengersSystem
 
             while (true)
             {
-                Vector3 oldPos = BusTran.transform.position;
+                Vector3 oldPos = BusTran.position;
                 // Sample position, wait half a second, then compare. The stillness test is squared
                 // distance, so 0.2 means about 0.45 units of travel per half second.
                 yield return new WaitForSeconds(0.5f);
                 
-                float movedDistance = (oldPos - BusTran.transform.position).sqrMagnitude;
+                float movedDistance = (oldPos - BusTran.position).sqrMagnitude;
                 // setReady becomes true when at least one door value is false; it is recomputed
                 // every sample from the live door array.
                 setReady = false;

@@ -269,7 +269,7 @@ namespace PassengersSystem
                     {
                         if (child.gameObject.activeInHierarchy)
                         {
-                            newDist = (placePos - child.transform.position).sqrMagnitude;
+                            newDist = (placePos - child.position).sqrMagnitude;
                             // dist of 0 marks "nothing found yet", so a place exactly on a door
                             // point is picked again by the next door.
                             if (newDist < dist || dist == 0)
@@ -299,7 +299,7 @@ namespace PassengersSystem
                     {
                         if (child.gameObject.activeInHierarchy)
                         {
-                            newDist = (placePos - child.transform.position).sqrMagnitude;
+                            newDist = (placePos - child.position).sqrMagnitude;
                             if (newDist < dist || dist == 0)
                             {
                                 nearStairs[i] = child.GetSiblingIndex();
@@ -323,7 +323,7 @@ namespace PassengersSystem
 
                     foreach (Transform child in centerOfPlaces)
                     {
-                        newDist = (placePos - child.transform.position).sqrMagnitude;
+                        newDist = (placePos - child.position).sqrMagnitude;
                         if (newDist < dist || dist == 0)
                         {
                             nearCenter[i] = child.GetSiblingIndex();

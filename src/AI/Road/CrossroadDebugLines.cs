@@ -43,7 +43,7 @@ namespace AI.Road
                 {
                     if (drawLineSphere)
                     {
-                        Vector3 sphereVector = child.transform.position;
+                        Vector3 sphereVector = child.position;
                         // Raised one unit so the sphere sits above the road surface.
                         ++sphereVector.y;
                         Gizmos.DrawSphere(sphereVector, 0.4f);
@@ -59,7 +59,7 @@ namespace AI.Road
                         // A cube marks the path holder, and a line joins it to its first waypoint.
                         if (childChild1Count > 0)
                         {
-                            Vector3 pos = child1.transform.position;
+                            Vector3 pos = child1.position;
                             Gizmos.DrawCube(pos, new Vector3(0.3f, 0.3f, 0.3f));
                             Gizmos.DrawLine(pos, child1.GetChild(0).position);
                         }
