@@ -20,7 +20,7 @@ namespace InputSystem.UI
             
         void Start()
         {
-            var asd = new List<Dropdown.OptionData>();
+            var options = new List<Dropdown.OptionData>();
 
             var presets = InputStorage.GetStorageFromResources().Presets;
 
@@ -34,17 +34,17 @@ namespace InputSystem.UI
                 {
                     if (i == 0)
                     {
-                        asd.Add(new Dropdown.OptionData(nameFirstPreset));
+                        options.Add(new Dropdown.OptionData(nameFirstPreset));
                     }
 
                     if (i == presets.Length - 1)
                     {
-                        asd.Add(new Dropdown.OptionData(nameLastPreset));
+                        options.Add(new Dropdown.OptionData(nameLastPreset));
                     }
                 }
                 else
                 {
-                    asd.Add(new Dropdown.OptionData(presets[i].name));
+                    options.Add(new Dropdown.OptionData(presets[i].name));
                 }
 
                 // sceneSelectedPreset is static and outlives this object, so a reopened dropdown
@@ -61,7 +61,7 @@ namespace InputSystem.UI
                 index = PlayerPrefs.GetInt("PresetDropdownValue");
 			}
 
-            selfDropdown.options = asd;
+            selfDropdown.options = options;
 
             selfDropdown.value = index;
 
@@ -76,7 +76,7 @@ namespace InputSystem.UI
             nameFirstPreset = nameCustomPreset;
             nameLastPreset = nameDefoultPreset;
 
-            var asd = new List<Dropdown.OptionData>();
+            var options = new List<Dropdown.OptionData>();
 
             var presets = InputStorage.GetStorageFromResources().Presets;
 
@@ -88,21 +88,21 @@ namespace InputSystem.UI
                 {
                     if (i == 0)
                     {
-                        asd.Add(new Dropdown.OptionData(nameCustomPreset));
+                        options.Add(new Dropdown.OptionData(nameCustomPreset));
                     }
 
                     if (i == presets.Length - 1)
                     {
-                        asd.Add(new Dropdown.OptionData(nameDefoultPreset));
+                        options.Add(new Dropdown.OptionData(nameDefoultPreset));
                     }
                 }
                 else
                 {
-                    asd.Add(new Dropdown.OptionData(presets[i].SystemDeviceName));
+                    options.Add(new Dropdown.OptionData(presets[i].SystemDeviceName));
                 }
             }
 
-            selfDropdown.options = asd;
+            selfDropdown.options = options;
 
             selfDropdown.value = index;
         }
