@@ -317,11 +317,11 @@ namespace FreeMode.Garage
             newBus.transform.localEulerAngles = spawnRotation;
             BusControl busScript = newBus.GetComponent<BusControl>();
             PlayerBus playerBusScript = newBus.GetComponent<PlayerBus>();
-            OpenIt trackInfo = FindObjectOfType<OpenIt>();
+            OpenIt openIt = FindObjectOfType<OpenIt>();
             Rotate rotate = FindObjectOfType<Rotate>();
             HelpSystem helpSystem = FindObjectOfType<HelpSystem>();
             ControlInput controlInput = FindObjectOfType<ControlInput>();
-            RoutesSettings routeInfo = FindObjectOfType<RoutesSettings>();
+            RoutesSettings routesSettings = FindObjectOfType<RoutesSettings>();
 
             if (controlInput)
             {
@@ -339,10 +339,10 @@ namespace FreeMode.Garage
 					if (!controlInput.dontShowThisAgainAtStart)
 						controlInput.ShowWindow();
             }
-            if(routeInfo)
+            if(routesSettings)
             {
-                routeInfo.playerBus = playerBusScript;
-                playerBusScript.routeSettings = routeInfo;
+                routesSettings.playerBus = playerBusScript;
+                playerBusScript.routeSettings = routesSettings;
             }
 
             busScript.canvas = sceneGameCanvas;
@@ -354,10 +354,10 @@ namespace FreeMode.Garage
             if(helpSystem)
                 helpSystem.SetLabels(sceneLabelsObject);
 
-            if(trackInfo)
+            if(openIt)
             {
-                trackInfo.canvas = sceneGameCanvas1;
-                trackInfo.playerText = sceneGameCanvas1.transform.Find("Text").GetComponent<Text>();
+                openIt.canvas = sceneGameCanvas1;
+                openIt.playerText = sceneGameCanvas1.transform.Find("Text").GetComponent<Text>();
             }
 
             CurrentTime clock = FindObjectOfType<CurrentTime>();
