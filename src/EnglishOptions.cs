@@ -51,15 +51,13 @@ public class EnglishOptions : MonoBehaviour
 		// Every code except "ru" enters this block. That includes codes with their own block
 		// further down. Those later blocks then overwrite what is set here. Any label a later
 		// block leaves out keeps the English text.
-		bool flag = this.lang != "ru";
-		if (flag)
+		if (this.lang != "ru")
 		{
 			// For "fr", "de", "cn", "it", "ro" and "ko", the English labels are skipped. Any label
 			// those blocks do not set keeps whatever text it held before Load ran. The
 			// force-feedback lines below still run for these codes. For example, "de" sets nothing
 			// for OptionText24 to OptionText29, so those labels are never assigned under "de".
-			bool flag2 = FileBasedPrefs.GetString("language", "") != "fr" && FileBasedPrefs.GetString("language", "") != "de" && FileBasedPrefs.GetString("language", "") != "cn" && FileBasedPrefs.GetString("language", "") != "it" && FileBasedPrefs.GetString("language", "") != "ro" && FileBasedPrefs.GetString("language", "") != "ko";
-			if (flag2)
+			if (FileBasedPrefs.GetString("language", "") != "fr" && FileBasedPrefs.GetString("language", "") != "de" && FileBasedPrefs.GetString("language", "") != "cn" && FileBasedPrefs.GetString("language", "") != "it" && FileBasedPrefs.GetString("language", "") != "ro" && FileBasedPrefs.GetString("language", "") != "ko")
 			{
 				this.OptionText1.text = "Options";
 				this.OptionText2.text = "APPLY";
@@ -105,8 +103,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Bump feedback";
 			this.collisionValueText.text = "Collision feedback";
 		}
-		bool flag3 = this.lang == "ru";
-		if (flag3)
+		if (this.lang == "ru")
 		{
 			this.OptionText1.text = "Настройки";
 			this.OptionText2.text = "ПРИМЕНИТЬ";
@@ -149,8 +146,7 @@ public class EnglishOptions : MonoBehaviour
 		// Each language is tested on its own rather than with else-if. A code matches at most one
 		// of these blocks, so the order only matters with respect to the English block above,
 		// which runs first.
-		bool flag4 = this.lang == "br";
-		if (flag4)
+		if (this.lang == "br")
 		{
 			this.OptionText1.text = "Opções";
 			this.OptionText2.text = "APLICAR";
@@ -187,8 +183,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Bump feedback";
 			this.collisionValueText.text = "Collision feedback";
 		}
-		bool flag5 = this.lang == "de";
-		if (flag5)
+		if (this.lang == "de")
 		{
 			this.OptionText1.text = "Einstellungen";
 			this.OptionText2.text = "ANWENDEN";
@@ -223,8 +218,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Stoßfeedback";
 			this.collisionValueText.text = "Kollisionsrückmeldung";
 		}
-		bool flag6 = this.lang == "es";
-		if (flag6)
+		if (this.lang == "es")
 		{
 			this.OptionText1.text = "Opciones";
 			this.OptionText2.text = "APLICAR";
@@ -267,8 +261,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Retroalimentación";
 			this.collisionValueText.text = "Retroalimentación de Colisión";
 		}
-		bool flag7 = this.lang == "fr";
-		if (flag7)
+		if (this.lang == "fr")
 		{
 			this.OptionText1.text = "Options";
 			this.OptionText2.text = "APPLIQUER";
@@ -309,8 +302,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Retour sur les chocs";
 			this.collisionValueText.text = "Retour sur les collisions";
 		}
-		bool flag8 = this.lang == "ko";
-		if (flag8)
+		if (this.lang == "ko")
 		{
 			this.OptionText1.text = "설정";
 			this.OptionText2.text = "적용";
@@ -351,8 +343,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "요철 충격 피드백";
 			this.collisionValueText.text = "충돌 피드백";
 		}
-		bool flag9 = this.lang == "it";
-		if (flag9)
+		if (this.lang == "it")
 		{
 			this.OptionText1.text = "Opzioni";
 			this.OptionText2.text = "APPLICA";
@@ -393,8 +384,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Feedback dell’urto";
 			this.collisionValueText.text = "Feedback di collisione";
 		}
-		bool flag10 = this.lang == "cz";
-		if (flag10)
+		if (this.lang == "cz")
 		{
 			this.OptionText1.text = "Nastavení";
 			this.OptionText2.text = "POUŽÍT";
@@ -435,8 +425,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Zpětná vazba při nárazu";
 			this.collisionValueText.text = "Zpětná vazba při kolizi";
 		}
-		bool flag11 = this.lang == "tr";
-		if (flag11)
+		if (this.lang == "tr")
 		{
 			this.OptionText1.text = "Seçenekler";
 			this.OptionText2.text = "UYGULA";
@@ -471,8 +460,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Bump feedback";
 			this.collisionValueText.text = "Collision feedback";
 		}
-		bool flag12 = this.lang == "cn";
-		if (flag12)
+		if (this.lang == "cn")
 		{
 			this.OptionText1.text = "选项";
 			this.OptionText2.text = "应用";
@@ -513,8 +501,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "冲撞反馈";
 			this.collisionValueText.text = "碰撞反馈";
 		}
-		bool flag13 = this.lang == "ro";
-		if (flag13)
+		if (this.lang == "ro")
 		{
 			this.OptionText1.text = "Opțiuni";
 			this.OptionText2.text = "APLICĂ";
@@ -556,8 +543,7 @@ public class EnglishOptions : MonoBehaviour
 			this.bumpValueText.text = "Bump feedback";
 			this.collisionValueText.text = "Collision feedback";
 		}
-		bool flag14 = this.lang == "pl";
-		if (flag14)
+		if (this.lang == "pl")
 		{
 			this.OptionText1.text = "Opcje";
 			this.OptionText2.text = "AKCEPTUJ";
@@ -606,8 +592,7 @@ public class EnglishOptions : MonoBehaviour
 		this.gameQualityNames = QualitySettings.names;
 		// Only the exact code "en" gets English names here. An empty or unknown code leaves the
 		// project's own level names, unlike Load, which falls back to English for those.
-		bool flag = this.lang == "en";
-		if (flag)
+		if (this.lang == "en")
 		{
 			this.gameQualityNames[0] = "Fastest";
 			this.gameQualityNames[1] = "Fast";
@@ -616,8 +601,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Beautiful";
 			this.gameQualityNames[5] = "Fantastic";
 		}
-		bool flag2 = this.lang == "ru";
-		if (flag2)
+		if (this.lang == "ru")
 		{
 			this.gameQualityNames[0] = "Ужасное";
 			this.gameQualityNames[1] = "Плохое";
@@ -626,8 +610,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Хорошее";
 			this.gameQualityNames[5] = "Прекрасное";
 		}
-		bool flag3 = this.lang == "br";
-		if (flag3)
+		if (this.lang == "br")
 		{
 			this.gameQualityNames[0] = "Muito Rapido";
 			this.gameQualityNames[1] = "Rápido";
@@ -636,8 +619,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Bonito";
 			this.gameQualityNames[5] = "Fantastico";
 		}
-		bool flag4 = this.lang == "de";
-		if (flag4)
+		if (this.lang == "de")
 		{
 			this.gameQualityNames[0] = "Am schnellsten";
 			this.gameQualityNames[1] = "Schnell";
@@ -646,8 +628,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Schön";
 			this.gameQualityNames[5] = "Fantastisch";
 		}
-		bool flag5 = this.lang == "es";
-		if (flag5)
+		if (this.lang == "es")
 		{
 			this.gameQualityNames[0] = "Más Rápido";
 			this.gameQualityNames[1] = "Rápido";
@@ -656,8 +637,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Hermoso";
 			this.gameQualityNames[5] = "Fantástico";
 		}
-		bool flag6 = this.lang == "fr";
-		if (flag6)
+		if (this.lang == "fr")
 		{
 			this.gameQualityNames[0] = "Le plus rapide";
 			this.gameQualityNames[1] = "Rapide";
@@ -666,8 +646,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Beau";
 			this.gameQualityNames[5] = "Fantastique";
 		}
-		bool flag7 = this.lang == "ko";
-		if (flag7)
+		if (this.lang == "ko")
 		{
 			this.gameQualityNames[0] = "아주 빠름";
 			this.gameQualityNames[1] = "빠름";
@@ -676,8 +655,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "아름다움";
 			this.gameQualityNames[5] = "환상적임";
 		}
-		bool flag8 = this.lang == "it";
-		if (flag8)
+		if (this.lang == "it")
 		{
 			this.gameQualityNames[0] = "Più veloce";
 			this.gameQualityNames[1] = "Veloce";
@@ -686,8 +664,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Bellissimo";
 			this.gameQualityNames[5] = "Fantastico";
 		}
-		bool flag9 = this.lang == "cz";
-		if (flag9)
+		if (this.lang == "cz")
 		{
 			this.gameQualityNames[0] = "Nejrychlejší";
 			this.gameQualityNames[1] = "Rychlé";
@@ -696,8 +673,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Krásné";
 			this.gameQualityNames[5] = "Fantastické";
 		}
-		bool flag10 = this.lang == "tr";
-		if (flag10)
+		if (this.lang == "tr")
 		{
 			this.gameQualityNames[0] = "En Hızlı";
 			this.gameQualityNames[1] = "Hızlı";
@@ -706,8 +682,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Güzel";
 			this.gameQualityNames[5] = "Harika";
 		}
-		bool flag11 = this.lang == "cn";
-		if (flag11)
+		if (this.lang == "cn")
 		{
 			this.gameQualityNames[0] = "最快";
 			this.gameQualityNames[1] = "快";
@@ -716,8 +691,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "美丽";
 			this.gameQualityNames[5] = "奇幻的";
 		}
-		bool flag12 = this.lang == "ro";
-		if (flag12)
+		if (this.lang == "ro")
 		{
 			this.gameQualityNames[0] = "Cel mai rapid";
 			this.gameQualityNames[1] = "Rapid";
@@ -726,8 +700,7 @@ public class EnglishOptions : MonoBehaviour
 			this.gameQualityNames[4] = "Frumos";
 			this.gameQualityNames[5] = "Fantastic";
 		}
-		bool flag13 = this.lang == "pl";
-		if (flag13)
+		if (this.lang == "pl")
 		{
 			this.gameQualityNames[0] = "Najszybsze";
 			this.gameQualityNames[1] = "Szybkie";
@@ -747,8 +720,7 @@ public class EnglishOptions : MonoBehaviour
 	{
 		// As in QualityLoad, only the exact code "en" gets English text. Any other code without a
 		// block leaves OptionText16 unchanged.
-		bool flag = this.lang == "en";
-		if (flag)
+		if (this.lang == "en")
 		{
 			// Only 0, 1 and 2 are mapped, to off, medium and high. Any other value leaves the
 			// caption as it was.
@@ -765,8 +737,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag2 = this.lang == "ru";
-		if (flag2)
+		if (this.lang == "ru")
 		{
 			switch (aniso)
 			{
@@ -781,8 +752,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag3 = this.lang == "br";
-		if (flag3)
+		if (this.lang == "br")
 		{
 			switch (aniso)
 			{
@@ -797,8 +767,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag4 = this.lang == "de";
-		if (flag4)
+		if (this.lang == "de")
 		{
 			switch (aniso)
 			{
@@ -813,8 +782,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag5 = this.lang == "es";
-		if (flag5)
+		if (this.lang == "es")
 		{
 			switch (aniso)
 			{
@@ -829,8 +797,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag6 = this.lang == "fr";
-		if (flag6)
+		if (this.lang == "fr")
 		{
 			switch (aniso)
 			{
@@ -845,8 +812,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag7 = this.lang == "ko";
-		if (flag7)
+		if (this.lang == "ko")
 		{
 			switch (aniso)
 			{
@@ -861,8 +827,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag8 = this.lang == "it";
-		if (flag8)
+		if (this.lang == "it")
 		{
 			switch (aniso)
 			{
@@ -877,8 +842,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag9 = this.lang == "cz";
-		if (flag9)
+		if (this.lang == "cz")
 		{
 			switch (aniso)
 			{
@@ -893,8 +857,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag10 = this.lang == "tr";
-		if (flag10)
+		if (this.lang == "tr")
 		{
 			switch (aniso)
 			{
@@ -909,8 +872,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag11 = this.lang == "cn";
-		if (flag11)
+		if (this.lang == "cn")
 		{
 			switch (aniso)
 			{
@@ -925,8 +887,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag12 = this.lang == "ro";
-		if (flag12)
+		if (this.lang == "ro")
 		{
 			switch (aniso)
 			{
@@ -941,8 +902,7 @@ public class EnglishOptions : MonoBehaviour
 				break;
 			}
 		}
-		bool flag13 = this.lang == "pl";
-		if (flag13)
+		if (this.lang == "pl")
 		{
 			switch (aniso)
 			{
