@@ -1288,7 +1288,7 @@ public class HelpSystem : MonoBehaviour
 			// this loop.
 			for (int i = 0; i < count; i++)
 			{
-				if (Vector3.Distance(Labels.transform.GetChild(i).position, base.transform.position) < 100f)
+				if (Vector3.Distance(Labels.transform.GetChild(i).position, transform.position) < 100f)
 				{
 					Labels.transform.GetChild(i).gameObject.SetActive(value: true);
 				}
