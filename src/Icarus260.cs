@@ -103,9 +103,9 @@ public class Icarus260 : MonoBehaviour
             {
                 for (int i = 0; i < dashboardMain.Length; i++)
                 {
-                    this.tempMaterial = (this.dashboardMain[i].GetComponent<MeshRenderer>()).materials;
+                    this.tempMaterial = this.dashboardMain[i].GetComponent<MeshRenderer>().materials;
                     this.tempMaterial[0] = this.dashboardOn;
-                    (this.dashboardMain[i].GetComponent<Renderer>()).materials = this.tempMaterial;
+                    this.dashboardMain[i].GetComponent<Renderer>().materials = this.tempMaterial;
                 }
 
                 if (this.GabaritnySvet)
@@ -128,9 +128,9 @@ public class Icarus260 : MonoBehaviour
             {
                 for (int i = 0; i < dashboardMain.Length; i++)
                 {
-                    this.tempMaterial = (this.dashboardMain[i].GetComponent<MeshRenderer>()).materials;
+                    this.tempMaterial = this.dashboardMain[i].GetComponent<MeshRenderer>().materials;
                     this.tempMaterial[0] = this.dashboardOff;
-                    (this.dashboardMain[i].GetComponent<Renderer>()).materials = this.tempMaterial;
+                    this.dashboardMain[i].GetComponent<Renderer>().materials = this.tempMaterial;
                 }
 
                 this.dashboardStart = false;
