@@ -129,19 +129,19 @@ public class LoadScreen : MonoBehaviour
 		// open scenes in single mode.
 		if (LevelName != "Static" && LevelName != "Keln_new")
 		{
-			@async = SceneManager.LoadSceneAsync(LevelName);
+			async = SceneManager.LoadSceneAsync(LevelName);
 		}
 		else
 		{
 			// With additive loading, nothing here unloads the previous scene or hides the overlay.
 			// Whatever follows has to do that, or the old scene and the loading screen stay on
 			// screen.
-			@async = SceneManager.LoadSceneAsync(LevelName, LoadSceneMode.Additive);
+			async = SceneManager.LoadSceneAsync(LevelName, LoadSceneMode.Additive);
 		}
 		// Yielding the AsyncOperation suspends the coroutine until Unity reports the load as done.
 		// In single mode the scene switch also destroys this object unless it is kept across
 		// loads.
-		yield return @async;
+		yield return async;
 	}
 
 	/// <summary>
