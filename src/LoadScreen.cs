@@ -198,11 +198,11 @@ public class LoadScreen : MonoBehaviour
 	private void LoadingLineSetSize(RectTransform trans, Vector2 newSize)
 	{
 		Vector2 size = trans.rect.size;
-		Vector2 vector = newSize - size;
+		Vector2 deltaSize = newSize - size;
 		// offsetMin moves by the pivot's share of the growth and offsetMax by the rest. The two
 		// shares always add up to the full difference, so the final rect size equals newSize.
-		trans.offsetMin -= new Vector2(vector.x * trans.pivot.x, vector.y * trans.pivot.y);
-		trans.offsetMax += new Vector2(vector.x * (1f - trans.pivot.x), vector.y * (1f - trans.pivot.y));
+		trans.offsetMin -= new Vector2(deltaSize.x * trans.pivot.x, deltaSize.y * trans.pivot.y);
+		trans.offsetMax += new Vector2(deltaSize.x * (1f - trans.pivot.x), deltaSize.y * (1f - trans.pivot.y));
 	}
 
 	/// <summary>
@@ -936,8 +936,8 @@ public class LoadScreen : MonoBehaviour
 		// Length - 1 and element 0 is never shown. The array needs at least two sprites: with
 		// exactly one sprite the index is 1, which is out of range, and an empty array fails the
 		// same way.
-		int num = Random.Range(1, loadscreens.Length);
-		FonImage.sprite = loadscreens[num];
-		CharImage.sprite = loadscreens[num];
+		int index = Random.Range(1, loadscreens.Length);
+		FonImage.sprite = loadscreens[index];
+		CharImage.sprite = loadscreens[index];
 	}
 }
