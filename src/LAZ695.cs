@@ -125,7 +125,7 @@ public class LAZ695 : MonoBehaviour
         {
             // Target for the brake needle: brakeInput 0 gives -72, and 1 gives the main needle's
             // current z; 0.5 with a z of 100 gives 14.
-            float a = Mathf.Lerp(-72f, this.manometerArrow.localEulerAngles.z, this.VC.brakeInput);
+            float brakeNeedleTarget = Mathf.Lerp(-72f, this.manometerArrow.localEulerAngles.z, this.VC.brakeInput);
             if (this.VC.brakeInput > 0f && this.tormozLight.GetComponent<MeshRenderer>().sharedMaterials[0] != this.Tormoz_ON)
             {
                 this.tempMaterial = this.tormozLight.GetComponent<MeshRenderer>().materials;
@@ -152,7 +152,7 @@ public class LAZ695 : MonoBehaviour
             }
             // The 180 offset compares the needle in a signed frame, since z is read back from 0 to
             // 360; the needle climbs at 250 degrees per second toward the target while braking.
-            if (this.VC.brakeInput > 0f && this.manometerArrow2.localEulerAngles.z - 180f < a)
+            if (this.VC.brakeInput > 0f && this.manometerArrow2.localEulerAngles.z - 180f < brakeNeedleTarget)
             {
                 this.manometerArrow2.localEulerAngles = new Vector3(this.defaultLocalAnglesOfManometerArrow2.x, this.defaultLocalAnglesOfManometerArrow2.y, this.manometerArrow2.localEulerAngles.z + 250f * Time.deltaTime);
             }
