@@ -102,16 +102,16 @@ public class FlyCamera : MonoBehaviour {
 			// ClampAngle limits yaw to -360..360 and pitch to -60..60 by default.
 			rotationX = FlyCamera.ClampAngle(rotationX, minimumX, maximumX);
 			rotationY = FlyCamera.ClampAngle(rotationY, minimumY, maximumY);
-			Quaternion quaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
-			Quaternion quaternion2 = Quaternion.AngleAxis(this.rotationY, Vector3.left);
+			Quaternion xQuaternion = Quaternion.AngleAxis(this.rotationX, Vector3.up);
+			Quaternion yQuaternion = Quaternion.AngleAxis(this.rotationY, Vector3.left);
 			if (driverSeatCamera) {
 				// The driver-seat camera is rewritten only while some look axis is nonzero.
 				if (InputController.GetAxisActionValue("Horizontal") != 0 || InputController.GetAxisActionValue("Vertical") != 0 || InputController.GetAxisActionValue("HorizontalGamepad") != 0 || InputController.GetAxisActionValue("VerticalGamepad") != 0) {
-					transform.localRotation = this.originalRotation * quaternion * quaternion2;
+					transform.localRotation = this.originalRotation * xQuaternion * yQuaternion;
 				}
 			}
 			else {
-				this.transform.localRotation = this.originalRotation * quaternion * quaternion2;
+				this.transform.localRotation = this.originalRotation * xQuaternion * yQuaternion;
 			}
 			if (canMove) {
 				if (gameObject.GetComponentInParent<VehicleStandardInput>().control != "Gamepad") {
