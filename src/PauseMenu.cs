@@ -76,7 +76,7 @@ public class PauseMenu : MonoBehaviour
 		// it runs before ChangeState hides them.
 		Translate();
 		ChangeState();                     //Change elements current Game State
-		this.audioSourse = base.GetComponent<AudioSource>();
+		this.audioSourse = GetComponent<AudioSource>();
 		if (this.OptionsGO)
 		{
 			this.OptionsGO.SetActive(false);
@@ -958,7 +958,7 @@ public class PauseMenu : MonoBehaviour
 	private void Loading(string levelName)
 	{
 		Cursor.visible = false;
-		base.GetComponent<PauseMenu>().enabled = false;
+		GetComponent<PauseMenu>().enabled = false;
 		LoadScreen.Instance.FakeLoading(levelName);
 
 	}

@@ -67,7 +67,7 @@ public class TimeTable : MonoBehaviour
 	{
 		// The achievements object is looked up after a 3 s delay rather than at once. Until then
 		// m_StatsAndAchievements is null, and the 3000-money achievement check is skipped.
-		base.Invoke("InvokeSteam", 3f);
+		Invoke("InvokeSteam", 3f);
 		// Started by string name, so the coroutine stops when the object is disabled and a new one
 		// starts on every re-enable. Renaming CheckStops breaks this call without a compile error.
 		StartCoroutine("CheckStops");
@@ -915,7 +915,7 @@ public class TimeTable : MonoBehaviour
 		// Completion needs both an empty listing (no stops left) and no passengers still aboard.
 		// The parent object must carry a PlayerBus component, or GetComponent returns null and
 		// this line throws.
-		if (list.text == "" && base.transform.parent.GetComponent<PassengersSystem.PlayerBus>().passengersOnBus.Count == 0)
+		if (list.text == "" && transform.parent.GetComponent<PassengersSystem.PlayerBus>().passengersOnBus.Count == 0)
 		{
 			// Counted per UpdateStops call rather than per second. With CheckStops calling every 5
 			// s, the check below passes on the third empty call, roughly 10–15 s after the last
@@ -942,7 +942,7 @@ public class TimeTable : MonoBehaviour
 			// reads the final outcome when it opens.
 			pauseM.completed = true;
 			//defeat if low money
-			if (int.Parse(base.GetComponent<Money>().allMoneyText.text) < base.GetComponent<Money>().minMoneyScenario && !FreeMode.FreeModeController.isFreemodeRunning)
+			if (int.Parse(GetComponent<Money>().allMoneyText.text) < GetComponent<Money>().minMoneyScenario && !FreeMode.FreeModeController.isFreemodeRunning)
 			{
 				pauseM.defeat = true;
 			}
@@ -953,7 +953,7 @@ public class TimeTable : MonoBehaviour
 			// being stored again on every later 5 s tick, since completedTimer is not reset
 			// outside free mode. It stays skipped if the achievements object was not found in
 			// time.
-			if (int.Parse(base.GetComponent<Money>().allMoneyText.text) > 2999 && this.m_StatsAndAchievements != null && !this.saveAch)
+			if (int.Parse(GetComponent<Money>().allMoneyText.text) > 2999 && this.m_StatsAndAchievements != null && !this.saveAch)
 			{
 				this.m_StatsAndAchievements.ChangeAchive(8, 1);
 				this.m_StatsAndAchievements.StoreStats();
@@ -1006,7 +1006,7 @@ public class TimeTable : MonoBehaviour
 
 		string[] pieces = Times[i].Split(':');
 
-		CurrentTime CurrTime = base.GetComponent<CurrentTime>();
+		CurrentTime CurrTime = GetComponent<CurrentTime>();
 
 		// Game-clock time in the same seconds-since-midnight scale. For example 08:32:10 gives
 		// 28800 + 1920 + 10 = 30730, which is 130 s after an 08:30 schedule. There is no wrap at
@@ -1062,7 +1062,7 @@ public class TimeTable : MonoBehaviour
 
 		string[] pieces = Times[i].Split(':');
 
-		CurrentTime CurrTime = base.GetComponent<CurrentTime>();
+		CurrentTime CurrTime = GetComponent<CurrentTime>();
 
 		int currSeconds = CurrTime.hours1 * (60 * 60) + CurrTime.minuta1 * 60 + CurrTime.second1;
 		int recSeconds = int.Parse(pieces[0]) * (60 * 60) + int.Parse(pieces[1]) * 60;
