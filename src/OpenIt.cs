@@ -164,12 +164,12 @@ public class OpenIt : MonoBehaviour
 			{
 				// The hint is drawn 15 pixels above the cursor.
 				playerText.transform.position = new Vector3(Input.mousePosition.x, Input.mousePosition.y + 15f);
-				int num = 0;
-				while (num < obj.Length)
+				int partIndex = 0;
+				while (partIndex < obj.Length)
 				{
 					// The collider name is compared with the obj entries, and the first match
 					// wins.
-					if (hitInfo.collider.name == obj[num])
+					if (hitInfo.collider.name == obj[partIndex])
 					{
 						canvas.SetActive(true);
 						// An unknown or empty language code leaves the previous text in place.
@@ -235,60 +235,60 @@ public class OpenIt : MonoBehaviour
 						// If a limit array is shorter than obj, the missing entries fall back to
 						// 0, which disables that axis. Each end array must be at least as long as
 						// its start array.
-						if (startpositionX.Length > num)
+						if (startpositionX.Length > partIndex)
 						{
-							currentstartpositionX = startpositionX[num];
-							currentendpositionX = endpositionX[num];
+							currentstartpositionX = startpositionX[partIndex];
+							currentendpositionX = endpositionX[partIndex];
 						}
 						else
 						{
 							currentstartpositionX = 0f;
 							currentendpositionX = 0f;
 						}
-						if (startpositionY.Length > num)
+						if (startpositionY.Length > partIndex)
 						{
-							currentstartpositionY = startpositionY[num];
-							currentendpositionY = endpositionY[num];
+							currentstartpositionY = startpositionY[partIndex];
+							currentendpositionY = endpositionY[partIndex];
 						}
 						else
 						{
 							currentstartpositionY = 0f;
 							currentendpositionY = 0f;
 						}
-						if (startpositionZ.Length > num)
+						if (startpositionZ.Length > partIndex)
 						{
-							currentstartpositionZ = startpositionZ[num];
-							currentendpositionZ = endpositionZ[num];
+							currentstartpositionZ = startpositionZ[partIndex];
+							currentendpositionZ = endpositionZ[partIndex];
 						}
 						else
 						{
 							currentstartpositionZ = 0f;
 							currentendpositionZ = 0f;
 						}
-						if (startrotationz.Length > num)
+						if (startrotationz.Length > partIndex)
 						{
-							currentstartrotationz = startrotationz[num];
-							currentendrotationz = endrotationz[num];
+							currentstartrotationz = startrotationz[partIndex];
+							currentendrotationz = endrotationz[partIndex];
 						}
 						else
 						{
 							currentstartrotationz = 0f;
 							currentendrotationz = 0f;
 						}
-						if (startrotationx.Length > num)
+						if (startrotationx.Length > partIndex)
 						{
-							currentstartrotationx = startrotationx[num];
-							currentendrotationx = endrotationx[num];
+							currentstartrotationx = startrotationx[partIndex];
+							currentendrotationx = endrotationx[partIndex];
 						}
 						else
 						{
 							currentstartrotationx = 0f;
 							currentendrotationx = 0f;
 						}
-						if (startrotationy.Length > num)
+						if (startrotationy.Length > partIndex)
 						{
-							currentstartrotationy = startrotationy[num];
-							currentendrotationy = endrotationy[num];
+							currentstartrotationy = startrotationy[partIndex];
+							currentendrotationy = endrotationy[partIndex];
 						}
 						else
 						{
@@ -296,10 +296,10 @@ public class OpenIt : MonoBehaviour
 							currentendrotationy = 0f;
 						}
 						// The matched index is kept for the rotation-mode check below.
-						readrotationZNOTlikeZINT = num;
+						readrotationZNOTlikeZINT = partIndex;
 						break;
 					}
-					num++;
+					partIndex++;
 				}
 			}
 		}
