@@ -492,10 +492,10 @@ public class PauseMenu : MonoBehaviour
 			}
 			// Every AudioSource found now is stored so the same set can be unpaused on resume.
 			// Sources created while paused are not in this list and keep playing.
-			Go = Object.FindObjectsOfType<AudioSource>();	
-			for (int i = 0; i < Go.Length; i++)
+			pausedAudioSources = Object.FindObjectsOfType<AudioSource>();	
+			for (int i = 0; i < pausedAudioSources.Length; i++)
 			{
-				Go[i].Pause();
+				pausedAudioSources[i].Pause();
 			}	
 			audioOn = false;
 
@@ -912,13 +912,13 @@ public class PauseMenu : MonoBehaviour
 			if (audioOn == false)
 			{
 				audioOn = true;
-				if (Go != null)
+				if (pausedAudioSources != null)
 				{
-					for (int i = 0; i < Go.Length; i++)
+					for (int i = 0; i < pausedAudioSources.Length; i++)
 					{
-						if (Go[i])
+						if (pausedAudioSources[i])
 						{
-							Go[i].UnPause();
+							pausedAudioSources[i].UnPause();
 						}
 					}
 				}
@@ -928,7 +928,7 @@ public class PauseMenu : MonoBehaviour
 	}
 
 
-	AudioSource[] Go;
+	AudioSource[] pausedAudioSources;
 	bool audioOn;
 	public AudioClip HoverAudio;
 	public AudioClip ClickAudio;
