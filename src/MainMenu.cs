@@ -1665,8 +1665,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void Translate()
 	{
-		string language = null;
-		language = FileBasedPrefs.GetString ("language", "");
+		string language = FileBasedPrefs.GetString ("language", "");
 		// Languages without their own full set of these labels get English text for the second
 		// city and the options labels.
 		if (language != "ru" && language != "fr" && language != "en" && language != "de" && language != "cn" && language != "it" && language != "ro" && language != "ko")
