@@ -88,7 +88,7 @@ public partial class Tutorial : MonoBehaviour
 					{
 						if (this.gear < this.gears.Length)
 						{
-							if ((double)this.VehicleController.speed <= (double)this.gears[this.gear].minSpeed)
+							if (this.VehicleController.speed <= this.gears[this.gear].minSpeed)
 							{
 								float t = Mathf.InverseLerp(this.gears[this.gear - 1].minSpeed, this.gears[this.gear - 1].maxSpeed, this.VehicleController.speed);
 								this.curRpm = Mathf.Lerp(this.neutralRpm, this.gearUpRpm, t);
@@ -244,9 +244,9 @@ public partial class Tutorial : MonoBehaviour
 					// one pass and WrongGear runs at most once per frame.
 					for (int index = 1; index <= this.gears.Length; ++index)
 					{
-						if ((double)this.VehicleController.speed > (double)this.gears[this.gear - 1].maxSpeed)
+						if (this.VehicleController.speed > this.gears[this.gear - 1].maxSpeed)
 							this.WrongGear(this.gears[this.gear - 1].maxSpeed, true);
-						if ((double)this.VehicleController.speed < (double)this.gears[this.gear - 1].minSpeed)
+						if (this.VehicleController.speed < this.gears[this.gear - 1].minSpeed)
 							this.WrongGear(this.gears[this.gear - 1].minSpeed, false);
 						break;
 					}
