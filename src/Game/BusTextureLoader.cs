@@ -195,18 +195,22 @@ namespace Game
     
             lastLoadedSkin = textureFolderName;
             
+            // Defaults must be captured before the first swap. Later SetupDefaultTextures calls
+            // are ignored.
+            if (isFirstLoad)
+            {
+                for (int i = 0; i < texturesToLoad.Length; ++i)
+                {
+                    texturesToLoad[i].SetupDefaultTextures();
+                }
+            }
+                
             // Stock skin: restore defaults. On the first load the materials already show them, so
-            // they are only captured.
+            // nothing more is done.
             if (textureFolderName == bus.shortName)
             {
                 if (isFirstLoad)
-                {
-                    for (int i = 0; i < texturesToLoad.Length; ++i)
-                    {
-                        texturesToLoad[i].SetupDefaultTextures();
-                    }
                     return;
-                }
                 
                 for (int i = 0; i < texturesToLoad.Length; ++i)
                 {
@@ -219,16 +223,6 @@ namespace Game
                 return;
             }
             
-            // Defaults must be captured before the first swap. Later SetupDefaultTextures calls
-            // are ignored.
-            if (isFirstLoad)
-            {
-                for (int i = 0; i < texturesToLoad.Length; ++i)
-                {
-                    texturesToLoad[i].SetupDefaultTextures();
-                }
-            }
-                
             // Normal maps are not requested here. Only Main, Metalness and Occlusion files are
             // loaded.
             for (int i = 0; i < texturesToLoad.Length; ++i)
