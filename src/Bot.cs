@@ -60,31 +60,31 @@ public class Bot : MonoBehaviour
                 transform.position = Vector3.MoveTowards(transform.position, Point_Go_Global.transform.position, speed);
                 transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, Point_Go_Global_Look.transform.rotation, 4.5f);
             }
-            if (Vector3.Distance(transform.position, Bus_1.transform.position) <= 3f & Counter == 2)
+        }
+        if (Vector3.Distance(transform.position, Bus_1.transform.position) <= 3f & Counter == 2)
+        {
+            if (Vector3.Distance(transform.position, Bus_1.transform.position) <= 0.1f)
+                Counter++;
+            else
             {
-                if (Vector3.Distance(transform.position, Bus_1_Look.transform.position) <= 0.1f)
-                    Counter++;
-                else
-                {
-                    transform.position = Vector3.MoveTowards(transform.position, Bus_1.transform.position, speed);
-                    transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, Bus_1_Look.transform.rotation, 4.5f);
-                }
+                transform.position = Vector3.MoveTowards(transform.position, Bus_1.transform.position, speed);
+                transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, Bus_1_Look.transform.rotation, 4.5f);
             }
+        }
 
-            if (Vector3.Distance(transform.position, Point_Go_Seets_1.transform.position) <= 3f & Counter == 3)
+        if (Vector3.Distance(transform.position, Point_Go_Seets_1.transform.position) <= 3f & Counter == 3)
+        {
+            // MoveTowards returns the exact target once the target is within one step, so this
+            // equality is reached.
+            if (transform.position == Point_Go_Seets_1.transform.position)
             {
-                // MoveTowards returns the exact target once the target is within one step, so this
-                // equality is reached.
-                if (transform.position == Point_Go_Seets_1.transform.position)
-                {
-                    gameObject.GetComponent<AnimatorController>().StatePlay("SitDown");
-                    Counter++;
-                }
-                else
-                {
-                    transform.position = Vector3.MoveTowards(transform.position, Point_Go_Seets_1.transform.position, speed);
-                    transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, Point_Go_Seets_1_Look.transform.rotation, 4.5f);
-                }
+                gameObject.GetComponent<AnimatorController>().StatePlay("SitDown");
+                Counter++;
+            }
+            else
+            {
+                transform.position = Vector3.MoveTowards(transform.position, Point_Go_Seets_1.transform.position, speed);
+                transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, Point_Go_Seets_1_Look.transform.rotation, 4.5f);
             }
         }
 

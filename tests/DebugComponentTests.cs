@@ -165,7 +165,7 @@ namespace Tests
             Assert.Equal(0.25f, controller.motionVectorRenderer.material.GetFloat("_MotionAmount"));
         }
 
-        /// <summary>Bot walks a step a frame to the bus side, turned as its look point, playing Walk, then to the exit.</summary>
+        /// <summary>Bot walks a step a frame to the bus side, turned as its look point, playing Walk, then to the exit, around Bus_1 and to seat 1, where it sits down.</summary>
         [Fact]
         public void TheBotWalksToTheBusAndOnToTheExit()
         {
@@ -188,6 +188,13 @@ namespace Tests
             Host.Step(100);
             Assert.Equal(2, bot.Counter);
             Assert.InRange(go.transform.position.z, 5.99f, 6.5f);
+
+            bot.Bus_1 = At("Bus1", new Vector3(0f, 0f, 8f));
+            bot.Bus_1_Look = At("Bus1Look", new Vector3(5f, 0f, 8f));
+            bot.Point_Go_Seets_1 = At("Seat1", new Vector3(0f, 0f, 10f));
+            Host.Step(100);
+            Assert.Equal((4, AnimatorController.State.SitDown), (bot.Counter, animation.CurrentState));
+            Assert.True(go.transform.position == bot.Point_Go_Seets_1.transform.position);
         }
 
         /// <summary>People takes the bus's first door (door[0], true while closed) at start and sets its pace.</summary>
