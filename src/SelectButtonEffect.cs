@@ -51,7 +51,7 @@ public class SelectButtonEffect : MonoBehaviour, IEventSystemHandler
             selectedButton.color = deselectColor;
 
         if (EventSystem.current != null)
-            EventSystem.current.SetSelectedGameObject(gameObject);
+            EventSystem.current.SetSelectedGameObject(null);
     }
 
 

@@ -328,7 +328,7 @@ namespace Tests
             Assert.Equal("one two three four", text.text);
         }
 
-        /// <summary>SelectButtonEffect: its panel turned on gives the button the select sprite, marks the first inner button and is selected; turned off, the deselect sprite.</summary>
+        /// <summary>SelectButtonEffect: its panel turned on gives the button the select sprite, marks the first inner button and is selected; turned off, the deselect sprite and nothing selected.</summary>
         [Fact]
         public void SelectButtonEffectMarksTheButtonOfItsPanel()
         {
@@ -346,6 +346,7 @@ namespace Tests
             Assert.Equal(panel, EventSystem.current.currentSelectedGameObject);
             panel.SetActive(false);
             Assert.Equal("Off", effect.selectedButton.sprite.name);
+            Assert.Null(EventSystem.current.currentSelectedGameObject);
         }
 
         /// <summary>IgnoreRedLightWallTrigger under the crossroad's main light: while a LightSignalCol collider stays in it, the red walls stay passable past 15 s; 15 s after it leaves they are back.</summary>
