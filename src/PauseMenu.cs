@@ -239,9 +239,6 @@ public class PauseMenu : MonoBehaviour
 					if ((!pause && Time.timeScale != 0f) || (pause && Time.timeScale == 0f))
 					{
 						pause = !pause;
-						// Unlike Continue, the tutorial panel is set explicitly here, and only on
-						// the lookup that first finds the garage reference. Once `garageUI` is
-						// cached, later presses leave the tutorial panel unchanged.
 						if (garageUI == null)
 						{
 							FreeMode.Garage.GarageUI garage = FindObjectOfType<FreeMode.Garage.GarageUI>();
@@ -251,16 +248,18 @@ public class PauseMenu : MonoBehaviour
 								garageUI = garage.gameObject;
 								garageObject = garage.garageObject;
 							}
+						}
 
-							Tutorial tut = FindObjectOfType<Tutorial>();
-							if (tut != null)
+						// Unlike Continue, the tutorial panel is set explicitly here, hidden on
+						// pause and shown on resume.
+						Tutorial tut = FindObjectOfType<Tutorial>();
+						if (tut != null)
+						{
+							if (pause)
 							{
-								if (pause)
-								{
-									tut.TutorialText.transform.parent.gameObject.SetActive(false);
-								}
-								else { tut.TutorialText.transform.parent.gameObject.SetActive(true); }
+								tut.TutorialText.transform.parent.gameObject.SetActive(false);
 							}
+							else { tut.TutorialText.transform.parent.gameObject.SetActive(true); }
 						}
 
 						if (garageObject != null)
