@@ -64,7 +64,7 @@ public class VRCameraScript : MonoBehaviour
         {
             // The !pauseMenu check makes this run once per scene, only after loading has finished
             // and outside the menu and language scenes.
-            if (!loadScreen.isShowScreen && !pauseMenu && Application.loadedLevelName != "menu" && Application.loadedLevelName != "select_lang")
+            if (!(loadScreen && loadScreen.isShowScreen) && !pauseMenu && Application.loadedLevelName != "menu" && Application.loadedLevelName != "select_lang")
             {
                 pauseMenu = GameObject.Find("PauseMenu").GetComponent<Canvas>();
                 pauseMenu.renderMode = RenderMode.WorldSpace;
@@ -76,7 +76,7 @@ public class VRCameraScript : MonoBehaviour
             // The rig is driven only during live play: not paused, not in menu, tutorial or
             // language scenes, not loading, and in the free-mode scenes only while the garage is
             // closed.
-            if (Time.timeScale != 0 && Application.loadedLevelName != "menu" && Application.loadedLevelName != "tutorial" && Application.loadedLevelName != "select_lang" && !loadScreen.isShowScreen && ((Application.loadedLevelName != "FreeModeRoutes" && Application.loadedLevelName != "FreeModeKeln") || (Application.loadedLevelName == "FreeModeRoutes" && !FreeMode.Garage.GarageController.sceneSingleton.IsGarageOpened || Application.loadedLevelName == "FreeModeKeln" && !FreeMode.Garage.GarageController.sceneSingleton.IsGarageOpened)))
+            if (Time.timeScale != 0 && Application.loadedLevelName != "menu" && Application.loadedLevelName != "tutorial" && Application.loadedLevelName != "select_lang" && !(loadScreen && loadScreen.isShowScreen) && ((Application.loadedLevelName != "FreeModeRoutes" && Application.loadedLevelName != "FreeModeKeln") || (Application.loadedLevelName == "FreeModeRoutes" && !FreeMode.Garage.GarageController.sceneSingleton.IsGarageOpened || Application.loadedLevelName == "FreeModeKeln" && !FreeMode.Garage.GarageController.sceneSingleton.IsGarageOpened)))
             {
                 if (VRCamera) { 
                 if (VRCamera.transform.childCount > 0)
@@ -121,7 +121,7 @@ public class VRCameraScript : MonoBehaviour
                             Player = GameObject.Find("pl_model");
                         }
                     }
-                    else if (mapCanvas.transform.parent != Player.transform)
+                    else if (mapCanvas && mapCanvas.transform.parent != Player.transform)
                         {
                             mapCanvas.transform.SetParent(Player.transform);
                             // Scale, offset and rotation relative to the player model. Keep these
@@ -153,8 +153,8 @@ public class VRCameraScript : MonoBehaviour
             {
                 Point.SetActive(true);
                 // Cast from viewport point (0.43, 0.45), a little left of and below the exact
-                // centre (0.5, 0.5).
-                ray = VRCamera.GetComponent<Camera>().ViewportPointToRay(new Vector3(0.43f, 0.45f, 0f));
+                // centre (0.5, 0.5), of the rig that ChangeState shows in this scene.
+                ray = (Application.loadedLevelName == "menu" || Application.loadedLevelName == "select_lang" ? VRCamera2 : VRCamera).GetComponent<Camera>().ViewportPointToRay(new Vector3(0.43f, 0.45f, 0f));
                 // Cleared every frame and set again by any interactable control under the gaze. It
                 // drives the pointer colour.
                 interactable = false;

@@ -14,8 +14,8 @@ namespace Player
         private static readonly Vector3 RigPosition = new Vector3(300.3f, 25.46f, 185f);
 
         /// <summary>
-        /// The menu: VRCamera2, the menu's view (on in VR), and VRCamera beside it, off, from
-        /// which the gaze point casts.
+        /// The menu: VRCamera2, the menu's view (on in VR), from which the gaze point casts, and
+        /// VRCamera beside it, off.
         /// </summary>
         public static VRCameraScript Menu(params Canvas[] canvases)
         {
