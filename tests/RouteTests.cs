@@ -126,6 +126,37 @@ namespace Tests
             Assert.NotEmpty(route.StopsOnRoute[1].PassengersOnStop);
         }
 
+        /// <summary>
+        /// A stop's passenger group whose saved route is gone (renamed or changed) is repaired at
+        /// start, by its slot among the routes that start a trip at the stop: to the route in its
+        /// slot that still calls there, else to the previous one with the same first three stops.
+        /// A name under three letters, or a stop that ends every route, is no error.
+        /// </summary>
+        [Fact]
+        public void AStopRepairsAPassengerGroupsStaleRoute()
+        {
+            Route();
+            RoutesSettings settings = Object.FindObjectOfType<RoutesSettings>();
+            Route main = settings.RouteList[0];
+            BusStop first = main.StopsOnRoute[0], last = main.StopsOnRoute[2];
+            (int, Route) Repaired(int curRoute, string staleName, params Route[] routes)
+            {
+                settings.RouteList.Clear();
+                settings.RouteList.AddRange(routes);
+                BusStopPasSettings group = new BusStopPasSettings { curRoute = curRoute, pasRoute = new Route { routeName = staleName, StopsOnRoute = new System.Collections.Generic.List<BusStop>(main.StopsOnRoute) } };
+                first.busStopPasSettings = new System.Collections.Generic.List<BusStopPasSettings> { group };
+                first.PasRouteCheck();
+                return (group.curRoute, group.pasRoute);
+            }
+            Route depot = new Route { routeName = "Depot run", StopsOnRoute = { main.StopsOnRoute[1], last } };
+            Assert.Equal((1, main), Repaired(1, "Former line", depot, main));
+            Assert.Equal((1, main), Repaired(2, "Old southern loop", main, new Route { routeName = "Empty" }));
+            Assert.Equal((1, main), Repaired(1, "R1", main));
+
+            last.busStopPasSettings.Add(new BusStopPasSettings { curRoute = 1, pasRoute = main });
+            last.PasRouteCheck();
+        }
+
         /// <summary>A change shows its pop-up, later ones queue and equal ones merge, then each goes into the balance, red below zero.</summary>
         [Fact]
         public void MoneyChangesQueueMergeAndGoIntoTheBalance()

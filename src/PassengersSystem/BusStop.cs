@@ -237,7 +237,7 @@ namespace PassengersSystem
             OnValidate();
             foreach (BusStopPasSettings bsps in busStopPasSettings)
             {
-                if (bsps.curRoute > 0)
+                if (bsps.curRoute > 0 && accessRoute.Count > 0)
                 {
                     // Clamps a stale index to the last accessible route.
                     if (bsps.curRoute > accessRoute.Count)
@@ -253,10 +253,11 @@ namespace PassengersSystem
                                 break;
                             }
                         }
-                        if (index == -1)
+                        if (index == -1 && bsps.pasRoute.routeName.Length >= 5)
                         {
                             // Skips 3 characters and keeps 70% of the rest. A 13-character name
-                            // gives Substring(3, 7).
+                            // gives Substring(3, 7); a name under 5 characters gives no part to
+                            // look for.
                             string _routeStr = bsps.pasRoute.routeName.Substring(3, (int)((bsps.pasRoute.routeName.Length - 3) * 0.7));
                             for (int i = 0; i < accessRoute.Count; i++)
                             {
@@ -274,9 +275,9 @@ namespace PassengersSystem
                         }
                         else
                         {
-                            if (routeSettings.RouteList[bsps.curRoute - 1].StopsOnRoute.IndexOf(this) != -1)
+                            if (routeSettings.RouteList[accessRoute[bsps.curRoute - 1]].StopsOnRoute.IndexOf(this) != -1)
                             {
-                                bsps.pasRoute = routeSettings.RouteList[bsps.curRoute - 1];
+                                bsps.pasRoute = routeSettings.RouteList[accessRoute[bsps.curRoute - 1]];
                             }
                             else if (bsps.pasRoute.StopsOnRoute.Count > 2)
                             {
@@ -293,23 +294,23 @@ namespace PassengersSystem
                                         routeSettings.RouteList[accessRoute[_id]].StopsOnRoute[2] == bsps.pasRoute.StopsOnRoute[2]
                                         )
                                     {
-                                        Debug.Log("> переключение на " + routeSettings.RouteList[_id].routeName + "(определён как схожий)");
+                                        Debug.Log("> переключение на " + routeSettings.RouteList[accessRoute[_id]].routeName + "(определён как схожий)");
                                         bsps.curRoute += 1;
                                         bsps.pasRoute = routeSettings.RouteList[accessRoute[_id]];
                                         continue;
                                     }
                                 }
                                 // Then tries the previous accessible route, at 0-based slot
-                                // curRoute - 2 + 1.
+                                // curRoute - 2.
                                 if (bsps.curRoute > 1)
                                 {
-                                    int _id = bsps.curRoute - 1;
+                                    int _id = bsps.curRoute - 2;
                                     if (routeSettings.RouteList[accessRoute[_id]].StopsOnRoute.Count > 2 &&
                                         routeSettings.RouteList[accessRoute[_id]].StopsOnRoute[0] == bsps.pasRoute.StopsOnRoute[0] &&
                                         routeSettings.RouteList[accessRoute[_id]].StopsOnRoute[1] == bsps.pasRoute.StopsOnRoute[1] &&
                                         routeSettings.RouteList[accessRoute[_id]].StopsOnRoute[2] == bsps.pasRoute.StopsOnRoute[2])
                                     {
-                                        Debug.Log("> переключение на " + routeSettings.RouteList[_id].routeName + "(определён как схожий)");
+                                        Debug.Log("> переключение на " + routeSettings.RouteList[accessRoute[_id]].routeName + "(определён как схожий)");
                                         bsps.curRoute -= 1;
                                         bsps.pasRoute = routeSettings.RouteList[accessRoute[_id]];
                                         continue;
