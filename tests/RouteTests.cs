@@ -157,6 +157,34 @@ namespace Tests
             last.PasRouteCheck();
         }
 
+        /// <summary>Waiting passengers sent back as the bus leaves walk each to where it appeared, also after one of them has boarded.</summary>
+        [Fact]
+        public void PassengersSentBackWalkToWhereTheyAppeared()
+        {
+            GameObject bus = Route();
+            BusStop stop = bus.GetComponent<PlayerBus>().curRoute.StopsOnRoute[0];
+            var appeared = new System.Collections.Generic.Dictionary<GameObject, Vector3>();
+            var sentTo = new System.Collections.Generic.Dictionary<GameObject, Vector3>();
+            Host.AddFixedStepHook(() =>
+            {
+                foreach (GameObject pas in stop.PassengersOnStop)
+                {
+                    appeared.TryAdd(pas, pas.transform.position);
+                    Transform target = pas.GetComponent<Passanger>().pathToPlace[0];
+                    if (target && target.name.EndsWith("StartPos"))
+                        sentTo.TryAdd(pas, target.position);
+                }
+            });
+            StartEngine();
+            To(bus, 150f);
+            // The first of them steps in, as Passanger does at the door.
+            stop.RemovePas(stop.PassengersOnStop[0]);
+            To(bus, 200f);
+            Assert.Equal(stop.PassengersOnStop.Count, sentTo.Count);
+            Assert.NotEmpty(sentTo);
+            Assert.All(sentTo, sent => Assert.Equal(appeared[sent.Key], sent.Value));
+        }
+
         /// <summary>A change shows its pop-up, later ones queue and equal ones merge, then each goes into the balance, red below zero.</summary>
         [Fact]
         public void MoneyChangesQueueMergeAndGoIntoTheBalance()

@@ -804,6 +804,7 @@ namespace PassengersSystem
         {
             int index = PassengersOnStop.IndexOf(pas);
             PassengersOnStop.RemoveAt(index);
+            defPasPosition.RemoveAt(index);
             if (pasReady.IndexOf(index) != -1)
             {
                 pasReady.RemoveAt(pasReady.IndexOf(index));
